@@ -1,0 +1,561 @@
+using System;
+using System.Collections.Generic;
+using System.Configuration;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using ZenriRen;
+using VelsaVex;
+
+namespace MireRex
+{
+    public static class CommonMethod
+    {
+        private static readonly Form fm = new Form();
+
+        public static int GetWordWidth(string str,Font ft)
+        {
+            try
+            {
+                Graphics gs = fm.CreateGraphics();
+                int width = (int)(gs.MeasureString(str, ft).Width * 1.5);
+                gs.Dispose();
+                return width;
+            }
+            catch (Exception ex)
+            {
+                return 150;
+            }
+        }
+
+        public static void SaveAppSetting(string appSettingsKey, string val)
+        {
+            try
+            {
+                string privatePath = Application.ExecutablePath;
+                Configuration config = ConfigurationManager.OpenExeConfiguration(privatePath);
+                config.AppSettings.Settings[appSettingsKey].Value = val;
+                config.Save(ConfigurationSaveMode.Modified);
+                ConfigurationManager.RefreshSection("appSettings");
+            }
+            catch
+            {
+            }
+
+        }
+
+        /// <summary>
+        /// 判断小数点是否是逗号
+        /// </summary>
+        private static bool? _IsComma = null;
+
+        public static bool IsComma
+        {
+            get
+            {
+                if (!_IsComma.HasValue)
+                {
+                    double tdval = 0.01;
+                    string tdstr = tdval.ToString("f2");
+                    _IsComma = tdstr.Contains(",");
+                }
+                return _IsComma.Value;
+            }
+        }
+
+        /// <summary>
+        /// 转换int为bit
+        /// </summary>
+        public static Dictionary<int, byte> BitDic = new Dictionary<int, byte> 
+        {
+            {0,0x01},
+            {1,0x02},
+            {2,0x04},
+            {3,0x08},
+            {4,0x10},
+            {5,0x20},
+            {6,0x40},
+            {7,0x80}
+        };
+
+        public static void Panel_Paint(object sender, PaintEventArgs e)
+        {
+            Control panel = sender as Control;
+            if (panel != null)
+            {
+                ControlPaint.DrawBorder(e.Graphics, panel.ClientRectangle
+                     , Color.Silver, 1, ButtonBorderStyle.Solid
+                     , Color.Silver, 1, ButtonBorderStyle.Solid
+                     , Color.Silver, 1, ButtonBorderStyle.Solid
+                     , Color.Silver, 1, ButtonBorderStyle.Solid);
+            }
+        }
+
+        public static void Panel_Paint_Nobuttom(object sender, PaintEventArgs e)
+        {
+            Control panel = sender as Control;
+            if (panel != null)
+            {
+                ControlPaint.DrawBorder(e.Graphics, panel.ClientRectangle
+                     , Color.Silver, 1, ButtonBorderStyle.Solid
+                     , Color.Silver, 1, ButtonBorderStyle.Solid
+                     , Color.Silver, 1, ButtonBorderStyle.Solid
+                     , Color.Silver, 1, ButtonBorderStyle.None);
+            }
+        }
+
+        public static DialogResult MessageBox(Form parentFrm,string msg, string title=null)
+        {
+            try
+            {
+                FrmMsg frm = new FrmMsg();
+                frm.Owner = parentFrm;
+                frm.Title = title;
+                frm.Msg = msg;
+                parentFrm.Activate();
+                return frm.ShowDialog();
+            }
+            catch (Exception ex)
+            {
+                throw;
+            }
+        }
+
+        private delegate void FrmActivateCallback(Form frm);
+        public static void FrmActivate(Form frm)
+        {
+            if ((frm as Form).InvokeRequired)
+            {
+                FrmActivateCallback b = new FrmActivateCallback(FrmActivate);
+                (frm as Form).Invoke(b, new object[] { frm });
+            }
+            else
+            {
+                (frm as Form).Activate();
+            }
+        }
+
+        #region SetComboBoxData
+
+        private delegate void SetComboBoxDataCallback(ComboBox comboBox, List<InverterProtocol> obj);
+        public static void SetComboBoxData(ComboBox comboBox, List<InverterProtocol> obj)
+        {
+            if (comboBox.InvokeRequired)
+            {
+                SetComboBoxDataCallback b = new SetComboBoxDataCallback(SetComboBoxData);
+                comboBox.Invoke(b, new object[] { comboBox, obj });
+            }
+            else
+            {
+                comboBox.DisplayMember = "FullName";
+                comboBox.ValueMember = "BitIndex";
+                comboBox.DataSource = obj;
+            }
+        }
+        #endregion
+
+        #region SetComboBoxItesAdd
+
+        private delegate void SetComboBoxItesAddCallback(ComboBox comboBox, string itm);
+        public static void SetComboBoxItesAdd(ComboBox comboBox, string itm)
+        {
+            if (comboBox.InvokeRequired)
+            {
+                SetComboBoxItesAddCallback b = new SetComboBoxItesAddCallback(SetComboBoxItesAdd);
+                comboBox.Invoke(b, new object[] { comboBox, itm });
+            }
+            else
+            {
+                comboBox.Items.Add(itm);
+            }
+        }
+        #endregion
+
+
+        private delegate void SetControlTextCallBack(Control ctrl, string txt);
+        /// <summary>
+        /// 设置控件txt值
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        /// <param name="txt">设置txt</param>
+        public static void SetControlText(Control ctrl, string txt)
+        {
+            try
+            {
+                if (ctrl.InvokeRequired)
+                {
+                    SetControlTextCallBack b = new SetControlTextCallBack(SetControlText);
+                    ctrl.Invoke(b, new object[] { ctrl, txt });
+                }
+                else
+                {
+                    ctrl.Text = txt;
+                }
+            }
+            catch { }
+
+        }
+
+        private delegate void SetControlTagCallBack(Control ctrl, object tag);
+        /// <summary>
+        /// 设置控件tag值
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        /// <param name="tag">设置tag</param>
+        public static void SetControlTag(Control ctrl, object tag)
+        {
+            try
+            {
+                if (ctrl.InvokeRequired)
+                {
+                    SetControlTagCallBack b = new SetControlTagCallBack(SetControlTag);
+                    ctrl.Invoke(b, new object[] { ctrl, tag });
+                }
+                else
+                {
+                    ctrl.Tag = tag;
+                }
+            }
+            catch { }
+
+        }
+
+        private delegate object GetControlTagCallBack(Control ctrl);
+        /// <summary>
+        /// 获取控件tag
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        public static object GetControlTag(Control ctrl)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                GetControlTagCallBack b = new GetControlTagCallBack(GetControlTag);
+                return ctrl.Invoke(b, new object[] { ctrl });
+            }
+            else
+            {
+                return ctrl.Tag;
+            }
+        }
+
+        private delegate void CheckBoxCallback(CheckBox checkBox, bool bl);
+        public static void SetCheckBox(CheckBox checkBox,bool bl)
+        {
+            if (checkBox.InvokeRequired)
+            {
+                CheckBoxCallback b = new CheckBoxCallback(SetCheckBox);
+                checkBox.Invoke(b, new object[] { checkBox, bl });
+            }
+            else
+            {
+                checkBox.Checked = bl;
+            }
+        }
+
+        private delegate void ComboBoxCallback(TextBox comboBox, string value);
+        public static void SetComboBox(TextBox comboBox, string value)
+        {
+            if (comboBox.InvokeRequired)
+            {
+                ComboBoxCallback b = new ComboBoxCallback(SetComboBox);
+                comboBox.Invoke(b, new object[] { comboBox, value });
+            }
+            else
+            {
+                if ((comboBox.Text??"") != value)
+                {
+                    comboBox.Font = new Font("微软雅黑", 9F, FontStyle.Bold, GraphicsUnit.Point,
+                                         ((byte)(134)));
+                    comboBox.Text = value;
+                }
+                else
+                {
+                    comboBox.Font = new Font("微软雅黑", 9F, FontStyle.Regular, GraphicsUnit.Point,
+                                            ((byte)(134)));
+                }
+            }
+        }
+
+        private delegate void SetComboBoxSelectedIndexCallback(ComboBox comboBox, int index);
+        public static void SetComboBoxSelectedIndex(ComboBox comboBox, int index)
+        {
+            if (comboBox.InvokeRequired)
+            {
+                SetComboBoxSelectedIndexCallback b = new SetComboBoxSelectedIndexCallback(SetComboBoxSelectedIndex);
+                comboBox.Invoke(b, new object[] { comboBox, index });
+            }
+            else
+            {
+                if (index <= comboBox.Items.Count - 1)
+                {
+                    comboBox.SelectedIndex = index;
+                }
+                else
+                {
+                    comboBox.SelectedIndex = -1;
+                }
+            }
+        }
+
+        private delegate void SetComboBoxSelectedItemCallback(ComboBox comboBox, string item);
+        public static void SetComboBoxSelectedItem(ComboBox comboBox, string item)
+        {
+            if (comboBox.InvokeRequired)
+            {
+                SetComboBoxSelectedItemCallback b = new SetComboBoxSelectedItemCallback(SetComboBoxSelectedItem);
+                comboBox.Invoke(b, new object[] { comboBox, item });
+            }
+            else
+            {
+                if (comboBox.Items.Contains(item))
+                {
+                    comboBox.SelectedItem = item;
+                }
+            }
+        }
+        #region SetComboBoxClear 清除combobox
+        /// <summary>
+        /// 清除combobox
+        /// </summary>
+        /// <param name="comboBox">控件名</param>
+        private delegate void SetComboBoxClearCallback(ComboBox comboBox);
+        public static void SetComboBoxClear(ComboBox comboBox)
+        {
+            if (comboBox.InvokeRequired)
+            {
+                SetComboBoxClearCallback b = new SetComboBoxClearCallback(SetComboBoxClear);
+                comboBox.Invoke(b, new object[] { comboBox });
+            }
+            else
+            {
+                comboBox.Items.Clear();
+            }
+        }
+        #endregion
+
+        private delegate void NumericUpDownCallback(NumericUpDown numericUpDown, int value);
+        public static void SetNumericUpDown(NumericUpDown numericUpDown, int value)
+        {
+            if (numericUpDown.InvokeRequired)
+            {
+                NumericUpDownCallback b = new NumericUpDownCallback(SetNumericUpDown);
+                numericUpDown.Invoke(b, new object[] { numericUpDown, value });
+            }
+            else
+            {
+                numericUpDown.Value = value;
+            }
+        }
+
+        private delegate void SetControlEnableCallBack(Control ctrl, bool enable);
+        /// <summary>
+        /// 设置控件是否可用
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        /// <param name="enable">设置可用或不可用</param>
+        public static void SetControlEnable(Control ctrl, bool enable)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                SetControlEnableCallBack b = new SetControlEnableCallBack(SetControlEnable);
+                ctrl.Invoke(b, new object[] { ctrl, enable });
+            }
+            else
+            {
+                ctrl.Enabled = enable;
+            }
+        }
+        private delegate void SetControlVisibleCallBack(Control ctrl, bool isVisible);
+        /// <summary>
+        /// 设置控件是否可见
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        /// <param name="isVisible">设置可见或不可见</param>
+        public static void SetControlVisible(Control ctrl, bool isVisible)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                SetControlVisibleCallBack b = new SetControlVisibleCallBack(SetControlVisible);
+                ctrl.Invoke(b, new object[] { ctrl, isVisible });
+            }
+            else
+            {
+                ctrl.Visible = isVisible;
+            }
+        }
+
+        private delegate string GetControlTextCallBack(Control ctrl);
+        /// <summary>
+        /// 获取控件的txt值
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        /// <returns></returns>
+        public static string GetControlText(Control ctrl)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                GetControlTextCallBack b = new GetControlTextCallBack(GetControlText);
+                return (string)ctrl.Invoke(b, new object[] { ctrl });
+            }
+            else
+                return ctrl.Text ?? "";
+        }
+
+        private delegate bool GetControlBoolCallBack(Control ctrl, int type);
+        /// <summary>
+        /// 获取控件的Enabled或Visible值
+        /// </summary>
+        /// <param name="ctrl">控件名</param>
+        /// <param name="type">参数类型：0=Enabled;1=Visible </param>
+        /// <returns></returns>
+        public static bool GetControlBool(Control ctrl, int type)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                GetControlBoolCallBack b = new GetControlBoolCallBack(GetControlBool);
+                return (bool)ctrl.Invoke(b, new object[] { ctrl, type });
+            }
+            else
+                if (type == 0)
+                {
+                    return ctrl.Enabled;
+                }
+                else
+                    return ctrl.Visible;
+        }
+
+        private delegate string GetComboxSelectedItemCallBack(ComboBox cmbx);
+        public static string GetComboxSelectedItem(ComboBox cmbx)
+        {
+            if (cmbx.InvokeRequired)
+            {
+                GetComboxSelectedItemCallBack b = new GetComboxSelectedItemCallBack(GetComboxSelectedItem);
+                return (string)cmbx.Invoke(b, new object[] { cmbx });
+            }
+            else
+                return string.Concat(cmbx.SelectedItem);
+        }
+
+        #region 设置textbox颜色
+        private delegate void TextBoxColorReceivedCallback(TextBox textBox, Color color, bool isBack);
+
+        public static void SetTextBoxColor(TextBox textBox, Color color, bool isBack)
+        {
+            if (textBox.InvokeRequired)
+            {
+                TextBoxColorReceivedCallback b = new TextBoxColorReceivedCallback(SetTextBoxColor);
+                textBox.Invoke(b, new object[] { textBox, color, isBack });
+            }
+            else
+            {
+                if (isBack)
+                {
+                    textBox.BackColor = color;
+                }
+                else
+                {
+                    textBox.ForeColor = color;
+                }
+            }
+
+        }
+        #endregion
+
+        private delegate void LabelColorCallback(Control ctrl, Color color);
+        public static void SetLabelColor(Control ctrl, Color color)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                LabelColorCallback b = new LabelColorCallback(SetLabelColor);
+                ctrl.Invoke(b, new object[] { ctrl, color });
+            }
+            else
+            {
+                try
+                {
+                    ctrl.ForeColor = color;
+                    string on = LanguagePack.GetLanguageText((int)MenuItemIndex.OnState, "开", null);
+                    string off = LanguagePack.GetLanguageText((int)MenuItemIndex.OffState, "关", null);
+                    if (color == SystemColors.ControlDarkDark)
+                    {
+                        ctrl.Text = ctrl.Text.Replace("-" + on, "-" + off);
+                    }
+                    else if (color == SystemColors.Highlight)
+                    {
+                        ctrl.Text = ctrl.Text.Replace("-" + off, "-" + on);
+                    }
+                }
+                catch { }
+            }
+        }
+
+        private delegate void SetControlForeColorCallback(Control ctrl, Color color);
+        public static void SetControlForeColor(Control ctrl, Color color)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                SetControlForeColorCallback b = new SetControlForeColorCallback(SetControlForeColor);
+                ctrl.Invoke(b, new object[] { ctrl, color });
+            }
+            else
+            {
+                ctrl.ForeColor = color;
+            }
+        }
+
+
+        private delegate void SetControlBackColorCallback(Control ctrl, Color color);
+        public static void SetControlBackColor(Control ctrl, Color color)
+        {
+            if (ctrl.InvokeRequired)
+            {
+                SetControlBackColorCallback b = new SetControlBackColorCallback(SetControlBackColor);
+                ctrl.Invoke(b, new object[] { ctrl, color });
+            }
+            else
+            {
+                ctrl.BackColor = color;
+            }
+        }
+
+        private delegate void LabelVisibleCallback(Label label, bool bl);
+        public static void SetLabelVisible(Label label, bool bl)
+        {
+            if (label.InvokeRequired)
+            {
+                LabelVisibleCallback b = new LabelVisibleCallback(SetLabelVisible);
+                label.Invoke(b, new object[] { label, bl });
+            }
+            else
+            {
+                if (bl)
+                {
+                    label.ForeColor = SystemColors.Highlight;
+                    LanguagePack.GetLanguageText((int)MenuItemIndex.StateOn, "开", label);
+                }
+                else
+                {
+                    label.ForeColor = SystemColors.ControlDarkDark;
+                    LanguagePack.GetLanguageText((int)MenuItemIndex.StateOff, "关", label);
+                }
+            }
+        }
+
+        private delegate void UpdateButtonEnabledCallback(Button button, bool bl);
+        public static void UpdateButtonEnabled(Button button, bool bl)
+        {
+            if (button.InvokeRequired)
+            {
+                UpdateButtonEnabledCallback b = new UpdateButtonEnabledCallback(UpdateButtonEnabled);
+                button.Invoke(b, new object[] { button, bl });
+            }
+            else
+            {
+                button.Enabled = bl;
+            }
+        }
+
+        public static object WriteLogLock = new object();
+
+    }
+}
