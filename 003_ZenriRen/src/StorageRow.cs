@@ -5,7 +5,7 @@ namespace ZenriRen
     /// <summary>
     /// One stored log row; the lists are never initialized here and stay null until assigned.
     /// </summary>
-    public class StorageRow
+    public partial class StorageRow
     {
         public bool IsError { get; set; }
         public string time { get; set; }

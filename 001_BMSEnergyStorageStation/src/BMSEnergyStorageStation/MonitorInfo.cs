@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using BMSEnergyStorageStation.Model;
 using System.Windows.Forms;
+using ZenriRen;
 
 namespace BMSEnergyStorageStation
 {

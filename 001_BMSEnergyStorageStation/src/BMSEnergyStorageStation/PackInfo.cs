@@ -1,28 +1,14 @@
 using System;
 using System.Collections.Generic;
 
-namespace BMSEnergyStorageStation
+namespace ZenriRen
 {
     /// <summary>
     /// Parsed state of one pack. Analog values, alarm values and the Is*_Finished flags are filled
     /// in separately, so check the matching flag before relying on a group.
     /// </summary>
-    public class PackInfo
+    public partial class PackInfo
     {
-        /// <summary>
-        /// CellVoltDic_alarm and CellTempDic_alarm are not created here. They stay null until
-        /// assigned, unlike the other dictionaries.
-        /// </summary>
-        public PackInfo()
-        {
-            CellVoltDic_analog = new Dictionary<int, double>();
-            CellTempDic_analog = new Dictionary<int, double>();
-            VoltAlarmTypeDic_alarm = new Dictionary<int, byte>();
-            TempAlarmTypeDic_alarm = new Dictionary<int, byte>();
-            BalanceStatusDic_alarm = new Dictionary<int, bool>();
-            Slave_TerminalTempDic = new Dictionary<int, double>();
-            Main_TerminalTempDic = new Dictionary<int, double>();
-        }
         /// <summary>
         /// Stays DateTime.MinValue until something assigns it.
         /// </summary>

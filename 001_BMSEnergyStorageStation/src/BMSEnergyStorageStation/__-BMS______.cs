@@ -8,8 +8,6 @@ using Microsoft.VisualBasic;
 using System.Data.SqlClient;
 
 //========导入的第三方控件
-using DevComponents.DotNetBar.Rendering;
-using DevComponents.UI.ContextMenuBar;
 using DevComponents.DotNetBar;
 //=======导入的第三方控件
 

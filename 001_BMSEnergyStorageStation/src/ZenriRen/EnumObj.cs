@@ -1,6 +1,6 @@
 namespace ZenriRen
 {
-    public class EnumObj
+    public partial class EnumObj
     {
         public EnumObj()
         {
@@ -21,6 +21,8 @@ namespace ZenriRen
         /// </summary>
         public enum Command : byte
         {
+            GetPrCode = 0X00,
+
             /// <summary>
             ///读取软件版本号及厂商信息 
             /// </summary>
@@ -140,7 +142,11 @@ namespace ZenriRen
             /// <summary>
             /// 协议码错误
             /// </summary>
-            ProtocolCodeWrong
+            ProtocolCodeWrong,
+
+            None,
+            RtnNot0,
+            ProtocolError,
         }
 
         /// <summary>
@@ -295,7 +301,13 @@ namespace ZenriRen
         {
             User1,
             User2,
-            None
+            None,
+            SuperAdmin,
+            Customer,
+            /// <summary>
+            /// 内部版本
+            /// </summary>
+            InternalVersion
         }
 
         public enum DataBaseType

@@ -21,8 +21,8 @@ namespace ZenriRen
                 // Only 1 counts as normal; every other value shows as abnormal. The number is the
                 // text id and the Chinese string is the fallback.
                 if (GpsStatus == 1)
-                    return telreZo.LanguagePack.GetLanguageText(666d, "正常", null);
-                else return telreZo.LanguagePack.GetLanguageText(667d, "异常", null);
+                    return MireRex.LanguagePack.GetLanguageText(666d, "正常", null);
+                else return MireRex.LanguagePack.GetLanguageText(667d, "异常", null);
             }
 
         }
@@ -39,7 +39,7 @@ namespace ZenriRen
         public string SimCarStatus_Str
         {
             get
-            { return SimCarStatus == 1? telreZo.LanguagePack.GetLanguageText(651.17, "已插卡", null): telreZo.LanguagePack.GetLanguageText(651.18, "未插卡", null); }
+            { return SimCarStatus == 1? MireRex.LanguagePack.GetLanguageText(651.17, "已插卡", null): MireRex.LanguagePack.GetLanguageText(651.18, "未插卡", null); }
         }
 
         /// <summary>
@@ -50,7 +50,7 @@ namespace ZenriRen
         {
             get
             {
-                return NetworkActive == 1 ? telreZo.LanguagePack.GetLanguageText(651.19, "已激活", null) : telreZo.LanguagePack.GetLanguageText(651.21, "未激活", null);
+                return NetworkActive == 1 ? MireRex.LanguagePack.GetLanguageText(651.19, "已激活", null) : MireRex.LanguagePack.GetLanguageText(651.21, "未激活", null);
             }
         }
 
@@ -63,7 +63,7 @@ namespace ZenriRen
         {
             get
             {
-                return TCPconnected == 1 ? telreZo.LanguagePack.GetLanguageText(651.22, "已连接", null) : telreZo.LanguagePack.GetLanguageText(651.23, "未连接", null);
+                return TCPconnected == 1 ? MireRex.LanguagePack.GetLanguageText(651.22, "已连接", null) : MireRex.LanguagePack.GetLanguageText(651.23, "未连接", null);
             }
         }
 
@@ -78,8 +78,8 @@ namespace ZenriRen
             {
                 // Only 1 means timed out; every other value shows as normal, reusing text id 666.
                 if(ServerConnectTimeout == 1)
-                return telreZo.LanguagePack.GetLanguageText(79d, "超时", null);
-                else return telreZo.LanguagePack.GetLanguageText(666d, "正常", null);
+                return MireRex.LanguagePack.GetLanguageText(79d, "超时", null);
+                else return MireRex.LanguagePack.GetLanguageText(666d, "正常", null);
             }
         }
 
@@ -95,8 +95,8 @@ namespace ZenriRen
                 // The logic is inverted relative to the other flags: 0 is normal and any nonzero
                 // value is abnormal.
                 if(PackSN_Abnormal == 0)
-                return telreZo.LanguagePack.GetLanguageText(666d, "正常", null);
-                else return telreZo.LanguagePack.GetLanguageText(667d, "异常", null);
+                return MireRex.LanguagePack.GetLanguageText(666d, "正常", null);
+                else return MireRex.LanguagePack.GetLanguageText(667d, "异常", null);
             }
         }
 
@@ -111,8 +111,8 @@ namespace ZenriRen
             {
                 // Only 1 counts as enabled, and it is shown with the normal/abnormal texts.
                 if (NetworkSatus == 1)
-                    return telreZo.LanguagePack.GetLanguageText(666d, "正常", null);
-                else return telreZo.LanguagePack.GetLanguageText(667d, "异常", null);
+                    return MireRex.LanguagePack.GetLanguageText(666d, "正常", null);
+                else return MireRex.LanguagePack.GetLanguageText(667d, "异常", null);
             }
         }
 

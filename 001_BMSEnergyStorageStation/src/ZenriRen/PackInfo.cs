@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 
 namespace ZenriRen
 {
@@ -6,13 +7,24 @@ namespace ZenriRen
     /// Everything held for one pack. The constructor creates the analog, alarm and GPS holders, so
     /// they start non-null.
     /// </summary>
-    public class PackInfo
+    public partial class PackInfo
     {
+        /// <summary>
+        /// CellVoltDic_alarm and CellTempDic_alarm are not created here. They stay null until
+        /// assigned, unlike the other dictionaries.
+        /// </summary>
         public PackInfo()
         {
             AnalogPackNinfo = new AnalogInfo();
             AlarmPackNinfo = new AlarmInfo();
             this.GpsData_monitoring = new GpsData();
+            CellVoltDic_analog = new Dictionary<int, double>();
+            CellTempDic_analog = new Dictionary<int, double>();
+            VoltAlarmTypeDic_alarm = new Dictionary<int, byte>();
+            TempAlarmTypeDic_alarm = new Dictionary<int, byte>();
+            BalanceStatusDic_alarm = new Dictionary<int, bool>();
+            Slave_TerminalTempDic = new Dictionary<int, double>();
+            Main_TerminalTempDic = new Dictionary<int, double>();
         }
         public int TimeoutTime { set; get; }
 

@@ -5,7 +5,7 @@ namespace ZenriRen
     /// <summary>
     /// One stored history record; cell and temperature lists are raw unsigned readings.
     /// </summary>
-    public class StorageRow
+    public partial class StorageRow
     {
         public string TimeStr { set; get; }
 

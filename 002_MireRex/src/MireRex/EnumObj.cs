@@ -59,6 +59,13 @@ namespace MireRex
             GiveUp
         }
         #endregion
+        #region 日志写入方式
+        public enum WriteMode
+        {
+            SYN,
+            ASY
+        }
+        #endregion
         #region 自动保存数据文件格式
         public enum AutoSaveFileType
         {
