@@ -28,87 +28,8 @@ namespace BMSEnergyStorageStation
         {
             try
             {
-                SaveFileDialog saveFileDialog1 = new SaveFileDialog
-                {
-                    Title = LanguagePack.GetLanguageText(37, "保存EXECL文件", null),
-                    Filter = string.Format("{0}(*.xls) |*.xls |{1}(*.*) |*.*", LanguagePack.GetLanguageText(38, "EXECL文件", null), LanguagePack.GetLanguageText(39, "所有文件", null)),
-                    FilterIndex = 1
-                };
-
-                if (saveFileDialog1.ShowDialog() != DialogResult.OK)
+                if (!MireRex.CommonMethod.DataToExcel(mDataView))
                     return;
-
-                string excelName = saveFileDialog1.FileName;
-                // The old file is deleted so that CreateExcel builds a new empty workbook.
-                // CreateExcel returns early when the file already exists and would then reuse the
-                // old content.
-                if (File.Exists(excelName))
-                {
-                    File.Delete(excelName);
-                }
-
-                var colnamelist = new List<string>();
-                for (int i = 0; i < mDataView.Columns.Count; i++)
-                {
-                    colnamelist.Add(mDataView.Columns[i].HeaderText);
-                }
-
-                // The workbook is read from the file CreateExcel wrote, so the row and column
-                // operations below need an existing sheet at index 0.
-                CreateExcel(excelName);
-                FileStream fsExcelTemplate = new FileStream(excelName, FileMode.Open, FileAccess.Read);
-                HSSFWorkbook workbook = new HSSFWorkbook(fsExcelTemplate);
-                ISheet sheet = workbook.GetSheetAt(0);
-
-                // The sheet comes from a freshly created empty workbook, so writing starts from
-                // the first row. No header row is written, even though colnamelist holds the
-                // header texts.
-                int rowindex = sheet.LastRowNum + 1;
-                ICellStyle cellStyle = workbook.CreateCellStyle();
-                cellStyle.Alignment = HorizontalAlignment.LEFT;
-                cellStyle.VerticalAlignment = VerticalAlignment.CENTER;
-                cellStyle.FillBackgroundColor = HSSFColor.RED.index;
-
-                //输出内容
-                foreach (DataGridViewRow dr in mDataView.Rows)
-                {
-                    IRow dataRow = sheet.CreateRow(rowindex++);
-                    // The header list only supplies the column count. Each row needs at least as
-                    // many cells as the grid has columns.
-                    for (int i = 0; i < colnamelist.Count; i++)
-                    {
-                        ICell cell = dataRow.CreateCell(i);
-                        cell.CellStyle = cellStyle;
-                        cell.SetCellType(CellType.STRING);
-                        string strText = dr.Cells[i].Value + string.Empty;
-
-                        // On a Chinese UI, columns 16 to 18 get 2.5 times the width, because their
-                        // text is measured with ASCII byte counts, which count each Chinese
-                        // character as one byte.
-                        float k = LanguagePack.LanguageName.Contains("中文") && i > 15 && i < 19 ? 2.5f : 1;
-                        // Width is in 1/256 of a character, so each measured byte adds about 280
-                        // units. For example, 10 bytes give 2800, or 7000 with the 2.5 factor.
-                        var length = (int)((Encoding.ASCII.GetBytes(strText).Length) * 280 * k); //根据汉字或字母计算列宽
-                        var width = sheet.GetColumnWidth(i);
-                        // Columns only widen, so the widest value seen in any row sets the final
-                        // width.
-                        if (length > width) //只增大不缩小
-                        {
-                            sheet.SetColumnWidth(i, length); //设置列宽
-                        }
-
-                        dataRow.Cells[i].SetCellValue(string.IsNullOrEmpty(strText) ? "" : strText);
-                    }
-                }
-
-                // The file is opened again for writing while the read stream is still open. This
-                // works because the read stream allows shared reads and is only disposed after the
-                // write. Opening without truncation relies on the new workbook being at least as
-                // large as the empty template.
-                FileStream fs = new FileStream(excelName, FileMode.Open, FileAccess.Write);
-                workbook.Write(fs);
-                fs.Dispose();
-                fsExcelTemplate.Dispose();
 
                 // The success notice runs on a pool thread so the one-second display does not
                 // block the UI thread. The short sleep lets the work item start before the handler
@@ -130,34 +51,6 @@ namespace BMSEnergyStorageStation
             }
         }
 
-        //创建一个空的Excel文件
-        private void CreateExcel(string excelPath)
-        {
-            // An existing file is left untouched. Callers that need an empty workbook have to
-            // delete the file first.
-            if (File.Exists(excelPath))
-            {
-                return;
-            }
-            var excelDir = Path.GetDirectoryName(excelPath);
-            if (excelDir != null && !Directory.Exists(excelDir))
-            {
-                Directory.CreateDirectory(excelDir);
-            }
-
-            IWorkbook workbook = new HSSFWorkbook();
-            try
-            {
-                FileStream file = File.OpenWrite(excelPath);
-                workbook.Write(file);
-                file.Close();
-                file.Dispose();
-            }
-            catch (Exception ex)
-            {
-                _log.WriteErrorLog(ex.Message, ex);
-            }
-        }
         #endregion
 
         private void btn_ClearRealTimeData_Click(object sender, EventArgs e)

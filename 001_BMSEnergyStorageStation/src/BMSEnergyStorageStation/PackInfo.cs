@@ -262,7 +262,52 @@ namespace ZenriRen
         public byte Status7_W1 { get; set; }
 
         public byte Status8_W2 { get; set; }
+
+        // 状态字节：按协议顺序 Status1~Status9
+        public byte Status3_Zhishi { get; set; }
+        public byte Status4_control { get; set; }
+        public byte Status5_Fault { get; set; }
+        public byte Status6 { get; set; }
+        public byte Status7 { get; set; }
+        public byte Status8_warning1 { get; set; }
+        public byte Status9_warning2 { get; set; }
+
+        /// <summary>
+        /// 保护状态文本
+        /// </summary>
+        public string ProtectState_alarm { get; set; }
+
+        public byte EnvT_alarm { get; set; }
+
+        public byte MosT_alarm { get; set; }
         #endregion
+
+        /// <summary>
+        /// 从机地址
+        /// </summary>
+        public byte Addr { get; set; }
+
+        public string Version_analog { get; set; }
+
+        public double EnvT { get; set; }
+
+        public double MosT { get; set; }
+
+        public int MaxT_index { get; set; }
+
+        public double MaxT_value { get; set; }
+
+        public int MinT_index { get; set; }
+
+        public double MinT_value { get; set; }
+
+        public double Diff_T { get; set; }
+
+        public double LOAD_TotalVolt_analog { get; set; }
+
+        public ushort Positive_Insulation_Resistance { get; set; }
+
+        public ushort Negative_Insulation_Resistance { get; set; }
 
     }
 }

@@ -32,6 +32,18 @@ namespace MireRex
         public static List<string> LanguageNameList = new List<string>();
 
         /// <summary>
+        /// 提示信息的语言ID
+        /// </summary>
+        public enum MessageInfo
+        {
+            OperateSuccess = 1901,
+            ChargingCurrentLimitSettingsSuccesful = 1902,
+            ChargingCurrentLimitSettingsSuccesful5A = 1903,
+            RTNMsg6 = 1904,
+            SetSuccess = 1905
+        }
+
+        /// <summary>
         /// 获取系统语言
         /// </summary>
         public static string SystemLanguage

@@ -3,6 +3,9 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using MireRex;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
+using EnumObj = MireRex.EnumObj;
+using ObjectCopy = MireRex.ObjectCopy;
 
 
 namespace VelsaVex

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Runtime.CompilerServices;
 using DevComponents.DotNetBar.Controls;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
 using System.Text;
 using System.IO.Ports;
 using MireRex;

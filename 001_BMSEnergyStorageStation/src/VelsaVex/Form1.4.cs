@@ -15,6 +15,9 @@ using NPOI.SS.UserModel;
 using NPOI.SS.Util;
 using MireRex;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
+using RequestResult = MireRex.EnumObj.RequestResult;
+using CommunitcationStatus = MireRex.EnumObj.CommunitcationStatus;
 
 namespace VelsaVex
 {

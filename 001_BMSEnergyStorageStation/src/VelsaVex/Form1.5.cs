@@ -10,8 +10,9 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
 using MireRex;
-using PaceDataAccess;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
+using EnumObj = MireRex.EnumObj;
 
 namespace VelsaVex
 {

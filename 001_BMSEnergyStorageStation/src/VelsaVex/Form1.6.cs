@@ -9,6 +9,8 @@ using System.Windows.Forms;
 using System.Xml;
 using MireRex;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
+using EnumObj = MireRex.EnumObj;
 
 namespace VelsaVex
 {
@@ -416,9 +418,7 @@ namespace VelsaVex
 
         private delegate void ButtonEventCallback();
 
-        private delegate void CreateVoltListCallBack(int cellCount);
 
-        private delegate void CreateTempControlsCallBack(int tempCount);
 
         private delegate void LoadTabPageCallBack(TabPage tbPage, bool isVisible);
 
@@ -440,8 +440,6 @@ namespace VelsaVex
 
         private delegate void CmbxAddEventCallBack(ComboBox cmbx, int type = 1);
 
-        private delegate void TableLayoutPanelAddChildCallBack(TableLayoutPanel parentControl, Control childControl, int colunm,
-            int atRowIndex);
 
         private delegate void ClearMemoryCallBack();
     }

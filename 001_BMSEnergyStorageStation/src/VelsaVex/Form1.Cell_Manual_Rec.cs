@@ -5,13 +5,11 @@ using System.Threading;
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
 using DevComponents.DotNetBar.Controls;
-using DevComponents.DotNetBar.SuperGrid;
 using MireRex;
-using MireRex.EnumObj;
+using static MireRex.EnumObj;
 using MireRex.DatagramCommon;
-using TellaNo;
-using LorroRix.DAL;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
 
 namespace VelsaVex
 {

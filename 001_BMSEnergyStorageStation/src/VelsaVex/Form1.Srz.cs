@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading;
-using DecodeHelper;
-using RenveZa;
 using MireRex;
 using ZenriRen;
 

@@ -3,6 +3,9 @@ using System.Windows.Forms;
 using System.IO.Ports;
 using MireRex;
 using ZenriRen;
+using CommonMethod = MireRex.CommonMethod;
+using EnumObj = MireRex.EnumObj;
+using ObjectCopy = MireRex.ObjectCopy;
 using System.Drawing;
 using NPOI.HSSF.Util;
 

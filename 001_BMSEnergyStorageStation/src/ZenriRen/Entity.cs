@@ -7,6 +7,7 @@ namespace ZenriRen
     {
         public byte CmdAdr { get; set; }
         public byte Cmd { get; set; }
+        public byte Cid2 { get; set; }
         public byte[] Data { get; set; }
         public EnumObj.OperationType OperationType { get; set; }
     }

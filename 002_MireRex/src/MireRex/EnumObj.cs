@@ -56,7 +56,61 @@ namespace MireRex
             /// <summary>
             /// 放弃请求
             /// </summary>
-            GiveUp
+            GiveUp,
+            /// <summary>
+            /// 返回失败
+            /// </summary>
+            Fail,
+            Error,
+            /// <summary>
+            /// 返回码不为0
+            /// </summary>
+            RtnNot0,
+            ProtocolError
+        }
+        #endregion
+        #region 通讯状态
+        public enum CommunitcationStatus
+        {
+            None,
+            Normal,
+            Timeout,
+            ProtocolError
+        }
+        #endregion
+        #region 用户类型
+        public enum UserType
+        {
+            Normal,
+            Admin,
+            SuperAdmin,
+            /// <summary>
+            /// 内部版本
+            /// </summary>
+            InternalVersion
+        }
+        #endregion
+        #region 提示图标
+        public enum ImgType
+        {
+            None,
+            Loading,
+            Warning,
+            Ok
+        }
+        #endregion
+        #region 监控命令
+        /// <summary>
+        /// 监控轮询命令（同ZenriRen.EnumObj.Command）
+        /// </summary>
+        public enum RequestCmdNo : byte
+        {
+            GetProtocolVersion = 0x00,
+            GetPackTotalCount = 0x90,
+            GetSoftwareVersion = 0xC1,
+            GetSN = 0xC2,
+            GetPackAnalog = 0x42,
+            GetPackAlarm = 0x44
         }
         #endregion
         #region 日志写入方式

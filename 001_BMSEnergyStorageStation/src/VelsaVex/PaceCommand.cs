@@ -1,0 +1,31 @@
+namespace PaceCommand
+{
+    /// <summary>
+    /// 0x99 回复中的状态字节
+    /// </summary>
+    public enum NotificationInfo : byte
+    {
+        ZD_FYSET_5A = 0x01,
+        ZD_FYSET_10A = 0x02,
+        ZD_CC_SET_A = 0x03,
+        ZD_CC_SET_B = 0x04,
+        ZD__GY_JZSXTL_QH_XX = 0x05,
+        ZD__GY_JZSXTL_QH_LOCK = 0x06,
+        ZD_HDKQ_OFF = 0x0A,
+        ZD_HDKQ_ON = 0x0D,
+        BMSSWITCHON = 0x0E,
+        BMSSWITCHOFF = 0x0F
+    }
+
+    public class LabelCommand
+    {
+        /// <summary>
+        /// 0x9A/0x9B 回复状态字节中的标志位
+        /// </summary>
+        public enum LabelEnum : byte
+        {
+            反馈一 = 0x01,
+            反馈三 = 0x04
+        }
+    }
+}
