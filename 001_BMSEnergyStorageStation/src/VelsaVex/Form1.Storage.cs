@@ -103,7 +103,7 @@ namespace VelsaVex
             }
             int i = 7;
             var row = new Dictionary<double, string>();
-            row[612] = $"{frame[i] + 2000}-{frame[i + 1]:D2}-{frame[i + 2]:D2} {frame[i + 3]:D2}:{frame[i + 4]:D2}:{frame[i + 5]:D2}";
+            row[601] = $"{frame[i] + 2000}-{frame[i + 1]:D2}-{frame[i + 2]:D2} {frame[i + 3]:D2}:{frame[i + 4]:D2}:{frame[i + 5]:D2}";
             i += 6;
             int cellCount = frame[i++];
             for (int c = 1; c <= cellCount; c++, i += 2)
@@ -115,7 +115,7 @@ namespace VelsaVex
             row[604] = (((frame[i + 2] << 8) + frame[i + 3]) * 0.01).ToString("f2");
             row[605] = (((frame[i + 4] << 8) + frame[i + 5]) * 0.01).ToString("f2");
             row[606] = (((frame[i + 6] << 8) + frame[i + 7]) * 0.01).ToString("f2");
-            row[607] = frame[i + 8].ToString();
+            row[606.1] = frame[i + 8].ToString();
             row[610] = frame[i + 9].ToString("X2");
             row[611] = frame[i + 10].ToString("X2");
             row[609] = frame[i + 11].ToString("X2");

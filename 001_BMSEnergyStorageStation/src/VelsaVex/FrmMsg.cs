@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using MireRex;
 
 namespace VelsaVex
 {
@@ -11,6 +12,7 @@ namespace VelsaVex
         public FrmMsg()
         {
             InitializeComponent();
+            LanguagePack.LanguageShowToUi(this, Controls, true);
         }
 
         public string Title
