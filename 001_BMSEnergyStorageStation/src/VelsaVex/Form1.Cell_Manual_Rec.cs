@@ -1522,7 +1522,7 @@ namespace VelsaVex
                     _manualSendAnalysisResultMsg = "";
                     break;
                 #endregion
-                #region 0xBF 电池包数设置/查询
+                #region 0xB4 电池包数设置/查询
                 case (byte)ControlCode.ControlCode_Read_BatPackCount:
                     _manualSendAnalysisResultMsg = "";
                     byte[] batPackCountRtn = Ascii2Hex(entity.Data);

@@ -11,10 +11,10 @@ namespace PaceCommand
         ZD_CC_SET_B = 0x04,
         ZD__GY_JZSXTL_QH_XX = 0x05,
         ZD__GY_JZSXTL_QH_LOCK = 0x06,
-        ZD_HDKQ_OFF = 0x0A,
-        ZD_HDKQ_ON = 0x0D,
-        BMSSWITCHON = 0x0E,
-        BMSSWITCHOFF = 0x0F
+        ZD_HDKQ_ON = 0x0C,
+        ZD_HDKQ_OFF = 0x0D,
+        BMSSWITCHOFF = 0x0E,
+        BMSSWITCHON = 0x0F
     }
 
     public class LabelCommand
@@ -24,7 +24,7 @@ namespace PaceCommand
         /// </summary>
         public enum LabelEnum : byte
         {
-            反馈一 = 0x01,
+            反馈一 = 0x02,
             反馈三 = 0x04
         }
     }
