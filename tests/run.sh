@@ -3,9 +3,12 @@
 set -eo pipefail
 cd "$(dirname "$0")"
 dotnet build Tests.csproj -nologo -v q
+# The program opens the stand-in's pty only with this library preloaded (see stubs/ptyfix).
+ptyfix="$PWD/../stubs/ptyfix/ptyfix.so"
+[ -f "$ptyfix" ] || gcc -shared -fPIC -o "$ptyfix" ../stubs/ptyfix/ptyfix.c -ldl
 cd bin/Debug/net48
 set +e
-MONO_IOMAP=all xvfb-run -a mono xunit.console.exe Tests.dll -noappdomain -xml results.xml
+LD_PRELOAD="$ptyfix" MONO_IOMAP=all xvfb-run -a mono xunit.console.exe Tests.dll -noappdomain -xml results.xml
 rc=$?
 set -e
 python3 - <<'PY'

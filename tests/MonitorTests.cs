@@ -1,0 +1,101 @@
+using System.IO;
+using System.IO.Ports;
+using System.Linq;
+using System.Windows.Forms;
+using DevComponents.DotNetBar.Controls;
+using MireRex;
+using Xunit;
+
+namespace Tests
+{
+    public class MonitorTests
+    {
+        private static VelsaVex.Form1 OpenAndMonitor()
+        {
+            var form = new VelsaVex.Form1();
+            form.Show();
+            Peek.Field<ComboBox>(form, "cmbPort").SelectedItem = StandIn.Port;
+            Peek.Call(form, "OpenOrClosePort");
+            Assert.True(Peek.Field<SerialPort>(form, "Bms_SerialPort").IsOpen);
+            Peek.Field<ComboBox>(form, "CmbxPackEnd").SelectedItem = "2";
+            Peek.Field<Button>(form, "btnListen").PerformClick();
+            var bar = Peek.Field<ProgressBarX>(form, "progressBarAndMsg");
+            var cell1 = Peek.Field<Panel>(form, "panel1").Controls.Find("cell_TextBox1", false)[0];
+            Assert.True(StandIn.WaitFor(() => bar.Text == LanguagePack.GetLanguageText(594) && cell1.Text.Length > 0 && cell1.Text != "--", 30000));
+            return form;
+        }
+
+        /// <summary>
+        /// INFO of the stand-in's analog replies for pack 1, as it sent them (newest last).
+        /// </summary>
+        private static string[] Pack1AnalogReplies() =>
+            File.ReadAllLines(StandIn.Log).Select(l => l.Trim())
+                .Where(l => l.StartsWith("TX ~") && l.Contains("GetPackAnalog"))
+                .Select(l => l.Substring(3).Split(' ')[0].Substring(13))
+                .Where(info => info.StartsWith("0001")).ToArray();
+
+        [Fact]
+        public void MonitoringShowsThePackAsTheStandInHoldsIt()
+        {
+            StandIn.Start();
+            try
+            {
+                using (var form = OpenAndMonitor())
+                {
+                    var panel = Peek.Field<Panel>(form, "panel1");
+                    var remaining = Peek.Field<TextBox>(form, "textBox5");
+                    // The window shows pack 1 as one of the stand-in's latest replies for it.
+                    Assert.True(StandIn.WaitFor(() => Pack1AnalogReplies().Reverse().Take(3).Any(info =>
+                    {
+                        var cells = Enumerable.Range(0, 16).Select(i => System.Convert.ToInt32(info.Substring(6 + 4 * i, 4), 16) + "");
+                        int at = 72 + 4 * System.Convert.ToInt32(info.Substring(70, 2), 16) + 8;
+                        return cells.SequenceEqual(Enumerable.Range(1, 16).Select(i => panel.Controls.Find("cell_TextBox" + i, false)[0].Text))
+                            && System.Convert.ToInt32(info.Substring(at, 4), 16) * 10 + "" == remaining.Text;
+                    }), 15000));
+                    Peek.Field<Button>(form, "btnListen").PerformClick();
+                    Assert.True(StandIn.WaitFor(() => !Peek.Field<bool>(form, "IsMonitorStarted"), 5000));
+                    Peek.Call(form, "OpenOrClosePort");
+                    Assert.False(Peek.Field<SerialPort>(form, "Bms_SerialPort").IsOpen);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void LinkTimesOutWhenThePackStopsAnswering()
+        {
+            StandIn.Start();
+            try
+            {
+                using (var form = OpenAndMonitor())
+                {
+                    StandIn.Stop();
+                    var bar = Peek.Field<ProgressBarX>(form, "progressBarAndMsg");
+                    Assert.True(StandIn.WaitFor(() => bar.Text == LanguagePack.GetLanguageText(79), 15000));
+                    Peek.Call(form, "OpenOrClosePort");
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void OpeningAMissingPortGivesTheErrorAndKeepsItClosed()
+        {
+            using (var form = new VelsaVex.Form1())
+            {
+                var port = Peek.Field<ComboBox>(form, "cmbPort");
+                port.SelectedIndex = port.Items.Add("/dev/ttyNONE9");
+                var args = new object[] { "" };
+                Assert.False((bool)Peek.Call(form, "SerialPortOpen", args));
+                Assert.NotEmpty((string)args[0]);
+                Assert.False(Peek.Field<bool>(form, "IsPortOpened"));
+            }
+        }
+    }
+}

@@ -1,0 +1,56 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+using System.Windows.Forms;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Tests
+{
+    /// <summary>
+    /// Starts and stops the pack stand-in of stubs/ (socat-linked /dev/ttyUSB0 and /dev/ttyUSB1).
+    /// </summary>
+    internal static class StandIn
+    {
+        public const string Port = "/dev/ttyUSB0";
+
+        public static string Root =>
+            Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
+
+        public static string Log => "/tmp/bmspack/bmspack.log";
+
+        public static void Start(string args = "--packs 2") => Script(args);
+
+        public static void Stop() => Script("stop");
+
+        private static void Script(string args)
+        {
+            var p = Process.Start(new ProcessStartInfo("bash", "stubs/start-pack.sh " + args)
+            {
+                WorkingDirectory = Root,
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            });
+            p.StandardOutput.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(0, p.ExitCode);
+        }
+
+        /// <summary>
+        /// Keeps the window's message loop running until the condition holds or the time is up.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int ms)
+        {
+            var end = DateTime.Now.AddMilliseconds(ms);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (condition()) return true;
+                Thread.Sleep(20);
+            }
+            return condition();
+        }
+    }
+}
