@@ -12,11 +12,7 @@ namespace Tests
     {
         private static VelsaVex.Form1 OpenAndMonitor()
         {
-            var form = new VelsaVex.Form1();
-            form.Show();
-            Peek.Field<ComboBox>(form, "cmbPort").SelectedItem = StandIn.Port;
-            Peek.Call(form, "OpenOrClosePort");
-            Assert.True(Peek.Field<SerialPort>(form, "Bms_SerialPort").IsOpen);
+            var form = StandIn.OpenWindow();
             Peek.Field<ComboBox>(form, "CmbxPackEnd").SelectedItem = "2";
             Peek.Field<Button>(form, "btnListen").PerformClick();
             var bar = Peek.Field<ProgressBarX>(form, "progressBarAndMsg");

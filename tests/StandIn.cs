@@ -25,6 +25,12 @@ namespace Tests
 
         public static void Stop() => Script("stop");
 
+        /// <summary>
+        /// Freezes the stand-in (the port stays, nothing answers) or lets it go on.
+        /// </summary>
+        public static void Pause(bool pause) =>
+            Process.Start("kill", (pause ? "-STOP " : "-CONT ") + File.ReadAllText("/tmp/bmspack/bmspack.pid").Trim()).WaitForExit();
+
         private static void Script(string args)
         {
             var p = Process.Start(new ProcessStartInfo("bash", "stubs/start-pack.sh " + args)
@@ -36,6 +42,19 @@ namespace Tests
             p.StandardOutput.ReadToEnd();
             p.WaitForExit();
             Assert.Equal(0, p.ExitCode);
+        }
+
+        /// <summary>
+        /// The main window as a user leaves it after opening the stand-in's port.
+        /// </summary>
+        public static VelsaVex.Form1 OpenWindow()
+        {
+            var form = new VelsaVex.Form1();
+            form.Show();
+            Peek.Field<ComboBox>(form, "cmbPort").SelectedItem = Port;
+            Peek.Call(form, "OpenOrClosePort");
+            Assert.True(Peek.Field<System.IO.Ports.SerialPort>(form, "Bms_SerialPort").IsOpen);
+            return form;
         }
 
         /// <summary>

@@ -151,7 +151,8 @@ namespace VelsaVex
         }
 
         /// <summary>
-        /// 依次发送命令，每条等回复后再发下一条；发送期间暂停监控
+        /// 依次发送命令，每条等回复后再发下一条；发送期间暂停监控。
+        /// 按钮的可用状态由回复的解析决定，这里不改动
         /// </summary>
         private ResponseInfo ParamsSendCmd(Button btn, Queue<Entity> cmds, bool showMsg, int waitTime)
         {
@@ -162,7 +163,6 @@ namespace VelsaVex
                 if (showMsg) WaitingShowThenClose(EnumObj.ImgType.Warning, result.Msg, 1500);
                 return result;
             }
-            CommonMethod.SetControlEnable(btn, false);
             MonitorPause();
             try
             {
@@ -190,7 +190,6 @@ namespace VelsaVex
             finally
             {
                 MonitorContinue();
-                CommonMethod.SetControlEnable(btn, true);
             }
             return result;
         }
@@ -227,7 +226,13 @@ namespace VelsaVex
             ThreadPool.QueueUserWorkItem(_ =>
             {
                 Thread.Sleep(ms);
-                if (id == _waitingShowId) WaitingShow(EnumObj.ImgType.None, "");
+                try
+                {
+                    if (id == _waitingShowId) WaitingShow(EnumObj.ImgType.None, "");
+                }
+                catch
+                {
+                }
             });
         }
 

@@ -1,0 +1,144 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+using MireRex;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// The window's command buttons against the pack stand-in.
+    /// </summary>
+    public class CommandTests : IDisposable
+    {
+        private readonly VelsaVex.Form1 _form;
+
+        public CommandTests()
+        {
+            StandIn.Start();
+            _form = StandIn.OpenWindow();
+        }
+
+        public void Dispose()
+        {
+            _form.Dispose();
+            StandIn.Stop();
+        }
+
+        private T Get<T>(string name) => Peek.Field<T>(_form, name);
+
+        /// <summary>
+        /// The parameter read's "done n/total" text, finished.
+        /// </summary>
+        private static bool AllRead(string msg)
+        {
+            var counts = msg.Substring(LanguagePack.GetLanguageText(586).Length).Split('/');
+            return counts.Length == 2 && counts[0] == counts[1];
+        }
+
+        /// <summary>
+        /// Clicks a button the way its wiring does and waits for the window's result line.
+        /// </summary>
+        private string Click(string handler, string button, Func<string, bool> done = null)
+        {
+            var status = Get<Label>("label181");
+            status.Text = "";
+            Peek.Call(_form, handler, Get<Button>(button), EventArgs.Empty);
+            Assert.True(StandIn.WaitFor(() => status.Text.Length > 0 && status.Text != LanguagePack.GetLanguageText(592) && (done == null || done(status.Text)), 15000),
+                handler + ": " + status.Text);
+            return status.Text;
+        }
+
+        [Fact]
+        public void ReadingAllParametersFillsEveryGroup()
+        {
+            string msg = Click("Button28_Click", "button28", AllRead);
+            Assert.StartsWith(LanguagePack.GetLanguageText(586), msg);
+            Assert.Equal("3.55", Get<TextBox>("parameterText_1").Text);
+            Assert.True(Get<CheckBox>("checkBox1").Checked);
+            Assert.All(Enumerable.Range(1, 53).Select(i => Get<TextBox>("parameterText_" + i)).Where(t => t.Visible), t => Assert.NotEmpty(t.Text));
+        }
+
+        [Fact]
+        public void ExportedParametersImportBackAndOutOfRangeOnesAreMarked()
+        {
+            Click("Button28_Click", "button28", AllRead);
+            Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>("tabpgParamsSetting");
+            string file = Path.GetTempFileName();
+            Peek.Call(_form, "ExportXml", file);
+            var box = Get<TextBox>("parameterText_1");
+            box.Text = "";
+            Peek.Call(_form, "ImportParams", file);
+            Assert.Equal("3.55", box.Text);
+            Assert.False(Get<Label>("lblParamRed1").Visible);
+            File.WriteAllText(file, Regex.Replace(File.ReadAllText(file), "(<Param Index=\"1\"[^>]*>)[^<]*<", "${1}9.99<"));
+            Peek.Call(_form, "ImportParams", file);
+            Assert.Equal("9.99", box.Text);
+            Assert.True(Get<Label>("lblParamRed1").Visible);
+            Assert.False(Get<Label>("lblParamRed2").Visible);
+        }
+
+        [Fact]
+        public void SwitchesFollowThePacksReply()
+        {
+            Assert.Equal(LanguagePack.GetLanguageText(1901), Click("Button2_Click", "button2"));
+            Assert.False(Get<Button>("button2").Enabled);
+            Assert.True(Get<Button>("button22").Enabled);
+            Click("BtnMultiOn_Click", "BtnMultiOn");
+            Assert.False(Get<Button>("BtnMultiOn").Enabled);
+            Assert.True(Get<Button>("BtnMultiOff").Enabled);
+        }
+
+        [Fact]
+        public void ClockAndLogTimesAreWrittenAndReadBack()
+        {
+            Click("Button12_Click", "button12");
+            var label = Get<Label>("label182");
+            label.Text = "";
+            Click("Button4_Click", "button4");
+            Assert.True(Math.Abs((DateTime.Parse(label.Text) - DateTime.Now).TotalSeconds) < 10);
+
+            var box = Get<TextBox>("textBox11");
+            box.Text = "2024-05-06 07:08:09";
+            Assert.Equal(LanguagePack.GetLanguageText(559), Click("Button14_Click", "button14"));
+            box.Text = "";
+            Click("Button15_Click", "button15");
+            Assert.Equal("2024-05-06 07:08:09", box.Text);
+
+            var interval = Get<NumericUpDown>("numericUpDown1");
+            interval.Value = 7;
+            Click("Button18_Click", "button18");
+            interval.Value = 1;
+            Click("Button19_Click", "button19");
+            Assert.Equal(7, interval.Value);
+        }
+
+        [Fact]
+        public void RelayLimitAndSocThresholdsAreWrittenAndReadBack()
+        {
+            var relay = Get<TextBox>("textBox15");
+            relay.Text = "48.5";
+            Assert.Equal(LanguagePack.GetLanguageText(1905), Click("Button52_Click", "button52"));
+            Click("Button51_Click", "button51");
+            Assert.Equal("48.5", relay.Text);
+        }
+
+        [Fact]
+        public void CapacityAndVersionsAreRead()
+        {
+            Click("Btn_ReadBatteryCapacity_Click", "btn_ReadBatteryCapacity");
+            Assert.NotEmpty(Get<TextBox>("textBox71").Text);
+            Assert.NotEmpty(Get<TextBox>("textBox8").Text);
+        }
+
+        [Fact]
+        public void AnUnansweredCommandShowsTheTimeout()
+        {
+            StandIn.Pause(true);
+            Assert.Equal(LanguagePack.GetLanguageText(79), Click("Button4_Click", "button4"));
+            StandIn.Pause(false);
+        }
+    }
+}
