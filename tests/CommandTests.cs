@@ -134,6 +134,71 @@ namespace Tests
         }
 
         [Fact]
+        public void SettingsAreWrittenAndReadBack()
+        {
+            Get<ComboBox>("cmbxBattNum").SelectedItem = 15;
+            Click("Button10_Click", "button10");
+            Assert.Equal("15", Get<TextBox>("txtPackCount").Text);
+
+            var power = Get<TextBox>("textBox16");
+            power.Text = "3";
+            Click("Button11_Click_1", "btnPowerManageSet");
+            power.Text = "";
+            Click("Button6_Click_2", "btnPowerManageGet");
+            Assert.Equal("3", power.Text);
+
+            Click("Button53_Click", "button53");
+            var soc = Get<TextBox>("TxtSOC_Set_2");
+            soc.Text = "33";
+            Assert.Equal(LanguagePack.GetLanguageText(1905), Click("Button54_Click", "button54"));
+            Click("Button53_Click", "button53");
+            Assert.Equal("33", soc.Text);
+        }
+
+        [Fact]
+        public void TheCanProtocolIsChosenFromWhatThePackSupports()
+        {
+            _form.GetType().GetField("BmsProtocolCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(_form, "UN_V1.9");
+            Click("Button6_Click_1", "btnCanInverterGet");
+            var list = Get<ComboBox>("CmbxCanInverter_Suport");
+            Assert.True(list.Items.Count > 1);
+            string other = ((ZenriRen.InverterProtocol)list.Items[list.SelectedIndex == 0 ? 1 : 0]).FullName;
+            list.SelectedIndex = list.SelectedIndex == 0 ? 1 : 0;
+            Click("Button8_Click_1", "button8");
+            Get<TextBox>("TxtCanInverter_FromBms").Text = "";
+            Click("Button6_Click_1", "btnCanInverterGet");
+            Assert.Equal(other, Get<TextBox>("TxtCanInverter_FromBms").Text);
+        }
+
+        [Fact]
+        public void StoredRecordsAreReadUntilThereAreNoMore()
+        {
+            Click("Button13_Click", "button13", s => s == LanguagePack.GetLanguageText(593));
+            Assert.True(Get<DataGridView>("dataGridView1").Rows.Count > 0);
+            Assert.Equal(LanguagePack.GetLanguageText(597), Get<Button>("button13").Text);
+        }
+
+        [Fact]
+        public void RestoringThePackStopsMonitoring()
+        {
+            Get<Button>("btnListen").PerformClick();
+            Assert.True(StandIn.WaitFor(() => Peek.Field<bool>(_form, "IsMonitorStarted"), 5000));
+            Assert.Equal(LanguagePack.GetLanguageText(1901), Click("Button7_Click", "button7"));
+            Assert.True(StandIn.WaitFor(() => !Peek.Field<bool>(_form, "IsMonitorStarted"), 5000));
+        }
+
+        [Fact]
+        public void AnAbsentParameterGroupIsSkippedAndTheReadGoesOn()
+        {
+            Peek.Call(_form, "OpenOrClosePort");
+            StandIn.Start("--packs 2 --absent E1");
+            Peek.Call(_form, "OpenOrClosePort");
+            Click("Button28_Click", "button28", AllRead);
+            Assert.Equal("", Get<TextBox>("parameterText_44").Text);
+            Assert.NotEmpty(Get<TextBox>("parameterText_47").Text);
+        }
+
+        [Fact]
         public void AnUnansweredCommandShowsTheTimeout()
         {
             StandIn.Pause(true);

@@ -187,6 +187,10 @@ namespace VelsaVex
                     WaitingShowThenClose(EnumObj.ImgType.None, "", 0);
                 }
             }
+            catch (Exception ex)
+            {
+                result.Msg = ex.Message;
+            }
             finally
             {
                 MonitorContinue();

@@ -64,24 +64,31 @@ namespace VelsaVex
             {
                 while (true)
                 {
-                    StoragePause_Event.WaitOne();
-                    if (!IsStorageReadPaused && Bms_SerialPort.IsOpen)
+                    try
                     {
-                        byte[] info = { (byte)(_storageIndex >> 8), (byte)_storageIndex };
-                        if (PortWrite(GetData(info, 0, 0xA1), 0xA1))
+                        StoragePause_Event.WaitOne();
+                        if (!IsStorageReadPaused && Bms_SerialPort.IsOpen)
                         {
-                            var result = RequestingUntillTimeOut(3000);
-                            if (result.ResponseResult == EnumObj.RequestResult.Success)
+                            byte[] info = { (byte)(_storageIndex >> 8), (byte)_storageIndex };
+                            if (PortWrite(GetData(info, 0, 0xA1), 0xA1))
                             {
-                                _storageIndex++;
-                                continue;
+                                var result = RequestingUntillTimeOut(3000);
+                                if (result.ResponseResult == EnumObj.RequestResult.Success)
+                                {
+                                    _storageIndex++;
+                                    continue;
+                                }
+                                WaitingShowThenClose(EnumObj.ImgType.Ok, result.Msg, 2000);
                             }
-                            WaitingShowThenClose(EnumObj.ImgType.Ok, result.Msg, 2000);
+                            _storageIndex = 0;
+                            StoredRecordPauseOrContinue();
                         }
-                        _storageIndex = 0;
-                        StoredRecordPauseOrContinue();
+                        Thread.Sleep(100);
                     }
-                    Thread.Sleep(100);
+                    catch
+                    {
+                        Thread.Sleep(100);
+                    }
                 }
             }) { IsBackground = true };
             th.Start();

@@ -5,12 +5,12 @@ namespace PaceCommand
     /// </summary>
     public enum NotificationInfo : byte
     {
-        ZD_FYSET_5A = 0x01,
-        ZD_FYSET_10A = 0x02,
-        ZD_CC_SET_A = 0x03,
-        ZD_CC_SET_B = 0x04,
         ZD__GY_JZSXTL_QH_XX = 0x05,
         ZD__GY_JZSXTL_QH_LOCK = 0x06,
+        ZD_CC_SET_A = 0x08,
+        ZD_CC_SET_B = 0x09,
+        ZD_FYSET_5A = 0x0A,
+        ZD_FYSET_10A = 0x0B,
         ZD_HDKQ_ON = 0x0C,
         ZD_HDKQ_OFF = 0x0D,
         BMSSWITCHOFF = 0x0E,
