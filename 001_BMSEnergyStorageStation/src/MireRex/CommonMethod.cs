@@ -580,7 +580,15 @@ namespace MireRex
             if (saveFileDialog1.ShowDialog() != DialogResult.OK)
                 return false;
 
-            string excelName = saveFileDialog1.FileName;
+            SaveGridToExcel(mDataView, saveFileDialog1.FileName);
+            return true;
+        }
+
+        /// <summary>
+        /// 把表格的表头和各行写入新的Excel文件（已有的文件被替换）
+        /// </summary>
+        public static void SaveGridToExcel(DataGridView mDataView, string excelName)
+        {
             // The old file is deleted so that CreateExcel builds a new empty workbook.
             // CreateExcel returns early when the file already exists and would then reuse the
             // old content.
@@ -656,7 +664,6 @@ namespace MireRex
             workbook.Write(fs);
             fs.Dispose();
             fsExcelTemplate.Dispose();
-            return true;
         }
 
         //创建一个空的Excel文件
@@ -675,6 +682,7 @@ namespace MireRex
             }
 
             IWorkbook workbook = new HSSFWorkbook();
+            workbook.CreateSheet();
             try
             {
                 FileStream file = File.OpenWrite(excelPath);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
@@ -18,6 +19,9 @@ namespace VelsaVex
         /// 下一条要读取的存储记录序号
         /// </summary>
         private int _storageIndex;
+
+        private string _autoSaveFile;
+        private int _autoSavedRows;
 
         #region 实时数据表格
 
@@ -40,6 +44,10 @@ namespace VelsaVex
                     {
                         ReadDataToGridview(row);
                     }
+                    if (IsSaveToExcel && rows.Count > 0)
+                    {
+                        Invoke(new Action(AutoSaveGrid));
+                    }
                 }
             }
             catch
@@ -49,6 +57,19 @@ namespace VelsaVex
             {
                 _saveToExcelTimer.Change(1000, -1);
             }
+        }
+
+        /// <summary>
+        /// 自动保存：表格内容写入RealTimeData文件夹下的Excel文件；表格被清空后换一个新文件
+        /// </summary>
+        private void AutoSaveGrid()
+        {
+            if (_autoSaveFile == null || dgv_RealTimeData.RowCount < _autoSavedRows)
+            {
+                _autoSaveFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "RealTimeData", DateTime.Now.ToString("yyyyMMdd_HHmmss") + ".xls");
+            }
+            _autoSavedRows = dgv_RealTimeData.RowCount;
+            MireRex.CommonMethod.SaveGridToExcel(dgv_RealTimeData, _autoSaveFile);
         }
 
         #endregion
