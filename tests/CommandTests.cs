@@ -23,8 +23,8 @@ namespace Tests
 
         public void Dispose()
         {
-            _form.Dispose();
             StandIn.Stop();
+            StandIn.CloseWindow(_form);
         }
 
         private T Get<T>(string name) => Peek.Field<T>(_form, name);
@@ -34,19 +34,22 @@ namespace Tests
         /// </summary>
         private static bool AllRead(string msg)
         {
-            var counts = msg.Substring(LanguagePack.GetLanguageText(586).Length).Split('/');
+            string done = LanguagePack.GetLanguageText(586);
+            var counts = msg.StartsWith(done) ? msg.Substring(done.Length).Split('/') : new string[0];
             return counts.Length == 2 && counts[0] == counts[1];
         }
 
         /// <summary>
-        /// Clicks a button the way its wiring does and waits for the window's result line.
+        /// Clicks a button the way its wiring does and waits until the window shows the command's
+        /// result (the status line is set twice a command: "executing", then the result), or
+        /// until done says so.
         /// </summary>
         private string Click(string handler, string button, Func<string, bool> done = null)
         {
             var status = Get<Label>("label181");
-            status.Text = "";
+            int shown = Peek.Field<int>(_form, "_waitingShowId");
             Peek.Call(_form, handler, Get<Button>(button), EventArgs.Empty);
-            Assert.True(StandIn.WaitFor(() => status.Text.Length > 0 && status.Text != LanguagePack.GetLanguageText(592) && (done == null || done(status.Text)), 15000),
+            Assert.True(StandIn.WaitFor(() => done == null ? Peek.Field<int>(_form, "_waitingShowId") >= shown + 2 : done(status.Text), 15000),
                 handler + ": " + status.Text);
             return status.Text;
         }

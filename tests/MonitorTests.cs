@@ -36,7 +36,8 @@ namespace Tests
             StandIn.Start();
             try
             {
-                using (var form = OpenAndMonitor())
+                var form = OpenAndMonitor();
+                try
                 {
                     var panel = Peek.Field<Panel>(form, "panel1");
                     var remaining = Peek.Field<TextBox>(form, "textBox5");
@@ -53,6 +54,10 @@ namespace Tests
                     Peek.Call(form, "OpenOrClosePort");
                     Assert.False(Peek.Field<SerialPort>(form, "Bms_SerialPort").IsOpen);
                 }
+                finally
+                {
+                    StandIn.CloseWindow(form);
+                }
             }
             finally
             {
@@ -66,12 +71,17 @@ namespace Tests
             StandIn.Start();
             try
             {
-                using (var form = OpenAndMonitor())
+                var form = OpenAndMonitor();
+                try
                 {
                     StandIn.Stop();
                     var bar = Peek.Field<ProgressBarX>(form, "progressBarAndMsg");
                     Assert.True(StandIn.WaitFor(() => bar.Text == LanguagePack.GetLanguageText(79), 15000));
                     Peek.Call(form, "OpenOrClosePort");
+                }
+                finally
+                {
+                    StandIn.CloseWindow(form);
                 }
             }
             finally

@@ -58,6 +58,17 @@ namespace Tests
         }
 
         /// <summary>
+        /// Stops monitoring and closes the port before the window goes, as a user does; a window
+        /// left monitoring would keep reopening the port from its timers.
+        /// </summary>
+        public static void CloseWindow(VelsaVex.Form1 form)
+        {
+            if (Peek.Field<bool>(form, "IsMonitorStarted")) Peek.Call(form, "MonitorStop");
+            if (Peek.Field<System.IO.Ports.SerialPort>(form, "Bms_SerialPort").IsOpen) Peek.Call(form, "OpenOrClosePort");
+            form.Dispose();
+        }
+
+        /// <summary>
         /// Keeps the window's message loop running until the condition holds or the time is up.
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int ms)

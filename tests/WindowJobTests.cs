@@ -20,7 +20,8 @@ namespace Tests
             StandIn.Start();
             try
             {
-                using (var form = StandIn.OpenWindow())
+                var form = StandIn.OpenWindow();
+                try
                 {
                     var grid = Peek.Field<DataGridView>(form, "dgv_RealTimeData");
                     Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = true;
@@ -44,6 +45,10 @@ namespace Tests
                     }
                     Peek.Call(form, "Btn_ClearRealTimeData_Click", null, EventArgs.Empty);
                     Assert.Equal(0, grid.Rows.Count);
+                }
+                finally
+                {
+                    StandIn.CloseWindow(form);
                 }
             }
             finally
