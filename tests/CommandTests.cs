@@ -126,6 +126,13 @@ namespace Tests
             Assert.Equal(LanguagePack.GetLanguageText(1905), Click("Button52_Click", "button52"));
             Click("Button51_Click", "button51");
             Assert.Equal("48.5", relay.Text);
+
+            Click("Button53_Click", "button53");
+            var soc = Get<TextBox>("TxtSOC_Set_2");
+            soc.Text = "33";
+            Assert.Equal(LanguagePack.GetLanguageText(1905), Click("Button54_Click", "button54"));
+            Click("Button53_Click", "button53");
+            Assert.Equal("33", soc.Text);
         }
 
         [Fact]
@@ -149,19 +156,12 @@ namespace Tests
             power.Text = "";
             Click("Button6_Click_2", "btnPowerManageGet");
             Assert.Equal("3", power.Text);
-
-            Click("Button53_Click", "button53");
-            var soc = Get<TextBox>("TxtSOC_Set_2");
-            soc.Text = "33";
-            Assert.Equal(LanguagePack.GetLanguageText(1905), Click("Button54_Click", "button54"));
-            Click("Button53_Click", "button53");
-            Assert.Equal("33", soc.Text);
         }
 
         [Fact]
         public void TheCanProtocolIsChosenFromWhatThePackSupports()
         {
-            _form.GetType().GetField("BmsProtocolCode", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(_form, "UN_V1.9");
+            Peek.Set(_form, "BmsProtocolCode", "UN_V1.9");
             Click("Button6_Click_1", "btnCanInverterGet");
             var list = Get<ComboBox>("CmbxCanInverter_Suport");
             Assert.True(list.Items.Count > 1);

@@ -26,7 +26,7 @@ namespace Tests
         private static ResponseInfo Request(VelsaVex.Form1 form, byte cid2, int type)
         {
             var response = new ResponseInfo { Cid2 = cid2, Cid2_Type = type, FirstByteRecieved = RequestResult.Reqesting, ResponseResult = RequestResult.Reqesting };
-            form.GetType().GetField("Response", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(form, response);
+            Peek.Set(form, "Response", response);
             return response;
         }
 
