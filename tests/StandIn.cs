@@ -14,12 +14,14 @@ namespace Tests
     /// </summary>
     internal static class StandIn
     {
-        public const string Port = "/dev/ttyUSB0";
+        public static readonly string Port = Environment.GetEnvironmentVariable("BMSPACK_APP_PORT") ?? "/dev/ttyUSB0";
+
+        private static readonly string Run = Environment.GetEnvironmentVariable("BMSPACK_RUN") ?? "/tmp/bmspack";
 
         public static string Root =>
             Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", ".."));
 
-        public static string Log => "/tmp/bmspack/bmspack.log";
+        public static string Log => Run + "/bmspack.log";
 
         public static void Start(string args = "--packs 2") => Script(args);
 
@@ -29,7 +31,7 @@ namespace Tests
         /// Freezes the stand-in (the port stays, nothing answers) or lets it go on.
         /// </summary>
         public static void Pause(bool pause) =>
-            Process.Start("kill", (pause ? "-STOP " : "-CONT ") + File.ReadAllText("/tmp/bmspack/bmspack.pid").Trim()).WaitForExit();
+            Process.Start("kill", (pause ? "-STOP " : "-CONT ") + File.ReadAllText(Run + "/bmspack.pid").Trim()).WaitForExit();
 
         private static void Script(string args)
         {

@@ -1,5 +1,4 @@
 using BMS_CANBUS.Agreements;
-using BMSEnergyStorageStation.Helper;
 using BMSEnergyStorageStation.Model;
 using NPOI.HSSF.UserModel;
 using NPOI.HSSF.Util;
@@ -13,6 +12,7 @@ using System.Reflection.Emit;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace BMSEnergyStorageStation
 {
@@ -404,7 +404,7 @@ namespace BMSEnergyStorageStation
                                 _sheetsDefaultCellStyleDic[sheetName] = excelWorkbook.CreateCellStyle();
                                 _sheetsDefaultCellStyleDic[sheetName].Alignment = HorizontalAlignment.Left;
                                 _sheetsDefaultCellStyleDic[sheetName].VerticalAlignment = VerticalAlignment.Center;
-                                _sheetsDefaultCellStyleDic[sheetName].FillBackgroundColor = HSSFColor.RED.index;
+                                _sheetsDefaultCellStyleDic[sheetName].FillBackgroundColor = HSSFColor.Red.Index;
                             }
 
                         }

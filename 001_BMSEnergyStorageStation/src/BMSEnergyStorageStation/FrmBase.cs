@@ -1,0 +1,92 @@
+using System;
+using System.Drawing;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace BMSEnergyStorageStation
+{
+    /// <summary>
+    /// 窗体基类：等待提示，以及跨线程设置控件（交给 MireRex.CommonMethod）
+    /// </summary>
+    public class FrmBase : Form
+    {
+        private readonly Label _lblWaiting = new Label
+        {
+            AutoSize = false,
+            Dock = DockStyle.Bottom,
+            Height = 28,
+            TextAlign = ContentAlignment.MiddleCenter,
+            BackColor = Color.LightYellow,
+            BorderStyle = BorderStyle.FixedSingle,
+            Visible = false
+        };
+
+        private int _waitingId;
+
+        private delegate void WaitingCallBack(string msg, bool close);
+
+        public FrmBase()
+        {
+            Controls.Add(_lblWaiting);
+        }
+
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            // The hidden label gets its handle on the UI thread, so later calls from worker threads are marshalled.
+            IntPtr handle = _lblWaiting.Handle;
+        }
+
+        /// <summary>
+        /// 显示等待（或结果）提示；可在工作线程调用
+        /// </summary>
+        public void ShowWaiting(string msg)
+        {
+            Waiting(msg, false);
+        }
+
+        /// <summary>
+        /// 关闭等待提示；msg 不为空时先显示 msg。提示停留片刻后消失
+        /// </summary>
+        public void CloseWaiting(string msg = null)
+        {
+            Waiting(msg, true);
+        }
+
+        private void Waiting(string msg, bool close)
+        {
+            if (IsDisposed) return;
+            if (InvokeRequired)
+            {
+                BeginInvoke(new WaitingCallBack(Waiting), msg, close);
+                return;
+            }
+            int id = ++_waitingId;
+            if (msg != null) _lblWaiting.Text = msg;
+            _lblWaiting.Visible = true;
+            _lblWaiting.BringToFront();
+            if (!close) return;
+            ThreadPool.QueueUserWorkItem(_ =>
+            {
+                Thread.Sleep(1500);
+                try
+                {
+                    if (id == _waitingId && !IsDisposed) BeginInvoke(new MethodInvoker(() => { if (id == _waitingId) _lblWaiting.Visible = false; }));
+                }
+                catch (InvalidOperationException)
+                {
+                }
+            });
+        }
+
+        public void SetControlText(Control ctrl, string txt) => MireRex.CommonMethod.SetControlText(ctrl, txt);
+
+        public void SetLabelVisible(Label label, bool bl) => MireRex.CommonMethod.SetLabelVisible(label, bl);
+
+        public void SetControlVisible(Control ctrl, bool isVisible) => MireRex.CommonMethod.SetControlVisible(ctrl, isVisible);
+
+        public string GetControlText(Control ctrl) => MireRex.CommonMethod.GetControlText(ctrl);
+
+        public void SetControlEnable(Control ctrl, bool enable) => MireRex.CommonMethod.SetControlEnable(ctrl, enable);
+    }
+}
