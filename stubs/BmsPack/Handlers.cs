@@ -29,10 +29,10 @@ namespace BmsPack
         static IEnumerable<byte> U16(int v) => new[] { (byte)((v >> 8) & 0xFF), (byte)(v & 0xFF) };
         static int U16At(byte[] b, int at) => (b[at] << 8) | b[at + 1];
 
-        static byte[] TimeBytes(DateTime t) =>
+        public static byte[] TimeBytes(DateTime t) =>
             new[] { (byte)(t.Year - 2000), (byte)t.Month, (byte)t.Day, (byte)t.Hour, (byte)t.Minute, (byte)t.Second };
 
-        static bool TryTime(byte[] b, out DateTime t)
+        public static bool TryTime(byte[] b, out DateTime t)
         {
             t = default(DateTime);
             if (b.Length != 6) return false;

@@ -50,6 +50,9 @@ namespace BmsPack
         public ushort Remain10mAh, Full10mAh;
         public byte Soc;
         public byte Status1, Status5, Status8;
+        // Read only by the Modbus RTU mode's record window (Rtu.cs).
+        public int Cycles;
+        public byte Status2, Status9, SystemStatus;
     }
 
     public sealed class Pack
@@ -71,8 +74,13 @@ namespace BmsPack
         double _targetA;
         public double RemainMah;
         public int DesignMah = 100000;
+        /// <summary>Full capacity as written through the Modbus RTU mode (register 5); null: it
+        /// follows the design capacity and the cycles.</summary>
+        public double? FullMahSet;
         public int Cycles;
         double _throughputMah;
+        /// <summary>Everything discharged since the pack was made (Modbus RTU registers 40..43).</summary>
+        public double DischargedMah, DischargedMwh;
 
         public double[] TempC = new double[CellTemps];
         double[] _tempBase = new double[CellTemps];
@@ -124,6 +132,8 @@ namespace BmsPack
             BmsSn = "BMS" + (20240000 + 101 * address).ToString() + "A" + address.ToString("00");
             PackSn = "PK16S100AH" + (5000 + address).ToString("00000");
             IcVersion = Hardware + "-" + Firmware;
+            DischargedMah = Cycles * FullMah;
+            DischargedMwh = DischargedMah * TotalMv() / 1000;
             FactoryReset();
             DateTime now = Now;
             LogClockTime = now.Date.AddHours(8);
@@ -152,7 +162,7 @@ namespace BmsPack
         }
 
         public DateTime Now => DateTime.Now + ClockOffset;
-        public double FullMah => DesignMah * (1.0 - 0.0002 * Cycles);
+        public double FullMah => FullMahSet ?? DesignMah * (1.0 - 0.0002 * Cycles);
         public double Soc => Math.Max(0, Math.Min(1, RemainMah / FullMah));
 
         public ushort[] CellMv()
@@ -253,6 +263,14 @@ namespace BmsPack
 
         public byte Status9 => 0;
 
+        /// <summary>System status byte of the Modbus RTU mode (register 11, high byte, as FrmMain's
+        /// and Form1's ShowSystemStatus read it): bit0 charging, bit1 discharging, bit2 charge MOS
+        /// on, bit3 discharge MOS on, bit4 current limit on; bit5 buzzer on (shown by neither
+        /// window); bit6 (reverse connection) and bit7 (heater) stay 0.</summary>
+        public byte SystemStatus =>
+            (byte)((CurrentDeci > 0 ? 0x01 : 0) | (CurrentDeci < 0 ? 0x02 : 0) | (ChargeMos ? 0x04 : 0)
+                   | (DischargeMos ? 0x08 : 0) | (CurrentLimit ? 0x10 : 0) | (Buzzer ? 0x20 : 0));
+
         /// <summary>Cells being balanced: only while charging with the balance switch (0xA5) on,
         /// those at least 10 mV above the lowest cell.</summary>
         public bool[] Balancing()
@@ -276,7 +294,8 @@ namespace BmsPack
                 Remain10mAh = (ushort)Math.Round(RemainMah / 10),
                 Full10mAh = (ushort)Math.Round(FullMah / 10),
                 Soc = (byte)Math.Round(100 * Soc),
-                Status1 = Status1, Status5 = Status5, Status8 = Status8
+                Status1 = Status1, Status5 = Status5, Status8 = Status8,
+                Cycles = Cycles, Status2 = Status2, Status9 = Status9, SystemStatus = SystemStatus
             };
             RemainMah = keep;
             return r;
@@ -291,14 +310,14 @@ namespace BmsPack
             if (Soc < 0.10) _targetA = Math.Max(_targetA, 3);
             double step = Math.Max(-0.3 * dt, Math.Min(0.3 * dt, _targetA - CurrentA));
             CurrentA += step + 0.1 * (_rng.Next(3) - 1);
-            if (!ChargeMos && CurrentA > 0) CurrentA = 0;
-            if (!DischargeMos && CurrentA < 0) CurrentA = 0;
-            if (CurrentLimit && CurrentA > 5) CurrentA = 5;
+            ApplySwitches();
 
             double dq = CurrentA * dt / 3.6; // mAh
             RemainMah = Math.Max(0, Math.Min(FullMah, RemainMah + dq));
             if (dq < 0)
             {
+                DischargedMah -= dq;
+                DischargedMwh -= dq * TotalMv() / 1000;
                 _throughputMah -= dq;
                 if (_throughputMah >= FullMah) { _throughputMah -= FullMah; Cycles++; }
             }
@@ -317,6 +336,15 @@ namespace BmsPack
                 if (Records.Count > 200) Records.RemoveAt(0);
                 _nextRecord = DateTime.Now.AddMinutes(Math.Max((byte)1, RecordIntervalMin));
             }
+        }
+
+        /// <summary>What the switches allow: no charge with the charge MOS off, no discharge with the
+        /// discharge MOS off, at most 5 A of charge under the current limit.</summary>
+        public void ApplySwitches()
+        {
+            if (!ChargeMos && CurrentA > 0) CurrentA = 0;
+            if (!DischargeMos && CurrentA < 0) CurrentA = 0;
+            if (CurrentLimit && CurrentA > 5) CurrentA = 5;
         }
 
         double Drift(double t, double target)

@@ -1,7 +1,9 @@
 // Entry point of the stand-in battery-pack BMS (for trying the program without hardware): opens the
 // serial port, reads it by polling (Mono never raises SerialPort.DataReceived), assembles "~ ... CR"
-// frames across split reads and answers each one from the pack state.
+// frames (or, with --modbus, Modbus RTU frames: Rtu.cs) across split reads and answers each one from
+// the pack state.
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
@@ -18,6 +20,8 @@ usage: mono BmsPack.exe <port> [baud] [options]
   <port>            serial port to answer on, e.g. /dev/ttyUSB1 (the program opens the other end)
   [baud]            default 9600 (over a pty the baud does not matter)
   --packs N         number of packs, addresses 1..N (default 4, at most 15)
+  --modbus          speak Modbus RTU instead of the ""~"" protocol (for the windows FrmMain and
+                    Form1): functions 0x03/0x10, slave addresses 1..N, register map in Rtu.cs
   --cells N         cells per pack (default 16, at most 32)
   --protocol CODE   protocol code sent for command 0x00/0x4F (default UN_V1.9); it must be one of
                     the program's SurportProtocol_* texts (Form1.Init.cs), and it picks the
@@ -32,7 +36,7 @@ usage: mono BmsPack.exe <port> [baud] [options]
             string port = null;
             int baud = 9600, packs = 4, cells = 16, seed = Environment.TickCount & 0x7FFF;
             string protocol = "UN_V1.9";
-            bool quiet = false;
+            bool quiet = false, modbus = false;
             var absent = new System.Collections.Generic.List<byte>();
             try
             {
@@ -47,6 +51,7 @@ usage: mono BmsPack.exe <port> [baud] [options]
                         case "--protocol": protocol = Next(); break;
                         case "--seed": seed = int.Parse(Next()); break;
                         case "--quiet": quiet = true; break;
+                        case "--modbus": modbus = true; break;
                         case "--absent":
                             absent.AddRange(Next().Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries)
                                 .Select(s => Convert.ToByte(s.Trim().Replace("0x", "").Replace("0X", ""), 16)));
@@ -73,7 +78,7 @@ usage: mono BmsPack.exe <port> [baud] [options]
 
             var sys = new BmsSystem(packs, cells, protocol, seed);
             foreach (var b in absent) sys.Absent.Add(b);
-            return Serve(sys, port, baud, quiet);
+            return Serve(sys, port, baud, quiet, modbus);
         }
 
         static void PrintTable()
@@ -86,7 +91,7 @@ usage: mono BmsPack.exe <port> [baud] [options]
                 Console.WriteLine("  0x{0:X2}  {1}", kv.Key, kv.Value.Job);
         }
 
-        static int Serve(BmsSystem sys, string portName, int baud, bool quiet)
+        static int Serve(BmsSystem sys, string portName, int baud, bool quiet, bool modbus)
         {
             var port = new SerialPort(portName, baud, Parity.None, 8, StopBits.One)
             {
@@ -118,10 +123,26 @@ usage: mono BmsPack.exe <port> [baud] [options]
                 }
             }, null, 1000, 1000))
             {
-                Console.WriteLine("BmsPack: answering on {0} at {1} baud: {2} pack(s) x {3} cells, protocol code \"{4}\"",
-                    portName, baud, sys.PackCount, sys.CellsPerPack, sys.ProtocolCode);
+                Console.WriteLine("BmsPack: answering on {0} at {1} baud: {2} pack(s) x {3} cells, {4}",
+                    portName, baud, sys.PackCount, sys.CellsPerPack,
+                    modbus ? "Modbus RTU, slave addresses 1.." + sys.PackCount : "protocol code \"" + sys.ProtocolCode + "\"");
                 var assembler = new FrameAssembler();
+                var rtu = new RtuAssembler();
                 var buf = new byte[4096];
+                void Handle(List<byte[]> frames)
+                {
+                    foreach (var frame in frames)
+                    {
+                        byte[] reply;
+                        string job;
+                        lock (sys.Lock) reply = modbus ? Rtu.Answer(sys, frame, out job) : Answer(sys, frame, out job);
+                        if (!quiet)
+                            Console.WriteLine("{0:HH:mm:ss.fff} RX {1}\n             TX {2}  ({3})", DateTime.Now,
+                                modbus ? Rtu.Hex(frame) : Encoding.ASCII.GetString(frame).TrimEnd('\r'),
+                                reply == null ? "-" : modbus ? Rtu.Hex(reply) : Encoding.ASCII.GetString(reply).TrimEnd('\r'), job);
+                        if (reply != null) port.Write(reply, 0, reply.Length);
+                    }
+                }
                 while (!stop)
                 {
                     int n;
@@ -130,6 +151,7 @@ usage: mono BmsPack.exe <port> [baud] [options]
                         n = port.BytesToRead;
                         if (n <= 0)
                         {
+                            if (modbus) Handle(rtu.Idle());
                             Thread.Sleep(5);
                             continue;
                         }
@@ -144,17 +166,7 @@ usage: mono BmsPack.exe <port> [baud] [options]
                         Console.Error.WriteLine("BmsPack: port error: " + e.Message);
                         return 1;
                     }
-                    foreach (var frame in assembler.Push(buf, n))
-                    {
-                        byte[] reply;
-                        string job;
-                        lock (sys.Lock) reply = Answer(sys, frame, out job);
-                        if (!quiet)
-                            Console.WriteLine("{0:HH:mm:ss.fff} RX {1}\n             TX {2}  ({3})", DateTime.Now,
-                                Encoding.ASCII.GetString(frame).TrimEnd('\r'),
-                                reply == null ? "-" : Encoding.ASCII.GetString(reply).TrimEnd('\r'), job);
-                        if (reply != null) port.Write(reply, 0, reply.Length);
-                    }
+                    Handle(modbus ? rtu.Push(buf, n) : assembler.Push(buf, n));
                 }
             }
             port.Close();
