@@ -315,9 +315,9 @@ namespace BmsPack
 
     /// <summary>
     /// Collects bytes across reads and hands out whole RTU frames. The length follows from the
-    /// function code (0x03: 8 bytes, 0x10: 9 + byte count); a frame of another function ends at
-    /// the first pause of GapMs. A frame whose CRC does not match loses its first byte and the
-    /// rest is looked at again, so the stream finds the next frame start.
+    /// function code (0x03: 8 bytes, 0x10: 9 + byte count) when the CRC holds there; otherwise
+    /// (another function, a byte count that does not fit the data) the frame ends at the first
+    /// pause of GapMs. Bytes that make no frame are dropped one at a time until one starts.
     /// </summary>
     public sealed class RtuAssembler
     {
@@ -332,8 +332,8 @@ namespace BmsPack
             return Take(false);
         }
 
-        /// <summary>While nothing arrives: after a pause of GapMs, a frame of another function is
-        /// handed out (if its CRC holds) and whatever is left is dropped.</summary>
+        /// <summary>While nothing arrives: after a pause of GapMs, what is pending is taken as
+        /// whole frames where a CRC holds, and whatever is left is dropped.</summary>
         public List<byte[]> Idle()
         {
             if (_buf.Count == 0 || (DateTime.Now - _last).TotalMilliseconds < GapMs) return new List<byte[]>();
@@ -347,15 +347,17 @@ namespace BmsPack
             var frames = new List<byte[]>();
             while (_buf.Count >= 4)
             {
-                int len = _buf[1] == 0x03 ? 8 : _buf[1] == 0x10 ? (_buf.Count < 7 ? int.MaxValue : 9 + _buf[6]) : gap ? _buf.Count : -1;
-                if (len < 0 || len > _buf.Count) break;
-                var f = _buf.GetRange(0, len).ToArray();
-                if (Rtu.CrcOk(f))
+                int len = _buf[1] == 0x03 ? 8 : _buf[1] == 0x10 && _buf.Count >= 7 ? 9 + _buf[6] : -1;
+                if (len > 0 && len <= _buf.Count && Rtu.CrcOk(_buf.GetRange(0, len).ToArray())) { }
+                else if (gap && Rtu.CrcOk(_buf.ToArray())) len = _buf.Count;
+                else if (gap || (_buf[1] == 0x03 && len <= _buf.Count))
                 {
-                    frames.Add(f);
-                    _buf.RemoveRange(0, len);
+                    _buf.RemoveAt(0);
+                    continue;
                 }
-                else _buf.RemoveAt(0);
+                else break;
+                frames.Add(_buf.GetRange(0, len).ToArray());
+                _buf.RemoveRange(0, len);
             }
             return frames;
         }
