@@ -4,6 +4,7 @@
 # and starts the stand-in on one port; the program opens the other one.
 #
 #   bash stubs/start-pack.sh [BmsPack options]   start (stops an older one first); e.g. --packs 2
+#                                                or --modbus --packs 2 (Modbus RTU instead of "~")
 #   bash stubs/start-pack.sh stop                stop the stand-in and socat
 #   bash stubs/start-pack.sh status              say whether they run
 #
