@@ -13,12 +13,9 @@ using System.Threading;
 using System.Timers;
 using System.Windows.Forms;
 using System.Xml;
-using BMSEnergyStorageStation.Entity;
 using BMSEnergyStorageStation.Model;
-using BMSEnergyStorageStation.Util;
 using DevComponents.DotNetBar;
 using NPOI.HSSF.UserModel;
-using StsUpgrader;
 
 namespace BMSEnergyStorageStation
 {

@@ -1,6 +1,5 @@
 using BMS_CANBUS;
 using BMS_CANBUS.Agreements;
-using BMSEnergyStorageStation.ControlLib;
 using BMSEnergyStorageStation.Model;
 using System;
 using System.Configuration;
@@ -17,12 +16,12 @@ using System.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
+using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace BMSEnergyStorageStation
 {
 	public partial class FrmMain : FrmBase
 	{
-		private readonly List<string> currentParameters = new List<string>();
 		private int _baudrate = 9600;
 		private bool _finishReceived = true;
 		private Queue<ReEntity> _recEntityQue = new Queue<ReEntity>();
@@ -64,6 +63,7 @@ namespace BMSEnergyStorageStation
 
         private readonly Font _listviewContentFont = new Font("宋体", 11f, FontStyle.Regular);
         private int _pollingCount = 1;
+        private TableLayoutPanel _tableLayoutPanelOut;
 
 
         private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
@@ -168,7 +168,7 @@ namespace BMSEnergyStorageStation
             var cellStyle = workbook.CreateCellStyle();
             cellStyle.Alignment = HorizontalAlignment.Left;
             cellStyle.VerticalAlignment = VerticalAlignment.Center;
-            cellStyle.FillBackgroundColor = HSSFColor.RED.index;
+            cellStyle.FillBackgroundColor = HSSFColor.Red.Index;
             for (int i = 0; i < lstVwStore.Items.Count; i++)
             {
                 // Each data row goes under the last row, starting at row 1 below the frozen
@@ -182,7 +182,7 @@ namespace BMSEnergyStorageStation
                     var cell = rowtemp.CreateCell(k);
                     cell.CellStyle = cellStyle;
 
-                    cell.SetCellType(CellType.STRING);
+                    cell.SetCellType(CellType.String);
                     var strVal = itemTxt;
                     // Columns 7 to 9 get a 2.5 factor under Chinese. For example, 10 chars gives
                     // 290*10*2.5 = 7250.
@@ -759,7 +759,6 @@ namespace BMSEnergyStorageStation
                 _log.WriteErrorLog(ex.Message, ex);
             }
         }
-        delegate void SelectTabPageCallBack();
         private void LoadParamsSettingPage()
         {
             if (this.tabControl1.InvokeRequired)

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
-using BMSEnergyStorageStation.Common;
 using BMSEnergyStorageStation.Model;
 using DevComponents.DotNetBar.Controls;
 using System.Linq;

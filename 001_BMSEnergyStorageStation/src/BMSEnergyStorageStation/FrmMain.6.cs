@@ -11,11 +11,8 @@ using System.Windows.Forms;
 using System.Xml;
 using BMS_CANBUS;
 using BMS_CANBUS.Agreements;
-using BMS_CANBUS.Config;
-using BmsTools.LocalHost;
 using BMSEnergyStorageStation.EnumObj;
 using BMSEnergyStorageStation.Model;
-using BMSEnergyStorageStation.Protocol;
 using DevComponents.DotNetBar.Controls;
 
 #endregion
@@ -24,8 +21,6 @@ namespace BMSEnergyStorageStation
 {
     public partial class FrmMain : FrmBase
     {
-        private static string _runTime;
-
         #region 串口打开关闭
 
         private void OpenOrClosePort()

@@ -70,7 +70,7 @@ namespace BMSEnergyStorageStation
             if (tabControl1.SelectedTab == tabPage2)
             {
                 e.Cancel = true;
-                var fc = new FrmChangeLanuage { LanguageName = LanguagePack.LanguageName };
+                var fc = new VelsaVex.FrmChangeLanuage { LanguageName = LanguagePack.LanguageName };
                 var dlr = fc.ShowDialog();
                 if (dlr == DialogResult.OK)
                 {
@@ -180,7 +180,7 @@ namespace BMSEnergyStorageStation
                 // Any exception from the password dialog is swallowed. A successful change clears
                 // the entered password, which turns admin mode off through the TextChanged
                 // handler.
-                var pw = new UpdatePwdForm(_encryptKey);
+                var pw = new VelsaVex.UpdatePwdForm(_encryptKey);
                 pw.ShowDialog();
                 if (pw.PwdChanged)
                 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Threading;
 using System.Windows.Forms;
-using BMSEnergyStorageStation.Helper;
 using BMSEnergyStorageStation.Model;
 using BMS_CANBUS;
 using System.Media;

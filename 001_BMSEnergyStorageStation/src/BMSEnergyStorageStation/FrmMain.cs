@@ -8,14 +8,8 @@ using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Data.SQLite;
 using DevComponents.DotNetBar;
-using PublicFunction;
-using DataBase;
 using System.Drawing.Imaging;
 using System.Threading;
-using BMSEnergyStorageStation.DataStatistic;
-using BMSEnergyStorageStation.BaseData;
-using BMSEnergyStorageStation.BalanceAnalysis;
-using BMSEnergyStorageStation.AlarmReport;
 
 namespace BMSEnergyStorageStation
 {
