@@ -56,6 +56,27 @@ namespace Tests
         }
 
         /// <summary>
+        /// Starts monitoring as a user does and waits until the window shows pack 1's cells.
+        /// </summary>
+        public static void Monitor(FrmMain form)
+        {
+            Peek.Field<Button>(form, "btnListen").PerformClick();
+            var cell1 = Peek.Field<TableLayoutPanel>(form, "tbpnVolt").Controls.Find("cell_TextBox1", false)[0];
+            Assert.True(StandIn.WaitFor(() => cell1.Text.Length > 0, 20000));
+        }
+
+        /// <summary>
+        /// Registers of the stand-in's replies to a read (as it logged them, newest last), for one address.
+        /// </summary>
+        public static ushort[][] Replies(byte address, string job) =>
+            File.ReadAllLines(StandIn.Log).Select(l => l.Trim())
+                .Where(l => l.StartsWith("TX ") && l.Contains("(" + job))
+                .Select(l => l.Substring(3).Split(new[] { "  (" }, StringSplitOptions.None)[0].Split(' ').Select(h => Convert.ToByte(h, 16)).ToArray())
+                .Where(b => b[0] == address && b[1] == 3)
+                .Select(b => Enumerable.Range(0, b[2] / 2).Select(i => (ushort)((b[3 + 2 * i] << 8) | b[4 + 2 * i])).ToArray())
+                .ToArray();
+
+        /// <summary>
         /// Stops monitoring and closes the port as a user does, then closes the window. Closing it runs
         /// Form1_FormClosing, which ends the whole process (Environment.Exit) as the window means to; the
         /// tests unhook it so the runner lives on, and stop the window's timers, which that exit would end.

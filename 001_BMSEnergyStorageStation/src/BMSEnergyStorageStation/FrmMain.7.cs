@@ -195,7 +195,7 @@ namespace BMSEnergyStorageStation
         private void txt_AdminPwd_TextChanged(object sender, EventArgs e)
         {
             // Admin mode is re-evaluated on every keystroke against the current key.
-            bool isenable = Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
+            bool isenable = MireRex.Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
             SetAdminStatus(isenable);
         }
 
