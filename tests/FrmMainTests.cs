@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.IO;
+using System.Collections.Generic;
 using System.IO.Ports;
 using System.Linq;
 using System.Reflection;
@@ -40,6 +41,8 @@ namespace Tests
         public static FrmMain Open(bool openPort = true)
         {
             UseExeSettings();
+            // The parameter ranges are a static list each window appends to, as loaded once per program run.
+            typeof(FrmMain).GetField("_configs", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
             var form = new FrmMain();
             form.Show();
             var ports = Peek.Field<ComboBox>(form, "cmbPort");
@@ -56,11 +59,92 @@ namespace Tests
         }
 
         /// <summary>
+        /// Answers modal dialogs as a user does: a timer on the window's thread looks for an open form
+        /// the predicate picks and acts on it once (ShowDialog's own message loop runs the timer).
+        /// </summary>
+        public static Timer Answer(params (Func<Form, bool> which, Action<Form> act)[] answers)
+        {
+            var done = new HashSet<Form>();
+            var timer = new Timer { Interval = 200 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.Cast<Form>().Where(f => f.Visible && !done.Contains(f)).ToList())
+                {
+                    foreach (var a in answers.Where(a => a.which(f)))
+                    {
+                        done.Add(f);
+                        // Posted, so this tick returns before a dialog the act opens runs its own loop.
+                        f.BeginInvoke(new Action(() => a.act(f)));
+                        break;
+                    }
+                }
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>Mono's open/save file dialog: types the file name and presses Save or Open.</summary>
+        public static (Func<Form, bool>, Action<Form>) FileDialog(string path) =>
+            (f => f.GetType().FullName == "System.Windows.Forms.CommonDialog+DialogForm", f =>
+            {
+                f.Controls.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = path;
+                f.Controls.OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+            });
+
+        /// <summary>VelsaVex.FrmMsg (CommonMethod.MessageBox): notes its text and presses OK.</summary>
+        public static (Func<Form, bool>, Action<Form>) Message(List<string> texts) =>
+            (f => f is VelsaVex.FrmMsg, f =>
+            {
+                texts.Add(((VelsaVex.FrmMsg)f).Msg);
+                Peek.Field<Button>(f, "btnOk").PerformClick();
+            });
+
+        /// <summary>FrmSaveData: presses OK (Excel is the type it offers), then the file dialog gets the name.</summary>
+        public static Timer SaveData(string path)
+        {
+            if (File.Exists(path)) File.Delete(path);
+            return Answer((f => f is FrmSaveData, f => Peek.Field<Button>(f, "btnOK").PerformClick()), FileDialog(path));
+        }
+
+        /// <summary>
+        /// Brings up the tab page a button sits on and presses the button, as a user does.
+        /// </summary>
+        public static void Press(FrmMain form, string button)
+        {
+            var b = Peek.Field<Button>(form, button);
+            Control page = b;
+            while (!(page is TabPage)) page = page.Parent;
+            Peek.Field<TabControl>(form, "tabControl1").SelectedTab = (TabPage)page;
+            b.PerformClick();
+        }
+
+        /// <summary>
+        /// Logs in as administrator with a password saved the way the password dialog saves it.
+        /// </summary>
+        public static void Login(FrmMain form, string password = "frmmain-admin")
+        {
+            Assert.True(MireRex.Encryption.Instance.SavePwdConfig(password, Peek.Field<string>(form, "_encryptKey")));
+            Peek.Field<TextBox>(form, "txt_AdminPwd").Text = password;
+            Assert.True(Peek.Field<Button>(form, "btnWriteParams").Enabled);
+        }
+
+        /// <summary>Waits until the stand-in has answered this many more requests for the job.</summary>
+        public static void WaitForReplies(string job, int before, int more = 1)
+        {
+            Assert.True(StandIn.WaitFor(() => Count(job) >= before + more, 10000));
+            StandIn.WaitFor(() => false, 300);
+        }
+
+        /// <summary>How often the stand-in has logged a reply for the job (e.g. "write 60 x55").</summary>
+        public static int Count(string job) =>
+            File.ReadAllLines(StandIn.Log).Count(l => l.Trim().StartsWith("TX ") && l.Contains("(" + job));
+
+        /// <summary>
         /// Starts monitoring as a user does and waits until the window shows pack 1's cells.
         /// </summary>
         public static void Monitor(FrmMain form)
         {
-            Peek.Field<Button>(form, "btnListen").PerformClick();
+            Press(form, "btnListen");
             var cell1 = Peek.Field<TableLayoutPanel>(form, "tbpnVolt").Controls.Find("cell_TextBox1", false)[0];
             Assert.True(StandIn.WaitFor(() => cell1.Text.Length > 0, 20000));
         }
@@ -79,21 +163,16 @@ namespace Tests
         /// <summary>
         /// Stops monitoring and closes the port as a user does, then closes the window. Closing it runs
         /// Form1_FormClosing, which ends the whole process (Environment.Exit) as the window means to; the
-        /// tests unhook it so the runner lives on, and stop the window's timers, which that exit would end.
+        /// tests unhook it so the runner lives on (the window's timers then idle on).
         /// </summary>
         public static void Close(FrmMain form)
         {
-            if (Peek.Field<bool>(form, "_hasMonitorStart")) Peek.Field<Button>(form, "btnListen").PerformClick();
+            if (Peek.Field<bool>(form, "_hasMonitorStart")) Press(form, "btnListen");
             StandIn.WaitFor(() => !Peek.Field<bool>(form, "_hasMonitorStart"), 3000);
-            if (Peek.Field<SerialPort>(form, "bms_SerialPort").IsOpen) Peek.Field<Button>(form, "btnOpenOrClose").PerformClick();
+            if (Peek.Field<SerialPort>(form, "bms_SerialPort").IsOpen) Press(form, "btnOpenOrClose");
             var exit = typeof(FrmMain).GetMethod("Form1_FormClosing", BindingFlags.NonPublic | BindingFlags.Static);
             form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), exit);
             form.Close();
-            foreach (var f in typeof(FrmMain).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
-                         .Where(f => f.FieldType == typeof(System.Threading.Timer)))
-            {
-                ((System.Threading.Timer)f.GetValue(form))?.Dispose();
-            }
             form.Dispose();
         }
     }
@@ -118,6 +197,52 @@ namespace Tests
             finally
             {
                 FrmMainWindow.Close(form);
+            }
+        }
+
+        [Fact]
+        public void PortOpensAndClosesAtTheChosenBaudAndAMissingPortGivesItsError()
+        {
+            StandIn.Start("--modbus --packs 1");
+            try
+            {
+                var form = FrmMainWindow.Open(openPort: false);
+                try
+                {
+                    var ports = Peek.Field<ComboBox>(form, "cmbPort");
+                    var button = Peek.Field<Button>(form, "btnOpenOrClose");
+                    var port = Peek.Field<SerialPort>(form, "bms_SerialPort");
+                    Peek.Field<ComboBox>(form, "cmbBaudRate").SelectedItem = "19200";
+                    ports.SelectedItem = StandIn.Port;
+                    button.PerformClick();
+                    Assert.True(port.IsOpen);
+                    Assert.Equal(19200, port.BaudRate);
+                    Assert.Equal(LanguagePack.GetLanguageText(2), button.Text);
+                    Assert.False(ports.Enabled);
+                    button.PerformClick();
+                    Assert.False(port.IsOpen);
+                    Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
+
+                    string expected = "";
+                    try { new SerialPort("/dev/ttyNONE9").Open(); } catch (Exception e) { expected = e.Message; }
+                    ports.SelectedIndex = ports.Items.Add("/dev/ttyNONE9");
+                    var messages = new List<string>();
+                    using (FrmMainWindow.Answer(FrmMainWindow.Message(messages)))
+                    {
+                        button.PerformClick();
+                    }
+                    Assert.Equal(new[] { expected }, messages);
+                    Assert.False(port.IsOpen);
+                    Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
+                }
+                finally
+                {
+                    FrmMainWindow.Close(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
             }
         }
     }

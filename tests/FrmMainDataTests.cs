@@ -1,0 +1,113 @@
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BMS_CANBUS;
+using BMSEnergyStorageStation;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FrmMain's real-time list, its automatic storage to SQLite and the exports to Excel through FrmSaveData.
+    /// </summary>
+    public class FrmMainDataTests
+    {
+        /// <summary>Monitors with automatic storage on until the window counts this many saved rows.</summary>
+        private static int Record(FrmMain form, int rows)
+        {
+            Peek.Field<CheckBox>(form, "chk_AutoSave").Checked = true;
+            FrmMainWindow.Monitor(form);
+            var count = Peek.Field<Label>(form, "lblHasRecordCount");
+            Assert.True(StandIn.WaitFor(() => count.Text.Length > 2 && int.Parse(count.Text.Trim('(', ')')) >= rows, 20000));
+            Peek.Field<CheckBox>(form, "chk_AutoSave").Checked = false;
+            FrmMainWindow.Press(form, "btnListen");
+            StandIn.WaitFor(() => false, 1500);
+            return int.Parse(count.Text.Trim('(', ')'));
+        }
+
+        /// <summary>Rows of sheet "address1" of an exported workbook, header first.</summary>
+        private static string[][] Sheet(string file)
+        {
+            using (var fs = File.OpenRead(file))
+            {
+                var sheet = new HSSFWorkbook(fs).GetSheet("address1");
+                return Enumerable.Range(0, sheet.LastRowNum + 1)
+                    .Select(i => sheet.GetRow(i).Cells.Select(c => c.StringCellValue).ToArray()).ToArray();
+            }
+        }
+
+        [Fact]
+        public void RealTimeRowsShowClearAndAreStoredAndSavedToExcel()
+        {
+            StandIn.Start("--modbus --packs 1");
+            try
+            {
+                var form = FrmMainWindow.Open();
+                try
+                {
+                    var list = Peek.Field<ListViewNf>(form, "lstVwRealDatas");
+                    Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = true;
+                    int saved = Record(form, 3);
+                    Assert.True(list.Items.Count >= 2);
+                    Assert.Equal(LanguagePack.GetLanguageText(601), list.Columns[0].Text);
+                    Assert.Equal("1", list.Items[0].SubItems[1].Text);
+                    FrmMainWindow.Press(form, "btn_ClearRealTimeData");
+                    Assert.Empty(list.Items);
+
+                    string file = Path.Combine(Path.GetTempPath(), "frmmain-realtime.xls");
+                    using (FrmMainWindow.SaveData(file))
+                    {
+                        FrmMainWindow.Press(form, "btn_SaveRealTimeData");
+                    }
+                    var rows = Sheet(file);
+                    Assert.Equal(LanguagePack.GetLanguageText(601), rows[0][0]);
+                    Assert.Equal(saved, rows.Length - 1);
+                    Assert.All(rows.Skip(1), r => Assert.Equal("1", r[1]));
+                }
+                finally
+                {
+                    FrmMainWindow.Close(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void HistoryListsTheStoredTablesAndExportsOne()
+        {
+            StandIn.Start("--modbus --packs 1");
+            try
+            {
+                var form = FrmMainWindow.Open();
+                try
+                {
+                    int saved = Record(form, 2);
+                    var tabs = Peek.Field<TabControl>(form, "tabControl1");
+                    var names = Peek.Field<ListBox>(form, "lstTableNames");
+                    tabs.SelectedTab = Peek.Field<TabPage>(form, "tbPageExportHistory");
+                    string table = Peek.Field<string>(form, "_atuoSaveTableName");
+                    Assert.True(StandIn.WaitFor(() => names.Items.Contains(table), 5000));
+                    names.SelectedItem = table;
+                    string file = Path.Combine(Path.GetTempPath(), "frmmain-history.xls");
+                    using (FrmMainWindow.SaveData(file))
+                    {
+                        FrmMainWindow.Press(form, "btnExportHistory");
+                    }
+                    Assert.Equal(saved, Sheet(file).Length - 1);
+                }
+                finally
+                {
+                    FrmMainWindow.Close(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+    }
+}
