@@ -58,7 +58,14 @@ namespace BMSEnergyStorageStation
             if (IsDisposed) return;
             if (InvokeRequired)
             {
-                BeginInvoke(new WaitingCallBack(Waiting), msg, close);
+                try
+                {
+                    BeginInvoke(new WaitingCallBack(Waiting), msg, close);
+                }
+                catch (InvalidOperationException)
+                {
+                    // The window closed while a worker thread still had a text for it.
+                }
                 return;
             }
             int id = ++_waitingId;

@@ -132,7 +132,7 @@ namespace BMSEnergyStorageStation
             #endregion
 
             // The sheet name is the file name without its folder and without ".xls".
-            string sheetname = savePath.Substring(savePath.LastIndexOf("\\") + 1).Replace(".xls", "");
+            string sheetname = savePath.Substring(savePath.LastIndexOf(Path.DirectorySeparatorChar) + 1).Replace(".xls", "");
 
             var workbook = new HSSFWorkbook();
             var sty = workbook.CreateCellStyle();

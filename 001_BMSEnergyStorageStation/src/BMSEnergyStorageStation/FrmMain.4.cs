@@ -833,7 +833,7 @@ namespace BMSEnergyStorageStation
                     msg = LanguagePack.GetLanguageText(663, "操作错误");
                     break;
                 case 0x05:                  
-                    msg = LanguagePack.GetLanguageText(663, "无更多数据");
+                    msg = LanguagePack.GetLanguageText(660.1, "无更多数据");
                     break;
                 default:
                     break;

@@ -1,0 +1,226 @@
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using BMS_CANBUS;
+using BMSEnergyStorageStation;
+using NPOI.HSSF.UserModel;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// FrmMain's stored records, BMS clock, serial numbers, administrator login, password and language.
+    /// </summary>
+    public class FrmMainSettingsTests
+    {
+        /// <summary>
+        /// The window takes its stored-records page (records, BMS clock) out of its tabs when it loads
+        /// (LoadParamsSettingPage), so a user of this version never reaches it; the tests put the page
+        /// back where the designer has it to press its buttons.
+        /// </summary>
+        private static void ShowStorePage(FrmMain form) =>
+            Peek.Field<TabControl>(form, "tabControl1").TabPages.Add(Peek.Field<TabPage>(form, "tbPageStore"));
+
+        [Fact]
+        public void StoredRecordsAreReadToTheEndAndSavedToExcel()
+        {
+            StandIn.Start("--modbus --packs 1");
+            try
+            {
+                var form = FrmMainWindow.Open();
+                try
+                {
+                    var list = Peek.Field<ListViewNf>(form, "lstVwStore");
+                    int reads = FrmMainWindow.Count("read 200 x34");
+                    ShowStorePage(form);
+                    FrmMainWindow.Press(form, "btnReadStore");
+                    // Records are read until the stand-in answers "no more data" (exception 5) twice.
+                    Assert.True(StandIn.WaitFor(() => File.ReadAllLines(StandIn.Log).Count(l => l.Contains("write 200 x1") && l.Contains("exception 5")) >= 2, 60000));
+                    int records = FrmMainWindow.Count("read 200 x34") - reads;
+                    Assert.True(records > 0);
+                    Assert.True(StandIn.WaitFor(() => list.Items.Count == records, 5000));
+                    Assert.True(StandIn.WaitFor(() => LastWaitingText(form) == LanguagePack.GetLanguageText(660.1), 5000));
+
+                    string file = Path.Combine(Path.GetTempPath(), "frmmain-store.xls");
+                    if (File.Exists(file)) File.Delete(file);
+                    using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
+                    {
+                        FrmMainWindow.Press(form, "btnSaveStore");
+                        Assert.True(StandIn.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0, 10000));
+                    }
+                    StandIn.WaitFor(() => false, 500);
+                    using (var fs = File.OpenRead(file))
+                    {
+                        var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                        Assert.Equal(records, sheet.LastRowNum);
+                        Assert.Equal(list.Columns[1].Text, sheet.GetRow(0).GetCell(1).StringCellValue);
+                        Assert.Equal(list.Items[0].SubItems[0].Text, sheet.GetRow(1).GetCell(0).StringCellValue);
+                    }
+                }
+                finally
+                {
+                    FrmMainWindow.Close(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        private static string LastWaitingText(FrmMain form) =>
+            ((Label)typeof(FrmBase).GetField("_lblWaiting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form)).Text;
+
+        [Fact]
+        public void BmsClockIsSetToThePcAndReadBack()
+        {
+            StandIn.Start("--modbus --packs 1");
+            try
+            {
+                var form = FrmMainWindow.Open();
+                try
+                {
+                    int writes = FrmMainWindow.Count("write 56 x3");
+                    ShowStorePage(form);
+                    FrmMainWindow.Press(form, "btnWriteBmsTime");
+                    FrmMainWindow.WaitForReplies("write 56 x3", writes);
+                    int reads = FrmMainWindow.Count("read 56 x3");
+                    FrmMainWindow.Press(form, "btnReadBmsTime");
+                    FrmMainWindow.WaitForReplies("read 56 x3", reads);
+                    var shown = DateTime.ParseExact(Peek.Field<Label>(form, "lblBmsTime").Text, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                    Assert.InRange((shown - DateTime.Now).TotalSeconds, -5, 5);
+                }
+                finally
+                {
+                    FrmMainWindow.Close(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void SerialNumbersAreWrittenAndReadBack()
+        {
+            StandIn.Start("--modbus --packs 1");
+            try
+            {
+                var form = FrmMainWindow.Open();
+                try
+                {
+                    // The rows show because the exe's config says sn=1 and pksn=1.
+                    Assert.Equal(43, Peek.Field<TableLayoutPanel>(form, "tbpnlBarcode").Height);
+                    Assert.Equal(43, Peek.Field<TableLayoutPanel>(form, "tbpnlPkSn").Height);
+                    FrmMainWindow.Login(form);
+                    Peek.Field<TextBox>(form, "txtSN").Text = "SN-FRMMAIN-01";
+                    int writes = FrmMainWindow.Count("write 160 x10");
+                    FrmMainWindow.Press(form, "btnWriteSn");
+                    FrmMainWindow.WaitForReplies("write 160 x10", writes);
+
+                    var packSn = Peek.Field<TextBox>(form, "txtPkSn");
+                    packSn.Text = "PK-FRMMAIN-02";
+                    writes = FrmMainWindow.Count("write 170 x10");
+                    FrmMainWindow.Press(form, "btnPkSnWrite");
+                    FrmMainWindow.WaitForReplies("write 170 x10", writes);
+                    packSn.Text = "";
+                    int reads = FrmMainWindow.Count("read 170 x10");
+                    FrmMainWindow.Press(form, "btnPkSnRead");
+                    FrmMainWindow.WaitForReplies("read 170 x10", reads);
+                    Assert.Equal("PK-FRMMAIN-02", packSn.Text.Trim('\0', ' '));
+
+                    // Monitoring shows both as the BMS now reports them (registers 160..179).
+                    FrmMainWindow.Monitor(form);
+                    Assert.True(StandIn.WaitFor(() => Peek.Field<Label>(form, "lblBarcode").Text.Trim('\0', ' ') == "SN-FRMMAIN-01"
+                        && Peek.Field<Label>(form, "lblPackSn").Text.Trim('\0', ' ') == "PK-FRMMAIN-02", 10000));
+                }
+                finally
+                {
+                    FrmMainWindow.Close(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void AdministratorLogsInAndAChangedPasswordReplacesTheOldOne()
+        {
+            var form = FrmMainWindow.Open(openPort: false);
+            try
+            {
+                var pwd = Peek.Field<TextBox>(form, "txt_AdminPwd");
+                var write = Peek.Field<Button>(form, "btnWriteParams");
+                FrmMainWindow.Login(form, "frmmain-first");
+                Assert.True(Peek.Field<Button>(form, "btnWriteSn").Enabled);
+                pwd.Text = "frmmain-wrong";
+                Assert.False(write.Enabled);
+                Assert.False(Peek.Field<Button>(form, "btnPkSnWrite").Enabled);
+
+                var messages = new List<string>();
+                using (FrmMainWindow.Answer((f => f is VelsaVex.UpdatePwdForm, f =>
+                {
+                    Peek.Field<TextBox>(f, "txtOldPwd").Text = "frmmain-first";
+                    Peek.Field<TextBox>(f, "txtNewPwd").Text = "frmmain-second";
+                    Peek.Field<TextBox>(f, "txtConfirmPwd").Text = "frmmain-second";
+                    Peek.Field<Button>(f, "btnOk").PerformClick();
+                }), FrmMainWindow.Message(messages)))
+                {
+                    pwd.Text = "frmmain-first";
+                    FrmMainWindow.Press(form, "btn_ModifyPwd");
+                }
+                Assert.Equal(new[] { MireRex.LanguagePack.GetLanguageText(1908, "密码修改成功") }, messages);
+                Assert.Equal("", pwd.Text);
+                Assert.False(write.Enabled);
+                pwd.Text = "frmmain-second";
+                Assert.True(write.Enabled);
+                pwd.Text = "frmmain-first";
+                Assert.False(write.Enabled);
+            }
+            finally
+            {
+                FrmMainWindow.Close(form);
+            }
+        }
+
+        [Fact]
+        public void ChoosingAnotherLanguageRecaptionsTheWindow()
+        {
+            // The language dialog is VelsaVex's and lists the languages of MireRex.LanguagePack, which
+            // the program loads when it starts (VelsaVex.Form1).
+            MireRex.LanguagePack.LoadLanguage("English");
+            var form = FrmMainWindow.Open(openPort: false);
+            try
+            {
+                string first = LanguagePack.LanguageName;
+                string other = MireRex.LanguagePack.LanguageNameList.First(n => n != first);
+                var button = Peek.Field<Button>(form, "btnOpenOrClose");
+                string before = button.Text;
+                using (FrmMainWindow.Answer((f => f is VelsaVex.FrmChangeLanuage, f =>
+                {
+                    Peek.Field<ComboBox>(f, "cmbLanguage").SelectedItem = other;
+                    Peek.Field<Button>(f, "btnOk").PerformClick();
+                })))
+                {
+                    var tabs = Peek.Field<TabControl>(form, "tabControl1");
+                    tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage2");
+                    Assert.NotEqual(Peek.Field<TabPage>(form, "tabPage2"), tabs.SelectedTab);
+                    Assert.True(StandIn.WaitFor(() => LanguagePack.LanguageName == other && button.Text != before
+                        && !Peek.Field<bool>(form, "_isChangingLanguage"), 10000));
+                }
+                Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
+                Assert.Equal(LanguagePack.GetLanguageText(612), Peek.Field<GroupBox>(form, "grpbxVol").Text);
+            }
+            finally
+            {
+                FrmMainWindow.Close(form);
+            }
+        }
+    }
+}
