@@ -40,74 +40,48 @@ namespace Tests
         [Fact]
         public void RealTimeRowsShowClearAndAreStoredAndSavedToExcel()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
-                {
-                    var list = Peek.Field<ListViewNf>(form, "lstVwRealDatas");
-                    Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = true;
-                    int saved = Record(form, 3);
-                    Assert.True(list.Items.Count >= 2);
-                    Assert.Equal(LanguagePack.GetLanguageText(601), list.Columns[0].Text);
-                    Assert.Equal("1", list.Items[0].SubItems[1].Text);
-                    FrmMainWindow.Press(form, "btn_ClearRealTimeData");
-                    Assert.Empty(list.Items);
+                var list = Peek.Field<ListViewNf>(form, "lstVwRealDatas");
+                Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = true;
+                int saved = Record(form, 3);
+                Assert.True(list.Items.Count >= 2);
+                Assert.Equal(LanguagePack.GetLanguageText(601), list.Columns[0].Text);
+                Assert.Equal("1", list.Items[0].SubItems[1].Text);
+                FrmMainWindow.Press(form, "btn_ClearRealTimeData");
+                Assert.Empty(list.Items);
 
-                    string file = Path.Combine(Path.GetTempPath(), "frmmain-realtime.xls");
-                    using (FrmMainWindow.SaveData(file))
-                    {
-                        FrmMainWindow.Press(form, "btn_SaveRealTimeData");
-                    }
-                    var rows = Sheet(file);
-                    Assert.Equal(LanguagePack.GetLanguageText(601), rows[0][0]);
-                    Assert.Equal(saved, rows.Length - 1);
-                    Assert.All(rows.Skip(1), r => Assert.Equal("1", r[1]));
-                }
-                finally
+                string file = Path.Combine(Path.GetTempPath(), "frmmain-realtime.xls");
+                using (FrmMainWindow.SaveData(file))
                 {
-                    FrmMainWindow.Close(form);
+                    FrmMainWindow.Press(form, "btn_SaveRealTimeData");
                 }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                var rows = Sheet(file);
+                Assert.Equal(LanguagePack.GetLanguageText(601), rows[0][0]);
+                Assert.Equal(saved, rows.Length - 1);
+                Assert.All(rows.Skip(1), r => Assert.Equal("1", r[1]));
+            });
         }
 
         [Fact]
         public void HistoryListsTheStoredTablesAndExportsOne()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
+                int saved = Record(form, 2);
+                var tabs = Peek.Field<TabControl>(form, "tabControl1");
+                var names = Peek.Field<ListBox>(form, "lstTableNames");
+                tabs.SelectedTab = Peek.Field<TabPage>(form, "tbPageExportHistory");
+                string table = Peek.Field<string>(form, "_atuoSaveTableName");
+                Assert.True(StandIn.WaitFor(() => names.Items.Contains(table), 5000));
+                names.SelectedItem = table;
+                string file = Path.Combine(Path.GetTempPath(), "frmmain-history.xls");
+                using (FrmMainWindow.SaveData(file))
                 {
-                    int saved = Record(form, 2);
-                    var tabs = Peek.Field<TabControl>(form, "tabControl1");
-                    var names = Peek.Field<ListBox>(form, "lstTableNames");
-                    tabs.SelectedTab = Peek.Field<TabPage>(form, "tbPageExportHistory");
-                    string table = Peek.Field<string>(form, "_atuoSaveTableName");
-                    Assert.True(StandIn.WaitFor(() => names.Items.Contains(table), 5000));
-                    names.SelectedItem = table;
-                    string file = Path.Combine(Path.GetTempPath(), "frmmain-history.xls");
-                    using (FrmMainWindow.SaveData(file))
-                    {
-                        FrmMainWindow.Press(form, "btnExportHistory");
-                    }
-                    Assert.Equal(saved, Sheet(file).Length - 1);
+                    FrmMainWindow.Press(form, "btnExportHistory");
                 }
-                finally
-                {
-                    FrmMainWindow.Close(form);
-                }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                Assert.Equal(saved, Sheet(file).Length - 1);
+            });
         }
     }
 }

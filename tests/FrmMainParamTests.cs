@@ -28,95 +28,69 @@ namespace Tests
         [Fact]
         public void ParametersAreReadAndWrittenBackWithTheRangeCheck()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
+                FrmMainWindow.Login(form);
+                Read(form);
+                Assert.Equal("50.00", Box(form, 5).Text);
+                Assert.Equal("3.55", Box(form, 1).Text);
+                Assert.Equal("1150", Box(form, 55).Text);
+
+                // Typed text that no value of the box's range begins with is cut back to nothing,
+                // and an empty box stops the write with the required-value message.
+                Box(form, 2).Text = "9";
+                Assert.True(StandIn.WaitFor(() => Box(form, 2).Text == "", 3000));
+                var messages = new List<string>();
+                int writes = FrmMainWindow.Count("write 60 x55");
+                using (FrmMainWindow.Answer(FrmMainWindow.Message(messages)))
                 {
-                    FrmMainWindow.Login(form);
-                    Read(form);
-                    Assert.Equal("50.00", Box(form, 5).Text);
-                    Assert.Equal("3.55", Box(form, 1).Text);
-                    Assert.Equal("1150", Box(form, 55).Text);
-
-                    // Typed text that no value of the box's range begins with is cut back to nothing,
-                    // and an empty box stops the write with the required-value message.
-                    Box(form, 2).Text = "9";
-                    Assert.True(StandIn.WaitFor(() => Box(form, 2).Text == "", 3000));
-                    var messages = new List<string>();
-                    int writes = FrmMainWindow.Count("write 60 x55");
-                    using (FrmMainWindow.Answer(FrmMainWindow.Message(messages)))
-                    {
-                        FrmMainWindow.Press(form, "btnWriteParams");
-                    }
-                    Assert.StartsWith("(*)" + LanguagePack.GetLanguageText(504), messages.Single());
-                    Assert.True(Peek.Field<Label>(form, "lblParamRed2").Visible);
-                    Assert.False(Peek.Field<Label>(form, "lblParamRed1").Visible);
-                    Assert.Equal(writes, FrmMainWindow.Count("write 60 x55"));
-
-                    Box(form, 1).SelectedItem = "3.60";
-                    Box(form, 2).SelectedItem = "3.70";
                     FrmMainWindow.Press(form, "btnWriteParams");
-                    FrmMainWindow.WaitForReplies("write 60 x55", writes);
-                    Box(form, 1).SelectedIndex = -1;
-                    Box(form, 2).SelectedIndex = -1;
-                    Read(form);
-                    Assert.Equal("3.60", Box(form, 1).Text);
-                    Assert.Equal("3.70", Box(form, 2).Text);
-                    Assert.Equal("50.00", Box(form, 5).Text);
                 }
-                finally
-                {
-                    FrmMainWindow.Close(form);
-                }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                Assert.StartsWith("(*)" + LanguagePack.GetLanguageText(504), messages.Single());
+                Assert.True(Peek.Field<Label>(form, "lblParamRed2").Visible);
+                Assert.False(Peek.Field<Label>(form, "lblParamRed1").Visible);
+                Assert.Equal(writes, FrmMainWindow.Count("write 60 x55"));
+
+                Box(form, 1).SelectedItem = "3.60";
+                Box(form, 2).SelectedItem = "3.70";
+                FrmMainWindow.Press(form, "btnWriteParams");
+                FrmMainWindow.WaitForReplies("write 60 x55", writes);
+                Box(form, 1).SelectedIndex = -1;
+                Box(form, 2).SelectedIndex = -1;
+                Read(form);
+                Assert.Equal("3.60", Box(form, 1).Text);
+                Assert.Equal("3.70", Box(form, 2).Text);
+                Assert.Equal("50.00", Box(form, 5).Text);
+            });
         }
 
         [Fact]
         public void ParametersAreExportedToXmlAndImportedBack()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
+                Read(form);
+                string file = Path.Combine(Path.GetTempPath(), "frmmain-params.xml");
+                if (File.Exists(file)) File.Delete(file);
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
                 {
-                    Read(form);
-                    string file = Path.Combine(Path.GetTempPath(), "frmmain-params.xml");
-                    if (File.Exists(file)) File.Delete(file);
-                    using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
-                    {
-                        FrmMainWindow.Press(form, "btnExportParams");
-                    }
-                    var doc = new XmlDocument();
-                    doc.Load(file);
-                    var nodes = doc.SelectNodes("//Param").Cast<XmlElement>().ToList();
-                    Assert.Equal(55, nodes.Count);
-                    Assert.Equal("3.55", nodes.Single(n => n.GetAttribute("Index") == "1").InnerText);
-                    Assert.Equal(Peek.Field<Label>(form, "label93").Text, nodes.Single(n => n.GetAttribute("Index") == "1").GetAttribute("Name"));
+                    FrmMainWindow.Press(form, "btnExportParams");
+                }
+                var doc = new XmlDocument();
+                doc.Load(file);
+                var nodes = doc.SelectNodes("//Param").Cast<XmlElement>().ToList();
+                Assert.Equal(55, nodes.Count);
+                Assert.Equal("3.55", nodes.Single(n => n.GetAttribute("Index") == "1").InnerText);
+                Assert.Equal(Peek.Field<Label>(form, "label93").Text, nodes.Single(n => n.GetAttribute("Index") == "1").GetAttribute("Name"));
 
-                    Box(form, 1).SelectedItem = "3.60";
-                    using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
-                    {
-                        FrmMainWindow.Press(form, "btnImportParams");
-                    }
-                    Assert.Equal("3.55", Box(form, 1).Text);
-                    Assert.True(Box(form, 1).Font.Bold);
-                }
-                finally
+                Box(form, 1).SelectedItem = "3.60";
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
                 {
-                    FrmMainWindow.Close(form);
+                    FrmMainWindow.Press(form, "btnImportParams");
                 }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                Assert.Equal("3.55", Box(form, 1).Text);
+                Assert.True(Box(form, 1).Font.Bold);
+            });
         }
     }
 }

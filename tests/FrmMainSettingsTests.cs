@@ -27,48 +27,35 @@ namespace Tests
         [Fact]
         public void StoredRecordsAreReadToTheEndAndSavedToExcel()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
-                {
-                    var list = Peek.Field<ListViewNf>(form, "lstVwStore");
-                    int reads = FrmMainWindow.Count("read 200 x34");
-                    ShowStorePage(form);
-                    FrmMainWindow.Press(form, "btnReadStore");
-                    // Records are read until the stand-in answers "no more data" (exception 5) twice.
-                    Assert.True(StandIn.WaitFor(() => File.ReadAllLines(StandIn.Log).Count(l => l.Contains("write 200 x1") && l.Contains("exception 5")) >= 2, 60000));
-                    int records = FrmMainWindow.Count("read 200 x34") - reads;
-                    Assert.True(records > 0);
-                    Assert.True(StandIn.WaitFor(() => list.Items.Count == records, 5000));
-                    Assert.True(StandIn.WaitFor(() => LastWaitingText(form) == LanguagePack.GetLanguageText(660.1), 5000));
+                var list = Peek.Field<ListViewNf>(form, "lstVwStore");
+                int reads = FrmMainWindow.Count("read 200 x34");
+                ShowStorePage(form);
+                FrmMainWindow.Press(form, "btnReadStore");
+                // Records are read until the stand-in answers "no more data" (exception 5) twice.
+                Assert.True(StandIn.WaitFor(() => File.ReadAllLines(StandIn.Log).Count(l => l.Contains("write 200 x1") && l.Contains("exception 5")) >= 2, 60000));
+                int records = FrmMainWindow.Count("read 200 x34") - reads;
+                Assert.True(records > 0);
+                Assert.True(StandIn.WaitFor(() => list.Items.Count == records, 5000));
+                Assert.True(StandIn.WaitFor(() => LastWaitingText(form) == LanguagePack.GetLanguageText(660.1), 5000));
 
-                    string file = Path.Combine(Path.GetTempPath(), "frmmain-store.xls");
-                    if (File.Exists(file)) File.Delete(file);
-                    using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
-                    {
-                        FrmMainWindow.Press(form, "btnSaveStore");
-                        Assert.True(StandIn.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0, 10000));
-                    }
-                    StandIn.WaitFor(() => false, 500);
-                    using (var fs = File.OpenRead(file))
-                    {
-                        var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
-                        Assert.Equal(records, sheet.LastRowNum);
-                        Assert.Equal(list.Columns[1].Text, sheet.GetRow(0).GetCell(1).StringCellValue);
-                        Assert.Equal(list.Items[0].SubItems[0].Text, sheet.GetRow(1).GetCell(0).StringCellValue);
-                    }
-                }
-                finally
+                string file = Path.Combine(Path.GetTempPath(), "frmmain-store.xls");
+                if (File.Exists(file)) File.Delete(file);
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
                 {
-                    FrmMainWindow.Close(form);
+                    FrmMainWindow.Press(form, "btnSaveStore");
+                    Assert.True(StandIn.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0, 10000));
                 }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                StandIn.WaitFor(() => false, 500);
+                using (var fs = File.OpenRead(file))
+                {
+                    var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
+                    Assert.Equal(records, sheet.LastRowNum);
+                    Assert.Equal(list.Columns[1].Text, sheet.GetRow(0).GetCell(1).StringCellValue);
+                    Assert.Equal(list.Items[0].SubItems[0].Text, sheet.GetRow(1).GetCell(0).StringCellValue);
+                }
+            });
         }
 
         private static string LastWaitingText(FrmMain form) =>
@@ -77,83 +64,56 @@ namespace Tests
         [Fact]
         public void BmsClockIsSetToThePcAndReadBack()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
-                {
-                    int writes = FrmMainWindow.Count("write 56 x3");
-                    ShowStorePage(form);
-                    FrmMainWindow.Press(form, "btnWriteBmsTime");
-                    FrmMainWindow.WaitForReplies("write 56 x3", writes);
-                    int reads = FrmMainWindow.Count("read 56 x3");
-                    FrmMainWindow.Press(form, "btnReadBmsTime");
-                    FrmMainWindow.WaitForReplies("read 56 x3", reads);
-                    var shown = DateTime.ParseExact(Peek.Field<Label>(form, "lblBmsTime").Text, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                    Assert.InRange((shown - DateTime.Now).TotalSeconds, -5, 5);
-                }
-                finally
-                {
-                    FrmMainWindow.Close(form);
-                }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                int writes = FrmMainWindow.Count("write 56 x3");
+                ShowStorePage(form);
+                FrmMainWindow.Press(form, "btnWriteBmsTime");
+                FrmMainWindow.WaitForReplies("write 56 x3", writes);
+                int reads = FrmMainWindow.Count("read 56 x3");
+                FrmMainWindow.Press(form, "btnReadBmsTime");
+                FrmMainWindow.WaitForReplies("read 56 x3", reads);
+                var shown = DateTime.ParseExact(Peek.Field<Label>(form, "lblBmsTime").Text, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
+                Assert.InRange((shown - DateTime.Now).TotalSeconds, -5, 5);
+            });
         }
 
         [Fact]
         public void SerialNumbersAreWrittenAndReadBack()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open();
-                try
-                {
-                    // The rows show because the exe's config says sn=1 and pksn=1.
-                    Assert.Equal(43, Peek.Field<TableLayoutPanel>(form, "tbpnlBarcode").Height);
-                    Assert.Equal(43, Peek.Field<TableLayoutPanel>(form, "tbpnlPkSn").Height);
-                    FrmMainWindow.Login(form);
-                    Peek.Field<TextBox>(form, "txtSN").Text = "SN-FRMMAIN-01";
-                    int writes = FrmMainWindow.Count("write 160 x10");
-                    FrmMainWindow.Press(form, "btnWriteSn");
-                    FrmMainWindow.WaitForReplies("write 160 x10", writes);
+                // The rows show because the exe's config says sn=1 and pksn=1.
+                Assert.Equal(43, Peek.Field<TableLayoutPanel>(form, "tbpnlBarcode").Height);
+                Assert.Equal(43, Peek.Field<TableLayoutPanel>(form, "tbpnlPkSn").Height);
+                FrmMainWindow.Login(form);
+                Peek.Field<TextBox>(form, "txtSN").Text = "SN-FRMMAIN-01";
+                int writes = FrmMainWindow.Count("write 160 x10");
+                FrmMainWindow.Press(form, "btnWriteSn");
+                FrmMainWindow.WaitForReplies("write 160 x10", writes);
 
-                    var packSn = Peek.Field<TextBox>(form, "txtPkSn");
-                    packSn.Text = "PK-FRMMAIN-02";
-                    writes = FrmMainWindow.Count("write 170 x10");
-                    FrmMainWindow.Press(form, "btnPkSnWrite");
-                    FrmMainWindow.WaitForReplies("write 170 x10", writes);
-                    packSn.Text = "";
-                    int reads = FrmMainWindow.Count("read 170 x10");
-                    FrmMainWindow.Press(form, "btnPkSnRead");
-                    FrmMainWindow.WaitForReplies("read 170 x10", reads);
-                    Assert.Equal("PK-FRMMAIN-02", packSn.Text.Trim('\0', ' '));
+                var packSn = Peek.Field<TextBox>(form, "txtPkSn");
+                packSn.Text = "PK-FRMMAIN-02";
+                writes = FrmMainWindow.Count("write 170 x10");
+                FrmMainWindow.Press(form, "btnPkSnWrite");
+                FrmMainWindow.WaitForReplies("write 170 x10", writes);
+                packSn.Text = "";
+                int reads = FrmMainWindow.Count("read 170 x10");
+                FrmMainWindow.Press(form, "btnPkSnRead");
+                FrmMainWindow.WaitForReplies("read 170 x10", reads);
+                Assert.Equal("PK-FRMMAIN-02", packSn.Text.Trim('\0', ' '));
 
-                    // Monitoring shows both as the BMS now reports them (registers 160..179).
-                    FrmMainWindow.Monitor(form);
-                    Assert.True(StandIn.WaitFor(() => Peek.Field<Label>(form, "lblBarcode").Text.Trim('\0', ' ') == "SN-FRMMAIN-01"
-                        && Peek.Field<Label>(form, "lblPackSn").Text.Trim('\0', ' ') == "PK-FRMMAIN-02", 10000));
-                }
-                finally
-                {
-                    FrmMainWindow.Close(form);
-                }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                // Monitoring shows both as the BMS now reports them (registers 160..179).
+                FrmMainWindow.Monitor(form);
+                Assert.True(StandIn.WaitFor(() => Peek.Field<Label>(form, "lblBarcode").Text.Trim('\0', ' ') == "SN-FRMMAIN-01"
+                    && Peek.Field<Label>(form, "lblPackSn").Text.Trim('\0', ' ') == "PK-FRMMAIN-02", 10000));
+            });
         }
 
         [Fact]
         public void AdministratorLogsInAndAChangedPasswordReplacesTheOldOne()
         {
-            var form = FrmMainWindow.Open(openPort: false);
-            try
+            FrmMainWindow.Run(null, form =>
             {
                 var pwd = Peek.Field<TextBox>(form, "txt_AdminPwd");
                 var write = Peek.Field<Button>(form, "btnWriteParams");
@@ -182,11 +142,7 @@ namespace Tests
                 Assert.True(write.Enabled);
                 pwd.Text = "frmmain-first";
                 Assert.False(write.Enabled);
-            }
-            finally
-            {
-                FrmMainWindow.Close(form);
-            }
+            });
         }
 
         [Fact]
@@ -195,8 +151,7 @@ namespace Tests
             // The language dialog is VelsaVex's and lists the languages of MireRex.LanguagePack, which
             // the program loads when it starts (VelsaVex.Form1).
             MireRex.LanguagePack.LoadLanguage("English");
-            var form = FrmMainWindow.Open(openPort: false);
-            try
+            FrmMainWindow.Run(null, form =>
             {
                 string first = LanguagePack.LanguageName;
                 string other = MireRex.LanguagePack.LanguageNameList.First(n => n != first);
@@ -216,11 +171,7 @@ namespace Tests
                 }
                 Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
                 Assert.Equal(LanguagePack.GetLanguageText(612), Peek.Field<GroupBox>(form, "grpbxVol").Text);
-            }
-            finally
-            {
-                FrmMainWindow.Close(form);
-            }
+            });
         }
     }
 }

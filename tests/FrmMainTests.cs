@@ -161,9 +161,34 @@ namespace Tests
                 .ToArray();
 
         /// <summary>
+        /// Runs a job on the window: with stand-in options, the stand-in is started first and the
+        /// window's port opened (unless openPort is false); the window and the stand-in go after.
+        /// </summary>
+        public static void Run(string standIn, Action<FrmMain> job, bool openPort = true)
+        {
+            if (standIn != null) StandIn.Start(standIn);
+            try
+            {
+                var form = Open(openPort && standIn != null);
+                try
+                {
+                    job(form);
+                }
+                finally
+                {
+                    Close(form);
+                }
+            }
+            finally
+            {
+                if (standIn != null) StandIn.Stop();
+            }
+        }
+
+        /// <summary>
         /// Stops monitoring and closes the port as a user does, then closes the window. Closing it runs
         /// Form1_FormClosing, which ends the whole process (Environment.Exit) as the window means to; the
-        /// tests unhook it so the runner lives on (the window's timers then idle on).
+        /// tests unhook it so the runner lives on.
         /// </summary>
         public static void Close(FrmMain form)
         {
@@ -174,6 +199,16 @@ namespace Tests
             form.FormClosing -= (FormClosingEventHandler)Delegate.CreateDelegate(typeof(FormClosingEventHandler), exit);
             form.Close();
             form.Dispose();
+            // Its timers, which that exit would end, are stopped so that windows of earlier tests do not
+            // hold pool threads (their callbacks wait on the static MonitorPauseEvent). A callback running
+            // meanwhile re-arms its timer as it ends, so they are stopped a few times over.
+            var timers = typeof(FrmMain).GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                .Where(f => f.FieldType == typeof(System.Threading.Timer)).Select(f => (System.Threading.Timer)f.GetValue(form)).ToList();
+            for (int i = 0; i < 5; i++)
+            {
+                timers.ForEach(t => t?.Change(System.Threading.Timeout.Infinite, System.Threading.Timeout.Infinite));
+                StandIn.WaitFor(() => false, 100);
+            }
         }
     }
 
@@ -183,8 +218,7 @@ namespace Tests
         [Fact]
         public void FrmMainOpensWithItsListsAndCaptions()
         {
-            var form = FrmMainWindow.Open(openPort: false);
-            try
+            FrmMainWindow.Run(null, form =>
             {
                 Assert.Equal("BMS Energy Storage Station (Modbus RTU)", form.Text);
                 Assert.Equal("9600", Peek.Field<ComboBox>(form, "cmbBaudRate").Text);
@@ -193,57 +227,40 @@ namespace Tests
                 Assert.NotEmpty(Peek.Field<Button>(form, "btnOpenOrClose").Text);
                 Assert.Equal(LanguagePack.GetLanguageText(612), Peek.Field<GroupBox>(form, "grpbxVol").Text);
                 Assert.Equal(15, Peek.Field<ComboBox>(form, "cmbxControllerAddress").Items.Count);
-            }
-            finally
-            {
-                FrmMainWindow.Close(form);
-            }
+            });
         }
 
         [Fact]
         public void PortOpensAndClosesAtTheChosenBaudAndAMissingPortGivesItsError()
         {
-            StandIn.Start("--modbus --packs 1");
-            try
+            FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                var form = FrmMainWindow.Open(openPort: false);
-                try
-                {
-                    var ports = Peek.Field<ComboBox>(form, "cmbPort");
-                    var button = Peek.Field<Button>(form, "btnOpenOrClose");
-                    var port = Peek.Field<SerialPort>(form, "bms_SerialPort");
-                    Peek.Field<ComboBox>(form, "cmbBaudRate").SelectedItem = "19200";
-                    ports.SelectedItem = StandIn.Port;
-                    button.PerformClick();
-                    Assert.True(port.IsOpen);
-                    Assert.Equal(19200, port.BaudRate);
-                    Assert.Equal(LanguagePack.GetLanguageText(2), button.Text);
-                    Assert.False(ports.Enabled);
-                    button.PerformClick();
-                    Assert.False(port.IsOpen);
-                    Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
+                var ports = Peek.Field<ComboBox>(form, "cmbPort");
+                var button = Peek.Field<Button>(form, "btnOpenOrClose");
+                var port = Peek.Field<SerialPort>(form, "bms_SerialPort");
+                Peek.Field<ComboBox>(form, "cmbBaudRate").SelectedItem = "19200";
+                ports.SelectedItem = StandIn.Port;
+                button.PerformClick();
+                Assert.True(port.IsOpen);
+                Assert.Equal(19200, port.BaudRate);
+                Assert.Equal(LanguagePack.GetLanguageText(2), button.Text);
+                Assert.False(ports.Enabled);
+                button.PerformClick();
+                Assert.False(port.IsOpen);
+                Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
 
-                    string expected = "";
-                    try { new SerialPort("/dev/ttyNONE9").Open(); } catch (Exception e) { expected = e.Message; }
-                    ports.SelectedIndex = ports.Items.Add("/dev/ttyNONE9");
-                    var messages = new List<string>();
-                    using (FrmMainWindow.Answer(FrmMainWindow.Message(messages)))
-                    {
-                        button.PerformClick();
-                    }
-                    Assert.Equal(new[] { expected }, messages);
-                    Assert.False(port.IsOpen);
-                    Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
-                }
-                finally
+                string expected = "";
+                try { new SerialPort("/dev/ttyNONE9").Open(); } catch (Exception e) { expected = e.Message; }
+                ports.SelectedIndex = ports.Items.Add("/dev/ttyNONE9");
+                var messages = new List<string>();
+                using (FrmMainWindow.Answer(FrmMainWindow.Message(messages)))
                 {
-                    FrmMainWindow.Close(form);
+                    button.PerformClick();
                 }
-            }
-            finally
-            {
-                StandIn.Stop();
-            }
+                Assert.Equal(new[] { expected }, messages);
+                Assert.False(port.IsOpen);
+                Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
+            }, openPort: false);
         }
     }
 }
