@@ -122,7 +122,7 @@ namespace VelsaVex
         /// </summary>
         /// <param name="rtn"></param>
         /// <returns></returns>
-        private string GetMsgByRTN(Byte rtn)
+        internal static string GetMsgByRTN(Byte rtn)
         {
             // Reply codes that are not listed here give an empty string, so callers get no message
             // for them.

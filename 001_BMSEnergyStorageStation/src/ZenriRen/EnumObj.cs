@@ -147,6 +147,11 @@ namespace ZenriRen
             None,
             RtnNot0,
             ProtocolError,
+
+            /// <summary>
+            /// 失败
+            /// </summary>
+            Failed,
         }
 
         /// <summary>

@@ -9,7 +9,7 @@ using System.Threading;
 using System.IO.Ports;
 using ZenriRen;
 using LorroRix;
-using Aspose.Cells;
+using LanguagePack = MireRex.LanguagePack;
 using DevComponents.DotNetBar;
 
 namespace telreZo

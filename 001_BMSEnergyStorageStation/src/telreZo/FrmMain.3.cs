@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using DevComponents.DotNetBar;
-using paceMapping;
 
 namespace telreZo
 {

@@ -2,11 +2,9 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 using System.Threading;
-using telreZo.UserControls;
 using ZenriRen;
 using LorroRix;
-using LorroRix.Language;
-using LorroRix.Log;
+using LanguagePack = MireRex.LanguagePack;
 using System.Data;
 
 namespace telreZo

@@ -1,4 +1,4 @@
-using telreZo.Properties;
+using LanguagePack = MireRex.LanguagePack;
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -10,8 +10,9 @@ using System.Windows.Forms;
 using System.Xml;
 using DevComponents.DotNetBar;
 using NPOI.XSSF.UserModel;
-using telreZo.Common;
-using telreZo.TcpIpConnect;
+using LanguagePack = MireRex.LanguagePack;
+using SystemParams = BMSEnergyStorageStation.Model.SystemParams;
+using UpdatePwdForm = VelsaVex.UpdatePwdForm;
 using Encoding = System.Text.Encoding;
 
 namespace telreZo;

@@ -33,5 +33,10 @@ namespace telreZo
         /// 操作结果类型
         /// </summary>
         public RequestResult ActionResult = RequestResult.None;     
+
+        /// <summary>
+        /// 请求结果（FrameInfo.ReqestStatus）
+        /// </summary>
+        public ZenriRen.EnumObj.RequestResult Result { get; set; }
     }
 }

@@ -1,4 +1,6 @@
-using ZenriRen.EnumObj;
+using static ZenriRen.EnumObj;
+using LanguagePack = MireRex.LanguagePack;
+using FrmMsg = VelsaVex.FrmMsg;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -206,7 +208,7 @@ namespace telreZo
         /// <summary>
         /// 设置窗体开启和关闭
         /// </summary>
-        public static void SetControlEnabled(Control ctrl, bool bl)
+        public static void SetControlEnabled(Control ctrl, bool bl = true)
         {
             if (ctrl.InvokeRequired)
             {
@@ -308,7 +310,7 @@ namespace telreZo
         /// <summary>
         /// 设置窗体可见性
         /// </summary>
-        public static void SetControlVisible(Control ctrl, bool isVisible)
+        public static void SetControlVisible(Control ctrl, bool isVisible = true)
         {
             if (ctrl.InvokeRequired) 
             {

@@ -123,6 +123,21 @@ namespace telreZo
             return false;
         }
 
+        /// <summary>
+        /// 检查密码是否正确，并给出密码所属的用户（管理员密码属User2）。
+        /// 密码文件每次重读：修改密码的窗体（VelsaVex.UpdatePwdForm）经MireRex.Encryption写同一个文件
+        /// </summary>
+        /// <param name="pwd">明文密码</param>
+        /// <param name="key">密钥</param>
+        /// <param name="infos">密码所属</param>
+        /// <returns></returns>
+        public bool IsOK(string pwd, string key, out ZenriRen.Mm infos)
+        {
+            GetPwdConfig();
+            infos = new ZenriRen.Mm { UserType = ZenriRen.EnumObj.UserType.User2.ToString() };
+            return PwdIsOK(pwd, key);
+        }
+
         // 保证线程安全的单例模式
         static Encryption instance = null;
         private static object lockobj = new object();

@@ -13,5 +13,10 @@ namespace BMSEnergyStorageStation.Model
         /// </summary>
         public Label Label { get; set; }
         public ComboBox ComboBox { get; set; }
+
+        /// <summary>
+        /// 来自参数设置页还是系统参数（导出XML时只取参数设置页的）
+        /// </summary>
+        public ZenriRen.EnumObj.ParamsType ControlFrom { get; set; }
     }
 }
