@@ -74,7 +74,7 @@ namespace BmsPack
         /// <summary>
         /// 0x42: [0] data flag 00, [1] pack, [2] cell count N, N x u16 mV, temperature count T
         /// (= cell temperatures + 2), T x u16 0.1 K (last but one MOS, last environment), s16 current
-        /// 0.1 A (+ charge), u16 total voltage 0.1 V, u16 remaining 10 mAh, u8 04 (skipped by the
+        /// 0.1 A (+ charge), u16 total voltage 0.1 V (telreZo's TZ_ codes: 10 mA and mV), u16 remaining 10 mAh, u8 04 (skipped by the
         /// program), u16 full 10 mAh, u16 cycles, u16 design 10 mAh; then by protocol:
         /// SP/XZ u16 + u16 insulation resistance, UN_V1_6..9 u16 load voltage 0.1 V, else nothing.
         /// </summary>
@@ -88,9 +88,10 @@ namespace BmsPack
             foreach (var t in p.TempC) b.AddRange(U16(Pack.K10(t)));
             b.AddRange(U16(Pack.K10(p.MosC)));
             b.AddRange(U16(Pack.K10(p.EnvC)));
-            b.AddRange(U16(p.CurrentDeci));
+            bool milli = Protocol.IsTelreZo(c.Sys.ProtocolCode);
+            b.AddRange(U16(milli ? (int)Math.Round(p.CurrentA * 100) : p.CurrentDeci));
             int totalDeci = (int)Math.Round(p.TotalMv() / 100.0);
-            b.AddRange(U16(totalDeci));
+            b.AddRange(U16(milli ? p.TotalMv() : totalDeci));
             b.AddRange(U16((int)Math.Round(p.RemainMah / 10)));
             b.Add(0x04);
             b.AddRange(U16((int)Math.Round(p.FullMah / 10)));
@@ -174,10 +175,26 @@ namespace BmsPack
             return Reply.Ok(new[] { c.Pack.Status3 });
         }
 
-        public static Reply Restore(Ctx c)
+        /// <summary>0x9C is "restore" for VelsaVex and "sleep" for telreZo; both send INFO [01], so
+        /// the frame's VER tells them apart (VelsaVex sends 25, telreZo 00).</summary>
+        public static Reply RestoreOrSleep(Ctx c)
         {
-            c.Pack.FactoryReset();
+            if (c.Req.Ver == 0x00) c.Pack.ChargeMos = c.Pack.DischargeMos = false;
+            else c.Pack.FactoryReset();
             return Reply.Ok();
+        }
+
+        public static Reply ClearCounts(Ctx c)
+        {
+            if (c.Info.Length != 0) return Reply.Err(Rtn.FormatError);
+            c.Pack.Cycles = 0;
+            return Reply.Ok();
+        }
+
+        public static Reply Gps(Ctx c)
+        {
+            var p = c.Pack;
+            return Reply.Ok(new[] { p.GpsQos, (byte)((p.GpsFix ? 0x01 : 0) | (p.SimCard ? 0x02 : 0) | (p.NetworkActive ? 0x04 : 0) | (p.TcpConnected ? 0x08 : 0)), (byte)0 });
         }
 
         public static Reply TestMode(Ctx c)
@@ -233,8 +250,8 @@ namespace BmsPack
 
         public static Reply SetCellCount(Ctx c)
         {
-            if (c.Info.Length != 2) return Reply.Err(Rtn.FormatError);
-            int n = U16At(c.Info, 0);
+            if (c.Info.Length != 2 && c.Info.Length != 1) return Reply.Err(Rtn.FormatError);
+            int n = c.Info.Length == 1 ? c.Info[0] : U16At(c.Info, 0);
             if (n < 1 || n > Pack.MaxCells) return Reply.Err(Rtn.InvalidData);
             c.Pack.SetCellCount(n);
             return Reply.Ok(new[] { (byte)n });

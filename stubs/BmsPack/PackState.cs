@@ -35,6 +35,10 @@ namespace BmsPack
 
         /// <summary>0x21/0x22 layout: LG and UN_V1_4..UN_V1_9/YY_V1_0 read enable + support mask +
         /// select mask; other protocols read one byte 0x20 + index.</summary>
+        /// <summary>telreZo.FrmMain's codes (TZ_V1.0 ...): 0x42 carries current in 10 mA and the
+        /// total voltage in mV, the units its RealDataFormat scales.</summary>
+        public static bool IsTelreZo(string code) => Norm(code).StartsWith("TZV");
+
         public static bool HasCanMasks(string code) =>
             new[] { "LGV10", "LGV11", "UNV14", "UNV15", "UNV16", "UNV17", "UNV18", "UNV19", "YYV10" }.Contains(Norm(code));
     }
@@ -102,6 +106,10 @@ namespace BmsPack
         public ushort SocCapacityHundred = 1000;     // shown x100 by the program
         public byte SocAccuracyPct = 5, SocDeviationPct = 3, SocVoltageAdjustPct = 5;
         public ushort SocVoltageHundred = 520;       // shown x100 by the program
+
+        // GPS module (0xCF).
+        public byte GpsQos = 24;
+        public bool GpsFix = true, SimCard = true, NetworkActive = true, TcpConnected;
 
         // Identity (0xC1/0xC2/0xC6/0xFF).
         public string BmsSn, PackSn, Firmware = "V2.05", Hardware = "P16S100A", IcVersion, DspVersion = "D1.03";

@@ -133,7 +133,7 @@ public partial class FrmMain : Form
                         && UiMethod.GetControlBool(p.ComboBox, 1))
                     {
                         var newNode = doc.CreateNode(XmlNodeType.Element, "Param", "");
-                        newNode.InnerText = UiMethod.GetComboxSelectedItem(p.ComboBox);
+                        newNode.InnerText = UiMethod.GetControlText(p.ComboBox);
                         root.AppendChild(newNode);
 
                         //增加属性

@@ -272,6 +272,8 @@ namespace telreZo
             MonitorPause();
             try
             {
+                // 窗体已关闭时不再提示
+                if (IsDisposed) return response;
                 WaitingShow(ImgType.Loading, LanguagePack.GetLanguageText(592, "正在执行中，请..."));
                 while (cmds.Count > 0)
                 {
@@ -287,6 +289,10 @@ namespace telreZo
                 {
                     WaitingShowThenClose(response.Result == RequestResult.Success ? ImgType.Ok : ImgType.Warning, response.Msg, 2000);
                 }
+            }
+            catch (Exception ex)
+            {
+                response.Msg = ex.Message;
             }
             finally
             {
@@ -437,7 +443,7 @@ namespace telreZo
 
         private static void ShowSwitch(Button btn, bool on)
         {
-            if (btn.Tag + "" == (on ? "ON" : "OFF")) return;
+            if (btn.BackgroundImage != null && btn.Tag + "" == (on ? "ON" : "OFF")) return;
             UiMethod.SetControlTag(btn, on ? "ON" : "OFF");
             UiMethod.SetControlBackImg(btn, on ? global::Properties.Resources.ON : global::Properties.Resources.OFF);
         }
