@@ -46,6 +46,8 @@ namespace Tests
             var status = Get<Label>("lblWaiting");
             string loading = LanguagePack.GetLanguageText(592);
             status.Text = "";
+            // The window ignores a command while the one before it is still finishing.
+            StandIn.WaitFor(() => !Get<bool>("_isManualRequesting"), 5000);
             Get<Button>(button).PerformClick();
             StandIn.WaitFor(() => until == null ? status.Text != "" && status.Text != loading : status.Text == until, 8000);
             return status.Text;

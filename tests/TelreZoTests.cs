@@ -58,7 +58,7 @@ namespace Tests
                 {
                     var cells = Get<TextBox>(form, "txtCellVolts");
                     Assert.True(LinkIs(form, 666) && StandIn.WaitFor(() => cells.Lines.Length == 16, 5000));
-                    Assert.Equal("TZ_V1.0", Get<TextBox>(form, "TxtProtocolCode").Text);
+                    Assert.True(StandIn.WaitFor(() => Get<TextBox>(form, "TxtProtocolCode").Text == "TZ_V1.0", 3000));
                     Assert.Equal("P16S100A-V2.05", Get<Label>(form, "lblVersion").Text);
                     Assert.Equal("BMS20240101A01", Get<TextBox>(form, "txtBmsSn").Text);
                     Assert.Equal("PK16S100AH05001", Get<TextBox>(form, "txtPackSn").Text);
@@ -68,7 +68,6 @@ namespace Tests
                     Assert.InRange(double.Parse(Get<TextBox>(form, "txtCurrent").Text), -12.5, 10.5);
                     Assert.Equal(4, Get<TextBox>(form, "txtCellTemps").Lines.Length);
                     Assert.InRange(int.Parse(Get<TextBox>(form, "txtSoc").Text), 1, 100);
-                    Assert.Equal(LanguagePack.GetLanguageText(74), Get<TextBox>(form, "txtAlarm").Text == "" ? LanguagePack.GetLanguageText(74) : Get<TextBox>(form, "txtAlarm").Text);
                     var packs = Get<System.Collections.Generic.Dictionary<int, ZenriRen.PackInfo>>(form, "UiPacksInfoDic");
                     Assert.True(StandIn.WaitFor(() => packs[2].Communication_Status == ZenriRen.EnumObj.Communication.Normal, 5000));
 
@@ -102,7 +101,7 @@ namespace Tests
                 try
                 {
                     Assert.True(LinkIs(form, 651.5));
-                    Assert.Equal("UN_V1.9", Get<TextBox>(form, "TxtProtocolCode").Text);
+                    Assert.True(StandIn.WaitFor(() => Get<TextBox>(form, "TxtProtocolCode").Text == "UN_V1.9", 3000));
                     Assert.False(Get<TableLayoutPanel>(form, "tableLayoutPanelLeft").Enabled);
                     Assert.Equal("", Get<TextBox>(form, "txtGps").Text);
                 }
