@@ -10,8 +10,9 @@ using System.Windows.Forms;
 using System.Xml;
 using DevComponents.DotNetBar;
 using NPOI.XSSF.UserModel;
-using telreZo.Common;
-using telreZo.TcpIpConnect;
+using LanguagePack = MireRex.LanguagePack;
+using SystemParams = BMSEnergyStorageStation.Model.SystemParams;
+using UpdatePwdForm = VelsaVex.UpdatePwdForm;
 using Encoding = System.Text.Encoding;
 
 namespace telreZo;
@@ -132,7 +133,7 @@ public partial class FrmMain : Form
                         && UiMethod.GetControlBool(p.ComboBox, 1))
                     {
                         var newNode = doc.CreateNode(XmlNodeType.Element, "Param", "");
-                        newNode.InnerText = UiMethod.GetComboxSelectedItem(p.ComboBox);
+                        newNode.InnerText = UiMethod.GetControlText(p.ComboBox);
                         root.AppendChild(newNode);
 
                         //增加属性
