@@ -126,6 +126,25 @@ namespace MireRex
             }
         }
 
+        /// <summary>
+        /// Whether a call on the control must be invoked on the UI thread. A control without a
+        /// handle (one that has always been hidden) first gets it on the thread of its nearest
+        /// parent with a handle, so a worker thread never creates it on itself.
+        /// </summary>
+        public static bool InvokeRequired(Control ctrl)
+        {
+            Control owner = ctrl;
+            while (!owner.IsHandleCreated && owner.Parent != null)
+            {
+                owner = owner.Parent;
+            }
+            if (owner != ctrl && owner.InvokeRequired)
+            {
+                owner.Invoke(new MethodInvoker(() => { IntPtr handle = ctrl.Handle; }));
+            }
+            return ctrl.InvokeRequired;
+        }
+
         private delegate void FrmActivateCallback(Form frm);
         public static void FrmActivate(Form frm)
         {
@@ -145,7 +164,7 @@ namespace MireRex
         private delegate void SetComboBoxDataCallback(ComboBox comboBox, List<InverterProtocol> obj);
         public static void SetComboBoxData(ComboBox comboBox, List<InverterProtocol> obj)
         {
-            if (comboBox.InvokeRequired)
+            if (InvokeRequired(comboBox))
             {
                 SetComboBoxDataCallback b = new SetComboBoxDataCallback(SetComboBoxData);
                 comboBox.Invoke(b, new object[] { comboBox, obj });
@@ -164,7 +183,7 @@ namespace MireRex
         private delegate void SetComboBoxItesAddCallback(ComboBox comboBox, string itm);
         public static void SetComboBoxItesAdd(ComboBox comboBox, string itm)
         {
-            if (comboBox.InvokeRequired)
+            if (InvokeRequired(comboBox))
             {
                 SetComboBoxItesAddCallback b = new SetComboBoxItesAddCallback(SetComboBoxItesAdd);
                 comboBox.Invoke(b, new object[] { comboBox, itm });
@@ -187,7 +206,7 @@ namespace MireRex
         {
             try
             {
-                if (ctrl.InvokeRequired)
+                if (InvokeRequired(ctrl))
                 {
                     SetControlTextCallBack b = new SetControlTextCallBack(SetControlText);
                     ctrl.Invoke(b, new object[] { ctrl, txt });
@@ -211,7 +230,7 @@ namespace MireRex
         {
             try
             {
-                if (ctrl.InvokeRequired)
+                if (InvokeRequired(ctrl))
                 {
                     SetControlTagCallBack b = new SetControlTagCallBack(SetControlTag);
                     ctrl.Invoke(b, new object[] { ctrl, tag });
@@ -232,7 +251,7 @@ namespace MireRex
         /// <param name="ctrl">控件名</param>
         public static object GetControlTag(Control ctrl)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 GetControlTagCallBack b = new GetControlTagCallBack(GetControlTag);
                 return ctrl.Invoke(b, new object[] { ctrl });
@@ -246,7 +265,7 @@ namespace MireRex
         private delegate void CheckBoxCallback(CheckBox checkBox, bool bl);
         public static void SetCheckBox(CheckBox checkBox,bool bl)
         {
-            if (checkBox.InvokeRequired)
+            if (InvokeRequired(checkBox))
             {
                 CheckBoxCallback b = new CheckBoxCallback(SetCheckBox);
                 checkBox.Invoke(b, new object[] { checkBox, bl });
@@ -260,7 +279,7 @@ namespace MireRex
         private delegate void ComboBoxCallback(TextBox comboBox, string value);
         public static void SetComboBox(TextBox comboBox, string value)
         {
-            if (comboBox.InvokeRequired)
+            if (InvokeRequired(comboBox))
             {
                 ComboBoxCallback b = new ComboBoxCallback(SetComboBox);
                 comboBox.Invoke(b, new object[] { comboBox, value });
@@ -284,7 +303,7 @@ namespace MireRex
         private delegate void SetComboBoxSelectedIndexCallback(ComboBox comboBox, int index);
         public static void SetComboBoxSelectedIndex(ComboBox comboBox, int index)
         {
-            if (comboBox.InvokeRequired)
+            if (InvokeRequired(comboBox))
             {
                 SetComboBoxSelectedIndexCallback b = new SetComboBoxSelectedIndexCallback(SetComboBoxSelectedIndex);
                 comboBox.Invoke(b, new object[] { comboBox, index });
@@ -305,7 +324,7 @@ namespace MireRex
         private delegate void SetComboBoxSelectedItemCallback(ComboBox comboBox, string item);
         public static void SetComboBoxSelectedItem(ComboBox comboBox, string item)
         {
-            if (comboBox.InvokeRequired)
+            if (InvokeRequired(comboBox))
             {
                 SetComboBoxSelectedItemCallback b = new SetComboBoxSelectedItemCallback(SetComboBoxSelectedItem);
                 comboBox.Invoke(b, new object[] { comboBox, item });
@@ -326,7 +345,7 @@ namespace MireRex
         private delegate void SetComboBoxClearCallback(ComboBox comboBox);
         public static void SetComboBoxClear(ComboBox comboBox)
         {
-            if (comboBox.InvokeRequired)
+            if (InvokeRequired(comboBox))
             {
                 SetComboBoxClearCallback b = new SetComboBoxClearCallback(SetComboBoxClear);
                 comboBox.Invoke(b, new object[] { comboBox });
@@ -341,7 +360,7 @@ namespace MireRex
         private delegate void NumericUpDownCallback(NumericUpDown numericUpDown, int value);
         public static void SetNumericUpDown(NumericUpDown numericUpDown, int value)
         {
-            if (numericUpDown.InvokeRequired)
+            if (InvokeRequired(numericUpDown))
             {
                 NumericUpDownCallback b = new NumericUpDownCallback(SetNumericUpDown);
                 numericUpDown.Invoke(b, new object[] { numericUpDown, value });
@@ -360,7 +379,7 @@ namespace MireRex
         /// <param name="enable">设置可用或不可用</param>
         public static void SetControlEnable(Control ctrl, bool enable)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 SetControlEnableCallBack b = new SetControlEnableCallBack(SetControlEnable);
                 ctrl.Invoke(b, new object[] { ctrl, enable });
@@ -378,7 +397,7 @@ namespace MireRex
         /// <param name="isVisible">设置可见或不可见</param>
         public static void SetControlVisible(Control ctrl, bool isVisible)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 SetControlVisibleCallBack b = new SetControlVisibleCallBack(SetControlVisible);
                 ctrl.Invoke(b, new object[] { ctrl, isVisible });
@@ -397,7 +416,7 @@ namespace MireRex
         /// <returns></returns>
         public static string GetControlText(Control ctrl)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 GetControlTextCallBack b = new GetControlTextCallBack(GetControlText);
                 return (string)ctrl.Invoke(b, new object[] { ctrl });
@@ -415,7 +434,7 @@ namespace MireRex
         /// <returns></returns>
         public static bool GetControlBool(Control ctrl, int type)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 GetControlBoolCallBack b = new GetControlBoolCallBack(GetControlBool);
                 return (bool)ctrl.Invoke(b, new object[] { ctrl, type });
@@ -432,7 +451,7 @@ namespace MireRex
         private delegate string GetComboxSelectedItemCallBack(ComboBox cmbx);
         public static string GetComboxSelectedItem(ComboBox cmbx)
         {
-            if (cmbx.InvokeRequired)
+            if (InvokeRequired(cmbx))
             {
                 GetComboxSelectedItemCallBack b = new GetComboxSelectedItemCallBack(GetComboxSelectedItem);
                 return (string)cmbx.Invoke(b, new object[] { cmbx });
@@ -446,7 +465,7 @@ namespace MireRex
 
         public static void SetTextBoxColor(TextBox textBox, Color color, bool isBack)
         {
-            if (textBox.InvokeRequired)
+            if (InvokeRequired(textBox))
             {
                 TextBoxColorReceivedCallback b = new TextBoxColorReceivedCallback(SetTextBoxColor);
                 textBox.Invoke(b, new object[] { textBox, color, isBack });
@@ -469,7 +488,7 @@ namespace MireRex
         private delegate void LabelColorCallback(Control ctrl, Color color);
         public static void SetLabelColor(Control ctrl, Color color)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 LabelColorCallback b = new LabelColorCallback(SetLabelColor);
                 ctrl.Invoke(b, new object[] { ctrl, color });
@@ -497,7 +516,7 @@ namespace MireRex
         private delegate void SetControlForeColorCallback(Control ctrl, Color color);
         public static void SetControlForeColor(Control ctrl, Color color)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 SetControlForeColorCallback b = new SetControlForeColorCallback(SetControlForeColor);
                 ctrl.Invoke(b, new object[] { ctrl, color });
@@ -512,7 +531,7 @@ namespace MireRex
         private delegate void SetControlBackColorCallback(Control ctrl, Color color);
         public static void SetControlBackColor(Control ctrl, Color color)
         {
-            if (ctrl.InvokeRequired)
+            if (InvokeRequired(ctrl))
             {
                 SetControlBackColorCallback b = new SetControlBackColorCallback(SetControlBackColor);
                 ctrl.Invoke(b, new object[] { ctrl, color });
@@ -526,7 +545,7 @@ namespace MireRex
         private delegate void LabelVisibleCallback(Label label, bool bl);
         public static void SetLabelVisible(Label label, bool bl)
         {
-            if (label.InvokeRequired)
+            if (InvokeRequired(label))
             {
                 LabelVisibleCallback b = new LabelVisibleCallback(SetLabelVisible);
                 label.Invoke(b, new object[] { label, bl });
@@ -549,7 +568,7 @@ namespace MireRex
         private delegate void UpdateButtonEnabledCallback(Button button, bool bl);
         public static void UpdateButtonEnabled(Button button, bool bl)
         {
-            if (button.InvokeRequired)
+            if (InvokeRequired(button))
             {
                 UpdateButtonEnabledCallback b = new UpdateButtonEnabledCallback(UpdateButtonEnabled);
                 button.Invoke(b, new object[] { button, bl });

@@ -319,7 +319,7 @@ namespace MireRex
         public static string GetLanguageText(double id, string chineseDescription = null, Control ctrl = null)
         {
             // Invoked on the control's UI thread, returning the string produced there.
-            if (ctrl != null && ctrl.InvokeRequired)
+            if (ctrl != null && CommonMethod.InvokeRequired(ctrl))
             {
                 GetLanguageTextCallBack call = new GetLanguageTextCallBack(GetLanguageText);
                 return (string)ctrl.Invoke(call, id, chineseDescription, ctrl);

@@ -1,0 +1,108 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using MireRex;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Faults of the main window found by trying its jobs as a user does (issue 9).
+    /// </summary>
+    public class VelsaVexFaultTests
+    {
+        private static IEnumerable<Control> All(Control root) =>
+            root.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(All(c)));
+
+        /// <summary>
+        /// Controls whose window handle belongs to another thread than the window's own.
+        /// </summary>
+        private static string[] ForeignHandles(Form form) =>
+            All(form).Where(c => c.IsHandleCreated && c.InvokeRequired).Select(c => c.Name).ToArray();
+
+        /// <summary>
+        /// Runs a job on a thread of its own, as the window starts it, and says whether it ended.
+        /// </summary>
+        private static bool Ends(Action job)
+        {
+            var th = new Thread(() => job()) { IsBackground = true };
+            th.Start();
+            return StandIn.WaitFor(() => !th.IsAlive, 15000);
+        }
+
+        /// <summary>
+        /// Starts monitoring and waits until the window shows the pack's cells.
+        /// </summary>
+        private static void Monitor(VelsaVex.Form1 form)
+        {
+            Peek.Field<Button>(form, "btnListen").PerformClick();
+            var cell1 = Peek.Field<Panel>(form, "panel1").Controls.Find("cell_TextBox1", false)[0];
+            Assert.True(StandIn.WaitFor(() => cell1.Text.Length > 0 && cell1.Text != "--", 30000));
+        }
+
+        [Fact]
+        public void TheRs485ReadOfAnLgPackEndsAndItsControlsKeepUiThreadHandles()
+        {
+            StandIn.Start("--packs 1");
+            var form = StandIn.OpenWindow();
+            try
+            {
+                // A pack of another protocol hides the LG group; the user looks at its page, goes
+                // back, changes to an LG pack and returns to the page, which the display thread
+                // has meanwhile shown.
+                Monitor(form);
+                var tabs = Peek.Field<TabControl>(form, "tabControl1");
+                tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage4");
+                Application.DoEvents();
+                tabs.SelectedIndex = 0;
+                Peek.Field<Button>(form, "btnListen").PerformClick();
+                Assert.True(StandIn.WaitFor(() => !Peek.Field<bool>(form, "IsMonitorStarted"), 5000));
+                Peek.Call(form, "OpenOrClosePort");
+                StandIn.Start("--packs 1 --protocol LG_V1.0");
+                Peek.Call(form, "OpenOrClosePort");
+                Monitor(form);
+                tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage4");
+                Assert.True(StandIn.WaitFor(() => Peek.Field<GroupBox>(form, "groupBox6").Visible, 5000));
+                var status = Peek.Field<Label>(form, "label181");
+                for (int i = 0; i < 3; i++)
+                {
+                    int shown = Peek.Field<int>(form, "_waitingShowId");
+                    Peek.Call(form, "Button25_Click", Peek.Field<Button>(form, "button25"), EventArgs.Empty);
+                    Assert.True(StandIn.WaitFor(() => Peek.Field<int>(form, "_waitingShowId") >= shown + 2, 15000));
+                    Assert.Equal(LanguagePack.GetLanguageText(586), status.Text);
+                }
+                Assert.Equal("PACE-RS485", Peek.Field<TextBox>(form, "Txt485Inverter_FromBms").Text);
+                Assert.Empty(ForeignHandles(form));
+            }
+            finally
+            {
+                StandIn.CloseWindow(form);
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
+        public void ASecondLanguageChangeAfterAnImportEnds()
+        {
+            using (var form = new VelsaVex.Form1())
+            {
+                form.Show();
+                Peek.Field<TabControl>(form, "tabControl1").SelectedTab = Peek.Field<TabPage>(form, "tabpgParamsSetting");
+                string file = Path.GetTempFileName();
+                File.WriteAllText(file, "<Params><Param Index=\"1\">9.99</Param></Params>");
+                Assert.True(Ends(() => Peek.Call(form, "ImportParams", file)));
+                Assert.True(Peek.Field<Label>(form, "lblParamRed1").Visible);
+                var button = Peek.Field<Button>(form, "button28");
+                Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "English")));
+                string english = button.Text;
+                Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "简体中文")));
+                Assert.NotEqual(english, button.Text);
+                Assert.Equal(LanguagePack.GetLanguageText(593), Peek.Field<Label>(form, "label181").Text);
+                Assert.Empty(ForeignHandles(form));
+            }
+        }
+    }
+}
