@@ -85,6 +85,32 @@ namespace Tests
         }
 
         [Fact]
+        public void StoredRecordsReadWhileMonitoringComeOnceEach()
+        {
+            StandIn.Start("--packs 1");
+            var form = StandIn.OpenWindow();
+            try
+            {
+                Monitor(form);
+                Peek.Field<TabControl>(form, "tabControl1").SelectedTab = Peek.Field<TabPage>(form, "tabPage6");
+                // The pack is slow to answer the poll in flight when the user asks for the records.
+                StandIn.Pause(true);
+                StandIn.WaitFor(() => false, 200);
+                ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(400); StandIn.Pause(false); });
+                Peek.Call(form, "Button13_Click", Peek.Field<Button>(form, "button13"), EventArgs.Empty);
+                Assert.True(StandIn.WaitFor(() => Peek.Field<bool>(form, "IsStorageReadPaused"), 30000));
+                var times = Peek.Field<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["601"].Value + "").ToList();
+                Assert.Equal(5, times.Count);
+                Assert.Equal(times, times.Distinct());
+            }
+            finally
+            {
+                StandIn.CloseWindow(form);
+                StandIn.Stop();
+            }
+        }
+
+        [Fact]
         public void ASecondLanguageChangeAfterAnImportEnds()
         {
             using (var form = new VelsaVex.Form1())

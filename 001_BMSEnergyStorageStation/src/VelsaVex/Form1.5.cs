@@ -403,10 +403,10 @@ namespace VelsaVex
                 return;
             }
             IsStorageReadPaused = false;
-            StoragePause_Event.Set();
             LanguagePack.GetLanguageText(596.0, "暂停", button13);
             SetGroupBox15Enabled(false);
             MonitorPause();
+            StoragePause_Event.Set();
         }
 
         private void Button13_Click(object sender, EventArgs e)
