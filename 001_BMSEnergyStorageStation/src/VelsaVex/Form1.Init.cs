@@ -55,7 +55,11 @@ namespace VelsaVex
             SurportProtocol_SP_V1_0, SurportProtocol_SP_V1_1, SurportProtocol_LG_V1_0, SurportProtocol_LG_V1_1
         };
 
-        private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
+        /// <summary>
+        /// The key MireRex.Encryption encrypts its default password with (NewDefaultDataTable:
+        /// Base64 of its encryptKey), so the default password passes on a fresh install.
+        /// </summary>
+        private readonly string _encryptKey = "Q0hBTkdFTUU=";
 
         #endregion
 
