@@ -95,6 +95,23 @@ namespace Tests
         }
 
         [Fact]
+        public void EachSwitchIsTurnedOffByTheOtherButtonOfItsPair()
+        {
+            Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>("tabPage3");
+            foreach (var pair in new[] { new[] { "button2", "button22" }, new[] { "button3", "button42" }, new[] { "button5", "button23" } })
+            {
+                Click("B" + pair[0].Substring(1) + "_Click", pair[0]);
+                Assert.True(Get<Button>(pair[1]).Enabled);
+                int shown = Peek.Field<int>(_form, "_waitingShowId");
+                Get<Button>(pair[1]).PerformClick();
+                Assert.True(StandIn.WaitFor(() => Peek.Field<int>(_form, "_waitingShowId") >= shown + 2, 15000), pair[1]);
+                Assert.Equal(LanguagePack.GetLanguageText(1901), Get<Label>("label181").Text);
+                Assert.True(Get<Button>(pair[0]).Enabled);
+                Assert.False(Get<Button>(pair[1]).Enabled);
+            }
+        }
+
+        [Fact]
         public void ClockAndLogTimesAreWrittenAndReadBack()
         {
             Click("Button12_Click", "button12");

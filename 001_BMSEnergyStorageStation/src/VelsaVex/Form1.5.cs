@@ -319,6 +319,12 @@ namespace VelsaVex
             Thread.Sleep(1);
         }
 
+        //充电MOS关
+        private void Button22_Click(object sender, EventArgs e)
+        {
+            SwitchOff((Button)sender, 0x9A, 1);
+        }
+
         //同步关机
         private void Button3_Click(object sender, EventArgs e)
         {
@@ -332,6 +338,12 @@ namespace VelsaVex
             Thread.Sleep(1);
         }
 
+        //放电MOS关
+        private void Button42_Click(object sender, EventArgs e)
+        {
+            SwitchOff((Button)sender, 0x9B, 1);
+        }
+
         //Fans+
         private void Button5_Click(object sender, EventArgs e)
         {
@@ -342,6 +354,26 @@ namespace VelsaVex
             {
                 ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
 
+            });
+            Thread.Sleep(1);
+        }
+
+        //蜂鸣器关
+        private void Button23_Click(object sender, EventArgs e)
+        {
+            SwitchOff((Button)sender, 0x99, 0x0C);
+        }
+
+        /// <summary>
+        /// Switches a MOS or the buzzer off: the command with the off code in INFO; the buttons
+        /// follow the reply.
+        /// </summary>
+        private void SwitchOff(Button btn, byte cid2, byte code)
+        {
+            var data = new[] { code };
+            ThreadPool.QueueUserWorkItem(delegate
+            {
+                ControlerSendCmd(btn, cid2, 0, data, 6000);
             });
             Thread.Sleep(1);
         }
