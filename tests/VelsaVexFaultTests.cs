@@ -34,21 +34,37 @@ namespace Tests
         }
 
         /// <summary>
+        /// Runs a job in the window opened on the stand-in started with the given options.
+        /// </summary>
+        private static void WithPack(string args, Action<VelsaVex.Form1> job)
+        {
+            StandIn.Start(args);
+            var form = StandIn.OpenWindow();
+            try
+            {
+                job(form);
+            }
+            finally
+            {
+                StandIn.CloseWindow(form);
+                StandIn.Stop();
+            }
+        }
+
+        /// <summary>
         /// Starts monitoring and waits until the window shows the pack's cells.
         /// </summary>
         private static void Monitor(VelsaVex.Form1 form)
         {
             Peek.Field<Button>(form, "btnListen").PerformClick();
-            var cell1 = Peek.Field<Panel>(form, "panel1").Controls.Find("cell_TextBox1", false)[0];
-            Assert.True(StandIn.WaitFor(() => cell1.Text.Length > 0 && cell1.Text != "--", 30000));
+            var panel = Peek.Field<Panel>(form, "panel1");
+            Assert.True(StandIn.WaitFor(() => panel.Controls.Find("cell_TextBox1", false).Any(c => c.Text.Length > 0 && c.Text != "--"), 30000));
         }
 
         [Fact]
         public void TheRs485ReadOfAnLgPackEndsAndItsControlsKeepUiThreadHandles()
         {
-            StandIn.Start("--packs 1");
-            var form = StandIn.OpenWindow();
-            try
+            WithPack("--packs 1", form =>
             {
                 // A pack of another protocol hides the LG group; the user looks at its page, goes
                 // back, changes to an LG pack and returns to the page, which the display thread
@@ -76,20 +92,13 @@ namespace Tests
                 }
                 Assert.Equal("PACE-RS485", Peek.Field<TextBox>(form, "Txt485Inverter_FromBms").Text);
                 Assert.Empty(ForeignHandles(form));
-            }
-            finally
-            {
-                StandIn.CloseWindow(form);
-                StandIn.Stop();
-            }
+            });
         }
 
         [Fact]
         public void StoredRecordsReadWhileMonitoringComeOnceEach()
         {
-            StandIn.Start("--packs 1");
-            var form = StandIn.OpenWindow();
-            try
+            WithPack("--packs 1", form =>
             {
                 Monitor(form);
                 Peek.Field<TabControl>(form, "tabControl1").SelectedTab = Peek.Field<TabPage>(form, "tabPage6");
@@ -102,12 +111,19 @@ namespace Tests
                 var times = Peek.Field<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["601"].Value + "").ToList();
                 Assert.Equal(5, times.Count);
                 Assert.Equal(times, times.Distinct());
-            }
-            finally
+            });
+        }
+
+        [Fact]
+        public void APackOf20CellsShows20()
+        {
+            WithPack("--packs 1 --cells 20", form =>
             {
-                StandIn.CloseWindow(form);
-                StandIn.Stop();
-            }
+                Monitor(form);
+                var panel = Peek.Field<Panel>(form, "panel1");
+                Assert.True(StandIn.WaitFor(() => panel.Controls.Find("cell_TextBox20", false).Select(c => c.Text).FirstOrDefault()?.StartsWith("3") == true, 10000));
+                Assert.Equal(20, panel.Controls.Cast<Control>().Count(c => c.Name.StartsWith("cell_TextBox")));
+            });
         }
 
         [Fact]

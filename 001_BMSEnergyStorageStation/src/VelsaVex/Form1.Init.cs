@@ -188,8 +188,8 @@ namespace VelsaVex
             LoadParamsRange();
             UIinit();
             ShowPorts();
-            CreateVoltControlList(16);
-            CreateTempControls(4);
+            CreateVoltControlList(_cellBoxCount);
+            CreateTempControls(_tempBoxCount);
             SetAdminStatus(UserType_Login);
             StartProgressBarTimer();
             MonitorSend_Timer_Start();

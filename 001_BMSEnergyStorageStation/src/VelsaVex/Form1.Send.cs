@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using MireRex;
@@ -125,6 +126,41 @@ namespace VelsaVex
             finally
             {
                 _displayTimer.Change(500, Timeout.Infinite);
+            }
+        }
+
+        /// <summary>
+        /// 单体框、温度框的个数
+        /// </summary>
+        private int _cellBoxCount = 16;
+        private int _tempBoxCount = 4;
+
+        /// <summary>
+        /// Rebuilds the cell and temperature boxes when the shown pack reports other counts than
+        /// there are boxes. CreateVoltControlList and CreateTempControls only add boxes, so the
+        /// old ones are disposed first (on the UI thread).
+        /// </summary>
+        private void FollowBoxCounts(PackInfo pack)
+        {
+            if (pack.CellCount_analog > 0 && pack.CellCount_analog != _cellBoxCount)
+            {
+                _cellBoxCount = pack.CellCount_analog;
+                Invoke(new Action(() => DisposeBoxes(panel1, "lblVoltCell", "cell_TextBox", "lblBalance")));
+                CreateVoltControlList(_cellBoxCount);
+            }
+            if (pack.TempCount_analog > 0 && pack.TempCount_analog != _tempBoxCount)
+            {
+                _tempBoxCount = pack.TempCount_analog;
+                Invoke(new Action(() => DisposeBoxes(panelTempAll, "lblTemp", "temp_TextBox", "lblUnit")));
+                CreateTempControls(_tempBoxCount);
+            }
+        }
+
+        private static void DisposeBoxes(Panel panel, params string[] names)
+        {
+            foreach (var box in panel.Controls.Cast<Control>().Where(c => names.Any(c.Name.StartsWith)).ToList())
+            {
+                box.Dispose();
             }
         }
 

@@ -395,6 +395,7 @@ namespace VelsaVex
                     // key in it or this line throws.
                     monitorData = (PackInfo)ObjectCopy.Copy(MonitorData_Ui.PackDic[displayPack]);
                 }
+                FollowBoxCounts(monitorData);
 
                 // Readings count as valid only when communication is normal and the serial-number,
                 // version, analog and alarm replies have all arrived. Otherwise most fields show
