@@ -33,6 +33,7 @@ namespace Tests
                     Assert.True(StandIn.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["602"].Value + "").Distinct().Count() == 2, 30000));
                     Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = false;
                     Assert.Single(Directory.GetFiles(saved, "*.xls"));
+                    Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.True(DateTime.TryParse(r.Cells["601"].Value + "", out _)));
 
                     string file = Path.Combine(Path.GetTempPath(), "grid-test.xls");
                     CommonMethod.SaveGridToExcel(grid, file);
@@ -42,6 +43,7 @@ namespace Tests
                         Assert.Equal(grid.Columns[1].HeaderText, sheet.GetRow(0).GetCell(1).StringCellValue);
                         Assert.Equal(grid.Rows.Count, sheet.LastRowNum);
                         Assert.Equal(grid.Rows[0].Cells[5].Value + "", sheet.GetRow(1).GetCell(5).StringCellValue);
+                        Assert.Equal(grid.Rows[0].Cells["601"].Value + "", sheet.GetRow(1).GetCell(grid.Columns["601"].Index).StringCellValue);
                     }
                     Peek.Call(form, "Btn_ClearRealTimeData_Click", null, EventArgs.Empty);
                     Assert.Equal(0, grid.Rows.Count);

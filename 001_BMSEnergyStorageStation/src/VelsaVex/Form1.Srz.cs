@@ -52,6 +52,7 @@ namespace VelsaVex
                 lccs.Add(new LogColumnCell { LanguageId = 647 });  // 环境温度
 
                 #region 设置单元格值
+                SetLogCellValue(601, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ref lccs);
                 // Empty-string concatenation turns any value, null included, into text.
                 SetLogCellValue(602, pi.PackIndex + "", ref lccs);
                 SetLogCellValue(602.1, pi.Version_analog + "", ref lccs);
