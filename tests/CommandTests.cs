@@ -164,8 +164,8 @@ namespace Tests
         public void SettingsAreWrittenAndReadBack()
         {
             Get<ComboBox>("cmbxBattNum").SelectedItem = 15;
-            Click("Button10_Click", "button10");
-            Assert.Equal("15", Get<TextBox>("txtPackCount").Text);
+            Assert.Equal(LanguagePack.GetLanguageText(551), Click("Button10_Click", "button10"));
+            Assert.Equal("", Get<TextBox>("txtPackCount").Text);
 
             var power = Get<TextBox>("textBox16");
             power.Text = "3";

@@ -64,7 +64,7 @@ namespace BmsPack
             // ---- clock, log times, cell count, capacity (Form1.5.cs, parsed by Analysis_Manual_B) ----
             [0xB1] = new Command("read BMS clock, 6 bytes YY MM DD hh mm ss (ControlCode_SetandGet_Time)", c => Handlers.ReadTime(c, p => p.Now)),
             [0xB2] = new Command("set BMS clock, 6 bytes (ControlCode_SetandGet_Time_Revise)", c => Handlers.WriteTime(c, (p, t) => p.ClockOffset = t - DateTime.Now)),
-            [0xB4] = new Command("set cell count, 2 bytes big-endian, 1..32; reply echoes the count (ControlCode_Read_BatPackCount)", Handlers.SetCellCount),
+            [0xB4] = new Command("set cell count, 2 bytes big-endian, 1..32; reply echoes the count (Button10_Click; read with the set texts 551/552)", Handlers.SetCellCount),
             [0xB7] = new Command("set record interval, 1 byte minutes (numericUpDown1)", Handlers.WriteInterval),
             [0xB8] = new Command("read record interval, 1 byte (ControlCode_SetandGet_SOC reads numericUpDown1)", Handlers.ReadInterval),
             [0xB9] = new Command("set log-with-clock time, 6 bytes (textBox11)", c => Handlers.WriteTime(c, (p, t) => p.LogClockTime = t)),
@@ -73,7 +73,7 @@ namespace BmsPack
             [0xBC] = new Command("read last-log time, 6 bytes (ControlCode_Get_LastLog -> textBox12)", c => Handlers.ReadTime(c, p => p.LastLogTime)),
             [0xA6] = new Command("read capacities: design, full, remaining, u16 each in 10 mAh (shown x10)", Handlers.Capacity),
             [0xBE] = new Command("set pack count, 1 byte 1..15 (the literal case 0xBE in Analysis_Manual_B)", Handlers.SetPackCount),
-            [0xBF] = new Command("read pack count, 1 byte", Handlers.ReadPackCount),
+            [0xBF] = new Command("read pack count, 1 byte (ControlCode_Read_BatPackCount -> txtPackCount)", Handlers.ReadPackCount),
             [0xC6] = new Command("read IC version (20 bytes) + DSP version (10 bytes) (ControlCode_Ver_Read)", Handlers.Versions),
             [0xA1] = new Command("stored record: INFO = record index (2 bytes, 0 = oldest); past the last one RTN 06 (Form1.Storage.cs)", Handlers.StoredRecord),
 

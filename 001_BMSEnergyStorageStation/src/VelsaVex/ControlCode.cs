@@ -25,7 +25,7 @@ namespace MireRex.DatagramCommon
         ControlCode_get_DemandResponseParameter = 0xAF,
         ControlCode_SetandGet_Time = 0xB1,
         ControlCode_SetandGet_Time_Revise = 0xB2,
-        ControlCode_Read_BatPackCount = 0xB4,
+        ControlCode_Read_BatPackCount = 0xBF,
         ControlCode_get_SleepBasicParameter = 0xB6,
         ControlCode_SetandGet_ProtectionRelease = 0xB7,
         ControlCode_SetandGet_SOC = 0xB8,

@@ -196,6 +196,8 @@ namespace VelsaVex
                     break;
                 case (byte)ControlCode.ControlCode_SetandGet_ChargingDischargingEndCode:
                 case (byte)ControlCode.ControlCode_SetandGet_FullTrigger:
+                // 0xB4 设置串数（Button10_Click）
+                case (byte)0xB4:
                     _manualSendAnalysisResultMsg = LanguagePack.GetLanguageText(rtn == 0 ? 551 : 552, null, null);
                     Response.Msg = _manualSendAnalysisResultMsg;
                     Response.ResponseResult = rtn == 0 ? MireRex.EnumObj.RequestResult.Success : MireRex.EnumObj.RequestResult.Fail;
@@ -1522,7 +1524,7 @@ namespace VelsaVex
                     _manualSendAnalysisResultMsg = "";
                     break;
                 #endregion
-                #region 0xB4 电池包数设置/查询
+                #region 0xBF 电池包数设置/查询
                 case (byte)ControlCode.ControlCode_Read_BatPackCount:
                     _manualSendAnalysisResultMsg = "";
                     byte[] batPackCountRtn = Ascii2Hex(entity.Data);
