@@ -127,6 +127,27 @@ namespace Tests
         }
 
         [Fact]
+        public void AMessageBoxIsDisposedOnceClosed()
+        {
+            using (var form = new VelsaVex.Form1())
+            using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                form.Show();
+                VelsaVex.FrmMsg shown = null;
+                timer.Tick += (s, e) =>
+                {
+                    shown = Application.OpenForms.OfType<VelsaVex.FrmMsg>().FirstOrDefault() ?? shown;
+                    shown?.Close();
+                };
+                timer.Start();
+                // Setting the cell count with none chosen says so in a message box.
+                Peek.Call(form, "Button10_Click", Peek.Field<Button>(form, "button10"), EventArgs.Empty);
+                Assert.Equal(LanguagePack.GetLanguageText(140), shown.Msg);
+                Assert.True(shown.IsDisposed);
+            }
+        }
+
+        [Fact]
         public void ASecondLanguageChangeAfterAnImportEnds()
         {
             using (var form = new VelsaVex.Form1())

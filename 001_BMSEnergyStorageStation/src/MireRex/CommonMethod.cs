@@ -113,7 +113,7 @@ namespace MireRex
         {
             try
             {
-                FrmMsg frm = new FrmMsg();
+                using FrmMsg frm = new FrmMsg();
                 frm.Owner = parentFrm;
                 frm.Title = title;
                 frm.Msg = msg;
