@@ -195,7 +195,7 @@ namespace Tests
         {
             Click("Button13_Click", "button13", s => s == LanguagePack.GetLanguageText(593));
             Assert.True(Get<DataGridView>("dataGridView1").Rows.Count > 0);
-            Assert.Equal(LanguagePack.GetLanguageText(597), Get<Button>("button13").Text);
+            Assert.True(StandIn.WaitFor(() => Get<Button>("button13").Text == LanguagePack.GetLanguageText(597), 5000));
         }
 
         [Fact]
