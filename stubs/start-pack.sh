@@ -104,7 +104,8 @@ fi
 
 LD_PRELOAD="$ptyfix" nohup mono "$exe" "$dev_port" "$baud" "$@" >"$run/bmspack.log" 2>&1 &
 echo $! >"$run/bmspack.pid"
-for i in $(seq 100); do grep -q "answering on" "$run/bmspack.log" 2>/dev/null && break; pid_alive "$run/bmspack.pid" BmsPack.exe || break; sleep 0.1; done
+# (kill -0, not pid_alive: until the child has exec'd mono its command line does not name BmsPack.exe yet)
+for i in $(seq 100); do grep -q "answering on" "$run/bmspack.log" 2>/dev/null && break; kill -0 "$(cat "$run/bmspack.pid")" 2>/dev/null || break; sleep 0.1; done
 if ! grep -q "answering on" "$run/bmspack.log" 2>/dev/null; then
   echo "the stand-in did not start:" >&2
   cat "$run/bmspack.log" >&2
