@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -81,7 +82,10 @@ namespace Tests
                 Peek.Call(form, "OpenOrClosePort");
                 Monitor(form);
                 tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage4");
-                Assert.True(StandIn.WaitFor(() => Peek.Field<GroupBox>(form, "groupBox6").Visible, 5000));
+                var group = Peek.Field<GroupBox>(form, "groupBox6");
+                Assert.True(StandIn.WaitFor(() => group.Visible, 5000));
+                // The group's window sits in its page's window, where the user sees it.
+                Assert.Equal(group.Parent.PointToScreen(group.Location), group.PointToScreen(Point.Empty));
                 var status = Peek.Field<Label>(form, "label181");
                 for (int i = 0; i < 3; i++)
                 {

@@ -140,9 +140,22 @@ namespace MireRex
             }
             if (owner != ctrl && owner.InvokeRequired)
             {
-                owner.Invoke(new MethodInvoker(() => { IntPtr handle = ctrl.Handle; }));
+                owner.Invoke(new MethodInvoker(() => CreateHandle(ctrl)));
             }
             return ctrl.InvokeRequired;
+        }
+
+        /// <summary>
+        /// Creates the control's handle after its parents' handles, so that its window is made
+        /// inside its parent's window.
+        /// </summary>
+        private static void CreateHandle(Control ctrl)
+        {
+            if (ctrl.Parent != null && !ctrl.Parent.IsHandleCreated)
+            {
+                CreateHandle(ctrl.Parent);
+            }
+            IntPtr handle = ctrl.Handle;
         }
 
         private delegate void FrmActivateCallback(Form frm);
