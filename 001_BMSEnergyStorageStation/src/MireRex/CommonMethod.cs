@@ -127,9 +127,10 @@ namespace MireRex
         }
 
         /// <summary>
-        /// Whether a call on the control must be invoked on the UI thread. A control without a
-        /// handle (one that has always been hidden) first gets it on the thread of its nearest
-        /// parent with a handle, so a worker thread never creates it on itself.
+        /// Whether a call on the control must be invoked on the UI thread. Control.InvokeRequired
+        /// is false for a control without a handle (one that has always been hidden), and a worker
+        /// thread would then create the handle on itself; such a control first gets its handle on
+        /// the thread of its nearest parent with a handle.
         /// </summary>
         public static bool InvokeRequired(Control ctrl)
         {
