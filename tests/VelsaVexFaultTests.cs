@@ -109,7 +109,7 @@ namespace Tests
                 // The pack is slow to answer the poll in flight when the user asks for the records.
                 StandIn.Pause(true);
                 StandIn.WaitFor(() => false, 200);
-                ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(400); StandIn.Pause(false); });
+                ThreadPool.QueueUserWorkItem(_ => { Thread.Sleep(150); StandIn.Pause(false); });
                 Peek.Call(form, "Button13_Click", Peek.Field<Button>(form, "button13"), EventArgs.Empty);
                 Assert.True(StandIn.WaitFor(() => Peek.Field<bool>(form, "IsStorageReadPaused"), 30000));
                 var times = Peek.Field<DataGridView>(form, "dataGridView1").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["601"].Value + "").ToList();
