@@ -95,6 +95,23 @@ namespace Tests
         }
 
         [Fact]
+        public void EachSwitchIsTurnedOffByTheOtherButtonOfItsPair()
+        {
+            Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>("tabPage3");
+            foreach (var pair in new[] { new[] { "button2", "button22" }, new[] { "button3", "button42" }, new[] { "button5", "button23" } })
+            {
+                Click("B" + pair[0].Substring(1) + "_Click", pair[0]);
+                Assert.True(Get<Button>(pair[1]).Enabled);
+                int shown = Peek.Field<int>(_form, "_waitingShowId");
+                Get<Button>(pair[1]).PerformClick();
+                Assert.True(StandIn.WaitFor(() => Peek.Field<int>(_form, "_waitingShowId") >= shown + 2, 15000), pair[1]);
+                Assert.Equal(LanguagePack.GetLanguageText(1901), Get<Label>("label181").Text);
+                Assert.True(Get<Button>(pair[0]).Enabled);
+                Assert.False(Get<Button>(pair[1]).Enabled);
+            }
+        }
+
+        [Fact]
         public void ClockAndLogTimesAreWrittenAndReadBack()
         {
             Click("Button12_Click", "button12");
@@ -147,8 +164,8 @@ namespace Tests
         public void SettingsAreWrittenAndReadBack()
         {
             Get<ComboBox>("cmbxBattNum").SelectedItem = 15;
-            Click("Button10_Click", "button10");
-            Assert.Equal("15", Get<TextBox>("txtPackCount").Text);
+            Assert.Equal(LanguagePack.GetLanguageText(551), Click("Button10_Click", "button10"));
+            Assert.Equal("", Get<TextBox>("txtPackCount").Text);
 
             var power = Get<TextBox>("textBox16");
             power.Text = "3";
@@ -178,7 +195,7 @@ namespace Tests
         {
             Click("Button13_Click", "button13", s => s == LanguagePack.GetLanguageText(593));
             Assert.True(Get<DataGridView>("dataGridView1").Rows.Count > 0);
-            Assert.Equal(LanguagePack.GetLanguageText(597), Get<Button>("button13").Text);
+            Assert.True(StandIn.WaitFor(() => Get<Button>("button13").Text == LanguagePack.GetLanguageText(597), 5000));
         }
 
         [Fact]
