@@ -9,11 +9,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
-using BMSEnergyStorageStation.annotation;
-using BMSEnergyStorageStation.BMS;
-using BMSEnergyStorageStation.Common;
-using BMSEnergyStorageStation.Config;
-using BMSEnergyStorageStation.Modle;
 using DevComponents.DotNetBar;
 
 

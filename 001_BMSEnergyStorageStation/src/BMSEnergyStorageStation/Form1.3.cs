@@ -2,13 +2,10 @@ using System;
 using System.IO.Ports;
 using System.Text;
 using System.Windows.Forms;
-using BMSEnergyStorageStation.Entry;
-using BMSEnergyStorageStation.Global;
 using System.Configuration;
 using System.Threading;
 using System.Drawing;
 using System.Collections.Generic;
-using BMSEnergyStorageStation.DbOpers;
 using Timer = System.Threading.Timer;
 
 

@@ -19,6 +19,7 @@ using NPOI.POIFS.FileSystem;
 using NPOI.SS.Util;
 using NPOI.Util;
 using System.Drawing.Drawing2D;
+using VelsaVex;
 
 namespace BMSEnergyStorageStation
 {
@@ -762,9 +763,9 @@ namespace BMSEnergyStorageStation
                     int RowCount = sheet.LastRowNum + 1;
                     //设置单元字体样式
                     ICellStyle cellStyle = book.CreateCellStyle();
-                    cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-                    cellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
-                    cellStyle.FillBackgroundColor = HSSFColor.RED.index;
+                    cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+                    cellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+                    cellStyle.FillBackgroundColor = HSSFColor.Red.Index;
 
                     //写数据行
                     foreach (DataGridViewRow myRow in mDataView.Rows)
@@ -774,13 +775,13 @@ namespace BMSEnergyStorageStation
                         {
                             ICell cell = rows.CreateCell(j);
                             cell.CellStyle = cellStyle;
-                            cell.SetCellType(CellType.STRING);
+                            cell.SetCellType(CellType.String);
                             string val = "" + myRow.Cells[j].Value;
 
                             //取得中文长度所占的宽度
                             float length = (LanguagePack.LanguageName.Contains("中文") && (j > 15 && j < 19)) ? 2.5f : 1.0f;
                             int cellLength = (int)(280 * Encoding.ASCII.GetBytes(val).Length * length);
-                            int yuanlength = sheet.GetColumnWidth(j);
+                            int yuanlength = (int)sheet.GetColumnWidth(j);
                             if (cellLength > yuanlength)
                             {
                                 sheet.SetColumnWidth(j, cellLength);
@@ -1020,7 +1021,7 @@ namespace BMSEnergyStorageStation
         {
             if (tabControl1.SelectedTab == tbPageExportHistory)
             {
-                SQLiteHelper sqlHelp = new SQLiteHelper();
+                SQLiteHelper sqlHelp = new SQLiteHelper(null);
                 List<string> tableNames = sqlHelp.GetTableNameList();
                 lstTableNames.Items.Clear();
                 lstTableNames.Items.AddRange(tableNames.ToArray());

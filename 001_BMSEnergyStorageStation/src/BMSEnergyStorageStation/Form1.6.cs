@@ -10,7 +10,7 @@ using DevComponents.DotNetBar;
 
 namespace BMSEnergyStorageStation
 {
-    public partial class Form1 : BmsTools.FrmBase
+    public partial class Form1 : FrmBase
     {
         #region 全局变量        
         /// <summary>

@@ -91,5 +91,9 @@ namespace BMSEnergyStorageStation
         /// 发送的指令是读或写指令
         /// </summary>
         public EnumObj.Mode CmdModeWriteOrRead = EnumObj.Mode.Read;
+        /// <summary>
+        /// 指令名称（关机指令成功后停止监控）
+        /// </summary>
+        public EnumObj.CmdName CmdName = EnumObj.CmdName.None;
     }
 }
