@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Drawing;
 using System.IO;
+using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 using System.Xml;
@@ -21,6 +22,8 @@ namespace BMSEnergyStorageStation
         private bool _finishReceived = true;
         private Queue<ReEntity> _recEntityQue = new Queue<ReEntity>();
         private byte[] _surplusBytes = new byte[0];
+        private byte[] _readData = new byte[4098];
+        private System.Threading.Timer _readTimer;
         private SenderInfo _serialPortSendInfo = new SenderInfo();
         private ILog _log = new LogHelper();
         private Dictionary<byte, CollectedInfo> _collectedInfoDic = new Dictionary<byte, CollectedInfo>();
@@ -87,6 +90,7 @@ namespace BMSEnergyStorageStation
 
                 UiShowTimerStart();//实时显示UI
                 RecStart();//数据连接接收
+                ReadTimerStart();//串口读取
                 RealToGridViewTimerStart();//实时数据控件填充
                 SaveToDataBaseTimerStart();//数据记录至数据库处理
                 MonitorSendTimerStart();//监控帧发送
@@ -153,6 +157,120 @@ namespace BMSEnergyStorageStation
         #endregion
 
         #region 接收解析
+        /// <summary>
+        /// Mono 下 SerialPort.DataReceived 不触发：定时读取串口，有数据时按接收事件处理
+        /// </summary>
+        private void ReadTimerStart()
+        {
+            _readTimer = new System.Threading.Timer(obj =>
+            {
+                try
+                {
+                    if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
+                    {
+                        bms_SerialPort_DataReceived(bms_SerialPort, null);
+                    }
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    _readTimer.Change(10, Timeout.Infinite);
+                }
+            });
+            _readTimer.Change(10, Timeout.Infinite);
+        }
+
+        /// <summary>
+        /// 收到的字节接到 _surplusBytes 后面；与所发指令（地址、功能码、长度）相符且 CRC 正确的一帧放入接收队列
+        /// </summary>
+        private void bms_SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
+        {
+            try
+            {
+                int count = bms_SerialPort.Read(_readData, 0, 1024);
+                if (count < 1)
+                {
+                    return;
+                }
+                _hasDataRec = true;
+                byte[] oldSurp = _surplusBytes;
+                _surplusBytes = new byte[oldSurp.Length + count];
+                Array.Copy(oldSurp, 0, _surplusBytes, 0, oldSurp.Length);
+                Array.Copy(_readData, 0, _surplusBytes, oldSurp.Length, count);
+                // 地址、功能码、CRC 至少 5 字节
+                if (_surplusBytes.Length < 5)
+                {
+                    return;
+                }
+                byte reconAddress = _surplusBytes[0];
+                byte reCmd = _surplusBytes[1];
+                if (reconAddress != _serialPortSendInfo.ControllerAddress || (reCmd != _serialPortSendInfo.Cmd && reCmd != _serialPortSendInfo.ResponseErrorCmd))
+                {
+                    // 别的地址或功能码只结束本次等待
+                    _finishReceived = true;
+                    return;
+                }
+                if (reCmd == _serialPortSendInfo.ResponseErrorCmd)
+                {
+                    //异常响应
+                    QueueReceivedFrame(_serialPortSendInfo.CmdType);
+                    _finishReceived = true;
+                }
+                else if (reCmd == 0x03)
+                {
+                    // 读应答的数据长度须为寄存器数的两倍，整帧为数据长度加 5
+                    if (_surplusBytes[2] != _serialPortSendInfo.RegisterNum * 2 || _surplusBytes.Length < _surplusBytes[2] + 5)
+                    {
+                        return;
+                    }
+                    QueueReceivedFrame(_serialPortSendInfo.CmdType);
+                    _finishReceived = true;
+                }
+                else if (reCmd == 0x10)
+                {
+                    // 写应答 8 字节：地址、功能码、起始地址、寄存器数、CRC
+                    if (_surplusBytes.Length < 8
+                        || (UInt16)((_surplusBytes[2] << 8) + _surplusBytes[3]) != _serialPortSendInfo.RegisterStartAddress
+                        || (UInt16)((_surplusBytes[4] << 8) + _surplusBytes[5]) != _serialPortSendInfo.RegisterNum)
+                    {
+                        return;
+                    }
+                    QueueReceivedFrame(EnumObj.CmdType.Manually);
+                }
+            }
+            catch (Exception ex)
+            {
+                _log.WriteErrorLog(ex.Message, ex);
+            }
+        }
+
+        /// <summary>
+        /// CRC（低字节在前）正确时把整个缓冲复制为一条接收记录，否则清空缓冲
+        /// </summary>
+        private void QueueReceivedFrame(EnumObj.CmdType cmdType)
+        {
+            var reCrc = (UInt16)(_surplusBytes[_surplusBytes.Length - 2] + (_surplusBytes[_surplusBytes.Length - 1] << 8));
+            if (reCrc != CommonMethod.GetCRC16_Calc(_surplusBytes, (UInt16)(_surplusBytes.Length - 2)))
+            {
+                _surplusBytes = new byte[0];
+                return;
+            }
+            var entity = new ReEntity
+            {
+                Cmd = _surplusBytes[1],
+                Datas = (byte[])_surplusBytes.Clone(),
+                CmdType = cmdType,
+                RegisterStartAddress = _serialPortSendInfo.RegisterStartAddress,
+                IsOnlyVerAndSn = _serialPortSendInfo.IsOnlyVerAndSn
+            };
+            lock (_recEntityQue)
+            {
+                _recEntityQue.Enqueue(entity);
+            }
+        }
+
         private void EntityAnalysis(ReEntity entity)
         {
             try
