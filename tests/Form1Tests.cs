@@ -20,9 +20,30 @@ namespace Tests
     {
         private Form1 _form;
 
+        /// <summary>
+        /// The window's message boxes, closed as a user does once read (so none holds a test).
+        /// </summary>
+        private readonly List<string> _messages = new List<string>();
+
+        private readonly Timer _messageBoxes = new Timer { Interval = 100 };
+
+        public ModbusForm1Tests()
+        {
+            _messageBoxes.Tick += (s, e) =>
+            {
+                foreach (var msg in Application.OpenForms.OfType<VelsaVex.FrmMsg>().ToList())
+                {
+                    _messages.Add(msg.Msg);
+                    msg.Close();
+                }
+            };
+            _messageBoxes.Start();
+        }
+
         public void Dispose()
         {
             if (_form != null) Close(_form);
+            _messageBoxes.Dispose();
             StandIn.Stop();
         }
 
@@ -35,6 +56,7 @@ namespace Tests
         private Form1 Open(string args = "--modbus --packs 2")
         {
             StandIn.Start(args);
+            FrmMainWindow.UseExeSettings();
             _form = new Form1();
             _form.Show();
             var port = Get<ComboBox>("cmbPort");
@@ -97,10 +119,9 @@ namespace Tests
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                Console.WriteLine("TICK " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Text)));
                 var dlg = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "DialogForm");
                 if (dlg == null) return;
-                foreach (var c in All(dlg)) Console.WriteLine("  " + c.GetType().Name + " " + (c as ComboBox)?.DropDownStyle + " '" + c.Text + "'");
+                timer.Stop();
                 All(dlg).OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown && c.GetType() == typeof(ComboBox)).Text = path;
                 All(dlg).OfType<Button>().First(b => b.Text == "Save" || b.Text == "Open").PerformClick();
             };
@@ -111,7 +132,7 @@ namespace Tests
         private void Login()
         {
             string key = Peek.Field<string>(_form, "_encryptKey");
-            Assert.True(Encryption.Instance.SavePwdConfig("form1-pass", key));
+            Assert.True(MireRex.Encryption.Instance.SavePwdConfig("form1-pass", key));
             Get<TextBox>("txt_AdminPwd").Text = "form1-pass";
         }
 
@@ -187,8 +208,8 @@ namespace Tests
             Assert.True(StandIn.WaitFor(() => File.Exists(file), 5000));
             string old1 = p1.Text, old61 = p61.Text;
 
-            p1.Text = "3.61";
-            p61.Text = "42";
+            p1.SelectedItem = "3.61";
+            p61.SelectedItem = "42";
             Press("btnWriteParams", 543);
             p1.Text = p61.Text = "";
             Press("btnReadParams", 541);
@@ -206,18 +227,8 @@ namespace Tests
         {
             Open();
             Login();
-            var boxes = new Timer { Interval = 100 };
-            string shown = null;
-            boxes.Tick += (s, e) =>
-            {
-                foreach (var msg in Application.OpenForms.OfType<VelsaVex.FrmMsg>().ToList()) { shown = msg.Msg; msg.Close(); }
-            };
-            boxes.Start();
-            using (boxes)
-            {
-                Click("btnWriteParams");
-            }
-            Assert.Contains(LanguagePack.GetLanguageText(598), shown);
+            Click("btnWriteParams");
+            Assert.Contains(LanguagePack.GetLanguageText(598), Assert.Single(_messages));
             Assert.True(Get<Label>("lblParamRed61").Visible);
             Assert.DoesNotContain("write 60 x61", File.ReadAllText(StandIn.Log));
         }

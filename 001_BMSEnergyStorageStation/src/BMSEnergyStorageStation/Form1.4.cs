@@ -999,7 +999,7 @@ namespace BMSEnergyStorageStation
         {
             // The check runs on every keystroke, so write and reset unlock as soon as the text
             // matches and lock again on any further edit.
-            bool res = Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
+            bool res = MireRex.Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
             SetAdminStatus( res);
             
         }

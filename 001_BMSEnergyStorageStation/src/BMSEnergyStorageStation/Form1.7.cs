@@ -23,7 +23,7 @@ namespace BMSEnergyStorageStation
         private Queue<ReEntity> _recEntityQue = new Queue<ReEntity>();
         private byte[] _surplusBytes = new byte[0];
         private byte[] _readData = new byte[4098];
-        private System.Threading.Timer _readTimer;
+        private System.Threading.Timer _dataReceivedPollTimer;
         private SenderInfo _serialPortSendInfo = new SenderInfo();
         private ILog _log = new LogHelper();
         private Dictionary<byte, CollectedInfo> _collectedInfoDic = new Dictionary<byte, CollectedInfo>();
@@ -90,7 +90,7 @@ namespace BMSEnergyStorageStation
 
                 UiShowTimerStart();//实时显示UI
                 RecStart();//数据连接接收
-                ReadTimerStart();//串口读取
+                DataReceivedPollStart();//串口数据轮询读取
                 RealToGridViewTimerStart();//实时数据控件填充
                 SaveToDataBaseTimerStart();//数据记录至数据库处理
                 MonitorSendTimerStart();//监控帧发送
@@ -158,28 +158,30 @@ namespace BMSEnergyStorageStation
 
         #region 接收解析
         /// <summary>
-        /// Mono 下 SerialPort.DataReceived 不触发：定时读取串口，有数据时按接收事件处理
+        /// Mono下SerialPort.DataReceived不触发，接收改为定时轮询：串口有数据时交给bms_SerialPort_DataReceived（同 FrmMain）
         /// </summary>
-        private void ReadTimerStart()
+        private void DataReceivedPollStart()
         {
-            _readTimer = new System.Threading.Timer(obj =>
+            _dataReceivedPollTimer = new System.Threading.Timer(DataReceivedPollCallback);
+            _dataReceivedPollTimer.Change(10, Timeout.Infinite);
+        }
+
+        private void DataReceivedPollCallback(object obj)
+        {
+            try
             {
-                try
+                if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
                 {
-                    if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
-                    {
-                        bms_SerialPort_DataReceived(bms_SerialPort, null);
-                    }
+                    bms_SerialPort_DataReceived(bms_SerialPort, null);
                 }
-                catch
-                {
-                }
-                finally
-                {
-                    _readTimer.Change(10, Timeout.Infinite);
-                }
-            });
-            _readTimer.Change(10, Timeout.Infinite);
+            }
+            catch
+            {
+            }
+            finally
+            {
+                _dataReceivedPollTimer.Change(10, Timeout.Infinite);
+            }
         }
 
         /// <summary>

@@ -1,6 +1,5 @@
 using BMS_CANBUS;
 using BMS_CANBUS.Agreements;
-using BMSEnergyStorageStation.ControlLib;
 using BMSEnergyStorageStation.Model;
 using System;
 using System.Configuration;
@@ -17,12 +16,12 @@ using System.Linq;
 using NPOI.HSSF.UserModel;
 using NPOI.SS.UserModel;
 using NPOI.HSSF.Util;
+using HorizontalAlignment = NPOI.SS.UserModel.HorizontalAlignment;
 
 namespace BMSEnergyStorageStation
 {
 	public partial class FrmMain : FrmBase
 	{
-		private readonly List<string> currentParameters = new List<string>();
 		private int _baudrate = 9600;
 		private bool _finishReceived = true;
 		private Queue<ReEntity> _recEntityQue = new Queue<ReEntity>();
@@ -64,6 +63,8 @@ namespace BMSEnergyStorageStation
 
         private readonly Font _listviewContentFont = new Font("宋体", 11f, FontStyle.Regular);
         private int _pollingCount = 1;
+        private TableLayoutPanel _tableLayoutPanelOut;
+        private System.Threading.Timer _dataReceivedPollTimer;
 
 
         private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
@@ -168,7 +169,7 @@ namespace BMSEnergyStorageStation
             var cellStyle = workbook.CreateCellStyle();
             cellStyle.Alignment = HorizontalAlignment.Left;
             cellStyle.VerticalAlignment = VerticalAlignment.Center;
-            cellStyle.FillBackgroundColor = HSSFColor.RED.index;
+            cellStyle.FillBackgroundColor = HSSFColor.Red.Index;
             for (int i = 0; i < lstVwStore.Items.Count; i++)
             {
                 // Each data row goes under the last row, starting at row 1 below the frozen
@@ -182,7 +183,7 @@ namespace BMSEnergyStorageStation
                     var cell = rowtemp.CreateCell(k);
                     cell.CellStyle = cellStyle;
 
-                    cell.SetCellType(CellType.STRING);
+                    cell.SetCellType(CellType.String);
                     var strVal = itemTxt;
                     // Columns 7 to 9 get a 2.5 factor under Chinese. For example, 10 chars gives
                     // 290*10*2.5 = 7250.
@@ -465,6 +466,33 @@ namespace BMSEnergyStorageStation
 
         #region 数据接收相关
 
+        /// <summary>
+        /// Mono下SerialPort.DataReceived不触发，接收改为定时轮询：串口有数据时交给bms_SerialPort_DataReceived
+        /// </summary>
+        private void DataReceivedPollStart()
+        {
+            _dataReceivedPollTimer = new System.Threading.Timer(DataReceivedPollCallback);
+            _dataReceivedPollTimer.Change(10, Timeout.Infinite);
+        }
+
+        private void DataReceivedPollCallback(object obj)
+        {
+            try
+            {
+                if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
+                {
+                    bms_SerialPort_DataReceived(bms_SerialPort, null);
+                }
+            }
+            catch
+            {
+            }
+            finally
+            {
+                _dataReceivedPollTimer.Change(10, Timeout.Infinite);
+            }
+        }
+
         private void bms_SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             try
@@ -732,6 +760,7 @@ namespace BMSEnergyStorageStation
                 UiShowTimerStart();//实时显示UI
 
                 RecStart();//数据连接接收
+                DataReceivedPollStart();//串口数据轮询读取
                 RealToGridViewTimerStart();//实时数据控件填充
                 SaveToDataBaseTimerStart();//数据记录至数据库处理
                 MonitorSendTimerStart();//监控帧发送
@@ -759,7 +788,6 @@ namespace BMSEnergyStorageStation
                 _log.WriteErrorLog(ex.Message, ex);
             }
         }
-        delegate void SelectTabPageCallBack();
         private void LoadParamsSettingPage()
         {
             if (this.tabControl1.InvokeRequired)
