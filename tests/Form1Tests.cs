@@ -67,11 +67,63 @@ namespace Tests
             return _form;
         }
 
+        /// <summary>
+        /// Stops monitoring and closes the port as a user does, lets the rows already read reach the
+        /// list and the database, then closes the window.
+        /// </summary>
         private static void Close(Form1 form)
         {
             if (Peek.Field<bool>(form, "_hasMonitorStart")) Peek.Call(form, "StartOrStopListen");
+            StandIn.WaitFor(() => false, 1500);
             if (Peek.Field<SerialPort>(form, "bms_SerialPort").IsOpen) Peek.Call(form, "OpenOrClosePort");
+            form.Close();
             form.Dispose();
+        }
+
+        /// <summary>
+        /// Starts monitoring as a user does and waits until the window shows the pack's cells.
+        /// </summary>
+        private void Monitor()
+        {
+            Click("btnListen");
+            var cell1 = Get<TableLayoutPanel>("tbpnVolt").Controls.Find("cell_TextBox1", false)[0];
+            Assert.True(StandIn.WaitFor(() => cell1.Text.Length > 0, 20000));
+        }
+
+        private string[] Cells() =>
+            Enumerable.Range(1, 16).Select(i => Get<TableLayoutPanel>("tbpnVolt").Controls.Find("cell_TextBox" + i, false)[0].Text).ToArray();
+
+        /// <summary>
+        /// Answers each dialog of the given type once, as a user does, with the given action.
+        /// </summary>
+        private static Timer Answer<TForm>(Action<TForm> action) where TForm : Form
+        {
+            var done = new HashSet<Form>();
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var f in Application.OpenForms.OfType<TForm>().Where(f => f.Visible && done.Add(f)).ToList()) action(f);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Exports a table through FrmSaveData as a user does: OK, then the file name; waits for the file.
+        /// </summary>
+        private static void SaveThroughFrmSaveData(Action open, string file)
+        {
+            foreach (var old in Directory.GetFiles(Path.GetDirectoryName(file), Path.GetFileNameWithoutExtension(file) + "*")) File.Delete(old);
+            using (Answer<FrmSaveData>(f => Peek.Field<Button>(f, "btnOK").PerformClick()))
+            using (AnswerFileDialog(file))
+            {
+                open();
+            }
+            Assert.True(StandIn.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0, 15000));
+            using (var fs = File.OpenRead(file))
+            {
+                Assert.True(new NPOI.HSSF.UserModel.HSSFWorkbook(fs).GetSheetAt(0).LastRowNum > 0);
+            }
         }
 
         /// <summary>
@@ -234,27 +286,180 @@ namespace Tests
         }
 
         [Fact]
-        public void TheSwitchButtonsSendTheirControlWords()
-        {
-            Open();
-            foreach (var button in new[] { "btnCharMosOn", "btnCharMosOff", "btnDisCharMosOn", "btnDisCharMosOff", "btnAudioOn", "btnAudioOff", "btnLimitOn", "btnLimitOff" })
-            {
-                Press(button, 543);
-            }
-            var log = File.ReadAllText(StandIn.Log);
-            for (int word = 0x1001; word <= 0x1008; word++)
-            {
-                Assert.Contains($"00 3B 00 01 02 {word >> 8:X2} {word & 0xFF:X2}", log);
-            }
-        }
-
-        [Fact]
         public void TheSerialNumberIsWritten()
         {
             Open();
-            Get<TextBox>("txtSN").Text = "SN-FORM1-0001";
+            Show<TextBox>("txtSN").Text = "SN-FORM1-0001";
             Press("btnWriteSn", 543);
-            Assert.Contains("write 160 x10", File.ReadAllText(StandIn.Log));
+            Monitor();
+            Assert.True(StandIn.WaitFor(() => Get<Label>("lblBarcode").Text.Trim() == "SN-FORM1-0001", 10000));
+        }
+
+        [Fact]
+        public void MonitoringShowsThePackAndAPackButtonShowsAnother()
+        {
+            Open();
+            Monitor();
+            Assert.True(StandIn.WaitFor(() => Enumerable.Reverse(FrmMainWindow.Replies(1, "read 0 x44")).Take(3).Any(r =>
+                Cells().SequenceEqual(r.Skip(15).Take(16).Select(v => v + ""))
+                && Get<TextBox>("txtVolt").Text == (r[1] * 0.01).ToString("f3")
+                && Get<TextBox>("txtSOC").Text == r[2] + ""
+                && Get<TextBox>("temp_MOS").Text == (((short)r[35]) * 0.1).ToString("f1")), 15000));
+            Assert.Equal(LanguagePack.GetLanguageText(666), Get<Label>("lblcomm").Text);
+            // Version and BMS serial number come from the read of 150 x20 after each good poll.
+            Assert.True(StandIn.WaitFor(() => Get<Label>("lblVersion").Text.Trim().Length > 0 && Get<Label>("lblBarcode").Text.Trim().Length > 0, 5000));
+
+            Click("btnPack2");
+            Assert.Equal(1, Get<ComboBox>("cmbxControllerAddress").SelectedIndex);
+            Assert.True(StandIn.WaitFor(() => Enumerable.Reverse(FrmMainWindow.Replies(2, "read 0 x44")).Take(3).Any(r =>
+                Cells().SequenceEqual(r.Skip(15).Take(16).Select(v => v + ""))), 15000));
+        }
+
+        [Fact]
+        public void AutoPollingFillsTheRealTimeListWithEveryPackAndClearEmptiesIt()
+        {
+            Open();
+            Get<CheckBox>("chkAutopolling").Checked = true;
+            Get<ComboBox>("cmbxPollingCount").SelectedIndex = 1;
+            Monitor();
+            var list = Get<ListView>("lstVwRealDatas");
+            Assert.True(StandIn.WaitFor(() => list.Columns.Count > 1 && list.Items.Cast<ListViewItem>().Select(i => i.SubItems[1].Text).Distinct().Count() == 2, 20000));
+            Assert.Equal(LanguagePack.GetLanguageText(602), list.Columns[1].Text);
+            Click("btn_ClearRealTimeData");
+            Assert.Empty(list.Items);
+        }
+
+        [Fact]
+        public void RowsAreStoredAutomaticallyAndSavedToExcel()
+        {
+            Open();
+            Monitor();
+            var count = Get<Label>("lblHasRecordCount");
+            Assert.True(StandIn.WaitFor(() => count.Text != "(0)", 15000));
+            SaveThroughFrmSaveData(() => Click("btn_SaveRealTimeData"), Path.Combine(Path.GetTempPath(), "form1-realtime.xls"));
+        }
+
+        [Fact]
+        public void AStoredTableIsExportedFromTheHistoryPage()
+        {
+            Open();
+            Monitor();
+            Assert.True(StandIn.WaitFor(() => Get<Label>("lblHasRecordCount").Text != "(0)", 15000));
+            Click("btnListen");
+            var tables = Show<ListBox>("lstTableNames");
+            string table = Peek.Field<string>(_form, "_atuoSaveTableName");
+            Assert.Contains(table, tables.Items.Cast<string>());
+            tables.SelectedItem = table;
+            SaveThroughFrmSaveData(() => Click("btnExportHistory"), Path.Combine(Path.GetTempPath(), "form1-history.xls"));
+        }
+
+        [Fact]
+        public void TheSwitchButtonsChangeThePackAndItsStatus()
+        {
+            Open();
+            Monitor();
+            foreach (var (on, off, label) in new[] { ("btnCharMosOn", "btnCharMosOff", "lblChargeMos"), ("btnDisCharMosOn", "btnDisCharMosOff", "lblDisChargeMos"), ("btnLimitOn", "btnLimitOff", "lblLimit") })
+            {
+                Press(off, 543);
+                Assert.True(StandIn.WaitFor(() => Get<Label>(label).ForeColor == System.Drawing.SystemColors.ControlDarkDark, 10000), off);
+                Press(on, 543);
+                Assert.True(StandIn.WaitFor(() => Get<Label>(label).ForeColor == System.Drawing.SystemColors.Highlight, 10000), on);
+            }
+            Press("btnAudioOn", 543);
+            Press("btnAudioOff", 543);
+            var log = File.ReadAllText(StandIn.Log);
+            Assert.Contains("02 10 05", log);
+            Assert.Contains("02 10 06", log);
+        }
+
+        [Fact]
+        public void ShuttingDownStopsMonitoring()
+        {
+            Open();
+            Monitor();
+            Press("btnSleep", 59);
+            Assert.True(StandIn.WaitFor(() => !Peek.Field<bool>(_form, "_hasMonitorStart"), 5000));
+            Assert.Equal(LanguagePack.GetLanguageText(3), Get<Button>("btnListen").Text);
+            Monitor();
+            Assert.True(StandIn.WaitFor(() => Get<Label>("lblChargeMos").ForeColor == System.Drawing.SystemColors.ControlDarkDark
+                && Get<Label>("lblDisChargeMos").ForeColor == System.Drawing.SystemColors.ControlDarkDark, 10000));
+        }
+
+        [Fact]
+        public void TheDataFolderIsOpened()
+        {
+            Open();
+            string log = Path.Combine(Environment.GetEnvironmentVariable("BMSPACK_RUN") ?? "/tmp/bmspack", "explorer.log");
+            File.Delete(log);
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", Path.Combine(StandIn.Root, "stubs", "explorer") + ":" + path);
+            try
+            {
+                var label = Show<Label>("lblOpenDir");
+                typeof(Control).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(label, new object[] { EventArgs.Empty });
+                Assert.True(StandIn.WaitFor(() => File.Exists(log), 5000));
+                Assert.Contains("explorer: " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Data"), File.ReadAllText(log));
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        private static bool LoggedIn(Form1 form) => Peek.Field<Button>(form, "btnWriteParams").Enabled;
+
+        [Fact]
+        public void TheAdministratorLogsInAndChangesThePassword()
+        {
+            Open();
+            Login();
+            Assert.True(LoggedIn(_form));
+            Get<TextBox>("txt_AdminPwd").Text = "wrong";
+            Assert.False(LoggedIn(_form));
+            Get<TextBox>("txt_AdminPwd").Text = "form1-pass";
+            using (Answer<VelsaVex.UpdatePwdForm>(d =>
+            {
+                Peek.Field<TextBox>(d, "txtOldPwd").Text = "form1-pass";
+                Peek.Field<TextBox>(d, "txtNewPwd").Text = "form1-new";
+                Peek.Field<TextBox>(d, "txtConfirmPwd").Text = "form1-new";
+                Peek.Field<Button>(d, "btnOk").PerformClick();
+            }))
+            {
+                Click("btn_ModifyPwd");
+            }
+            Assert.Equal("", Get<TextBox>("txt_AdminPwd").Text);
+            Get<TextBox>("txt_AdminPwd").Text = "form1-new";
+            Assert.True(LoggedIn(_form));
+            Get<TextBox>("txt_AdminPwd").Text = "form1-pass";
+            Assert.False(LoggedIn(_form));
+        }
+
+        [Fact]
+        public void ChoosingAnotherLanguageRecaptionsTheWindow()
+        {
+            // The language dialog lists the languages of the pack the program loads when it starts.
+            MireRex.LanguagePack.LoadLanguage(MireRex.LanguagePack.LanguageNameList.FirstOrDefault() ?? "简体中文");
+            using (var form = new Form1())
+            {
+                _form = form;
+                form.Show();
+                var button = Get<Button>("btnOpenOrClose");
+                foreach (var language in new[] { "English", "简体中文" })
+                {
+                    using (Answer<VelsaVex.FrmChangeLanuage>(d =>
+                    {
+                        d.LanguageName = language;
+                        Peek.Field<Button>(d, "btnOk").PerformClick();
+                    }))
+                    {
+                        Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>("tabPage2");
+                        Assert.True(StandIn.WaitFor(() => LanguagePack.LanguageName == language && button.Text == LanguagePack.GetLanguageText(1)
+                            && !Waiting(form).Text.StartsWith(LanguagePack.GetLanguageText(592)), 10000), language);
+                    }
+                }
+                Assert.Equal("打开串口", button.Text);
+                _form = null;
+            }
         }
     }
 }

@@ -35,7 +35,7 @@ namespace BMSEnergyStorageStation
         private List<Button> btns = new List<Button>();
         private ManualResetEvent uiShowPauseEvent = new ManualResetEvent(true);
         private int _monitorSenderIntervalTime = 20;
-        private readonly string _realTimeDataSavePathPrefix = Application.StartupPath + @"\Data\";
+        private readonly string _realTimeDataSavePathPrefix = Path.Combine(Application.StartupPath, "Data") + Path.DirectorySeparatorChar;
         private string _atuoSaveTableName = DateTime.Now.ToString("yyyy_MM_dd-HHmmss");
         private readonly Font _listviewContentFont = new Font("宋体", 11f, FontStyle.Regular);
         private int _pollingCount = 1;
