@@ -229,6 +229,8 @@ namespace BMSEnergyStorageStation
         /// <param name="sendInfo">发送参数数据</param>
         /// <param name="waitTime">手动命令的等待时间</param>
         /// <returns></returns>
+        // 一次只进行一个收发：监控线程与手动指令的线程不会交错改写接收状态
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private EnumObj.RequestResult SerialPortPortSend(SenderInfo sendInfo, int waitTime)
         {
             // The receive state is reset before writing. Otherwise the reply handling would still

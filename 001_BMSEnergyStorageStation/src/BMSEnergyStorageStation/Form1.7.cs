@@ -553,14 +553,7 @@ namespace BMSEnergyStorageStation
                 SetControlText(txtFull, latest ? $"{info.FullChargedCapacity * 1000}" : "");
                 SetControlText(txtCycle, latest ? $"{info.CycleCount}" : "");
 
-                foreach (KeyValuePair<int, double?> pair in info.CellsTemperatureDic)
-                {
-                    Control[] found = tbpnTemp.Controls.Find("temp_TextBox" + pair.Key, false);
-                    if (found.Length > 0)
-                    {
-                        SetControlText(found[0], latest && pair.Value.HasValue ? pair.Value.Value.ToString("f1") : "");
-                    }
-                }
+                ShowValues(tbpnTemp, "temp_TextBox", info.CellsTemperatureDic, v => latest && v.HasValue ? v.Value.ToString("f1") : "");
                 SetControlText(temp_MOS, latest && info.MosTemperature.HasValue ? info.MosTemperature.Value.ToString("f1") : "");
                 SetControlText(temp_Env, latest && info.EnvironmentTemperature.HasValue ? info.EnvironmentTemperature.Value.ToString("f1") : "");
 
@@ -568,14 +561,7 @@ namespace BMSEnergyStorageStation
                 SetControlText(lblMaxVolCellNo, latest ? $"{info.MaxVolt.Key}" : "");
                 SetControlText(lblMinV, latest ? $"{info.MinVolt.Value}" : "");
                 SetControlText(lblMinVolCellNo, latest ? $"{info.MinVolt.Key}" : "");
-                foreach (KeyValuePair<int, double?> pair in info.CellsVoltDic)
-                {
-                    Control[] found = tbpnVolt.Controls.Find("cell_TextBox" + pair.Key, false);
-                    if (found.Length > 0)
-                    {
-                        SetControlText(found[0], latest ? $"{pair.Value}" : "");
-                    }
-                }
+                ShowValues(tbpnVolt, "cell_TextBox", info.CellsVoltDic, v => latest ? $"{v}" : "");
 
                 //均衡状态：低字节为 1..8 串，高字节为 9..16 串
                 for (int i = 1; i <= 16; i++)
@@ -601,6 +587,21 @@ namespace BMSEnergyStorageStation
             catch (Exception ex)
             {
                 _log.WriteErrorLog(ex.Message, ex);
+            }
+        }
+
+        /// <summary>
+        /// 按编号把值显示到面板中名为 prefix+编号 的文本框
+        /// </summary>
+        private void ShowValues(Control panel, string prefix, Dictionary<int, double?> values, Func<double?, string> text)
+        {
+            foreach (KeyValuePair<int, double?> pair in values)
+            {
+                Control[] found = panel.Controls.Find(prefix + pair.Key, false);
+                if (found.Length > 0)
+                {
+                    SetControlText(found[0], text(pair.Value));
+                }
             }
         }
         #endregion
