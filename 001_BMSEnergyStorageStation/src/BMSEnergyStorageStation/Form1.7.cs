@@ -609,12 +609,8 @@ namespace BMSEnergyStorageStation
         #region 参数写入、导入、导出
         private void btnWriteParams_Click(object sender, EventArgs e)
         {
-            if (!IsNoEmpty())
+            if (!IsNoEmptyWithMsg())
             {
-                string content = "(*)" + LanguagePack.GetLanguageText(504) + "\r\n\r\n";
-                content += LanguagePack.GetLanguageText(598, "请先从下拉框中选择一个值");
-                CommonMethod.MessageBox(this, content);
-                Activate();
                 return;
             }
             var index = (byte)(cmbxParamsAddr.SelectedIndex + 1);// 传感器编号从1开始
@@ -702,12 +698,8 @@ namespace BMSEnergyStorageStation
         {
             try
             {
-                if (!IsNoEmpty())
+                if (!IsNoEmptyWithMsg())
                 {
-                    string content = "(*)" + LanguagePack.GetLanguageText(504) + "\r\n\r\n";
-                    content += LanguagePack.GetLanguageText(598, "请先从下拉框中选择一个值");
-                    CommonMethod.MessageBox(this, content);
-                    Activate();
                     return;
                 }
                 SaveFileDialog dialog = new SaveFileDialog
@@ -741,6 +733,22 @@ namespace BMSEnergyStorageStation
             {
                 CloseWaiting(LanguagePack.GetLanguageText(65, "失败"));
             }
+        }
+
+        /// <summary>
+        /// 必填项检查，不齐时提示先选值
+        /// </summary>
+        private bool IsNoEmptyWithMsg()
+        {
+            if (IsNoEmpty())
+            {
+                return true;
+            }
+            string content = "(*)" + LanguagePack.GetLanguageText(504) + "\r\n\r\n";
+            content += LanguagePack.GetLanguageText(598, "请先从下拉框中选择一个值");
+            CommonMethod.MessageBox(this, content);
+            Activate();
+            return false;
         }
 
         /// <summary>
