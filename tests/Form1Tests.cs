@@ -29,6 +29,10 @@ namespace Tests
 
         public ModbusForm1Tests()
         {
+            // The windows of earlier tests keep their timers (Form1 has nothing that stops them), and
+            // during a manual command those wait on the shared MonitorPauseEvent, each holding a pool
+            // thread: enough threads are kept for this window's own timers.
+            ThreadPool.SetMinThreads(100, 100);
             _messageBoxes.Tick += (s, e) =>
             {
                 foreach (var msg in Application.OpenForms.OfType<VelsaVex.FrmMsg>().ToList())
