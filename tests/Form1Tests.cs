@@ -458,7 +458,7 @@ namespace Tests
                     {
                         Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>("tabPage2");
                         Assert.True(StandIn.WaitFor(() => LanguagePack.LanguageName == language && button.Text == LanguagePack.GetLanguageText(1)
-                            && !Waiting(form).Text.StartsWith(LanguagePack.GetLanguageText(592)), 10000), language);
+                            && Waiting(form).Text == LanguagePack.GetLanguageText(593), 10000), language);
                     }
                 }
                 Assert.Equal("打开串口", button.Text);
