@@ -19,6 +19,7 @@ using NPOI.POIFS.FileSystem;
 using NPOI.SS.Util;
 using NPOI.Util;
 using System.Drawing.Drawing2D;
+using VelsaVex;
 
 namespace BMSEnergyStorageStation
 {
@@ -228,6 +229,8 @@ namespace BMSEnergyStorageStation
         /// <param name="sendInfo">发送参数数据</param>
         /// <param name="waitTime">手动命令的等待时间</param>
         /// <returns></returns>
+        // 一次只进行一个收发：监控线程与手动指令的线程不会交错改写接收状态
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private EnumObj.RequestResult SerialPortPortSend(SenderInfo sendInfo, int waitTime)
         {
             // The receive state is reset before writing. Otherwise the reply handling would still
@@ -762,9 +765,9 @@ namespace BMSEnergyStorageStation
                     int RowCount = sheet.LastRowNum + 1;
                     //设置单元字体样式
                     ICellStyle cellStyle = book.CreateCellStyle();
-                    cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.LEFT;
-                    cellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.CENTER;
-                    cellStyle.FillBackgroundColor = HSSFColor.RED.index;
+                    cellStyle.Alignment = NPOI.SS.UserModel.HorizontalAlignment.Left;
+                    cellStyle.VerticalAlignment = NPOI.SS.UserModel.VerticalAlignment.Center;
+                    cellStyle.FillBackgroundColor = HSSFColor.Red.Index;
 
                     //写数据行
                     foreach (DataGridViewRow myRow in mDataView.Rows)
@@ -774,13 +777,13 @@ namespace BMSEnergyStorageStation
                         {
                             ICell cell = rows.CreateCell(j);
                             cell.CellStyle = cellStyle;
-                            cell.SetCellType(CellType.STRING);
+                            cell.SetCellType(CellType.String);
                             string val = "" + myRow.Cells[j].Value;
 
                             //取得中文长度所占的宽度
                             float length = (LanguagePack.LanguageName.Contains("中文") && (j > 15 && j < 19)) ? 2.5f : 1.0f;
                             int cellLength = (int)(280 * Encoding.ASCII.GetBytes(val).Length * length);
-                            int yuanlength = sheet.GetColumnWidth(j);
+                            int yuanlength = (int)sheet.GetColumnWidth(j);
                             if (cellLength > yuanlength)
                             {
                                 sheet.SetColumnWidth(j, cellLength);
@@ -998,7 +1001,7 @@ namespace BMSEnergyStorageStation
         {
             // The check runs on every keystroke, so write and reset unlock as soon as the text
             // matches and lock again on any further edit.
-            bool res = Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
+            bool res = MireRex.Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
             SetAdminStatus( res);
             
         }
@@ -1020,7 +1023,7 @@ namespace BMSEnergyStorageStation
         {
             if (tabControl1.SelectedTab == tbPageExportHistory)
             {
-                SQLiteHelper sqlHelp = new SQLiteHelper();
+                SQLiteHelper sqlHelp = new SQLiteHelper(null);
                 List<string> tableNames = sqlHelp.GetTableNameList();
                 lstTableNames.Items.Clear();
                 lstTableNames.Items.AddRange(tableNames.ToArray());
