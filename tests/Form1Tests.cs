@@ -442,13 +442,13 @@ namespace Tests
         public void ChoosingAnotherLanguageRecaptionsTheWindow()
         {
             // The language dialog lists the languages of the pack the program loads when it starts.
-            MireRex.LanguagePack.LoadLanguage(MireRex.LanguagePack.LanguageNameList.FirstOrDefault() ?? "简体中文");
+            MireRex.LanguagePack.LoadLanguage(MireRex.LanguagePack.LanguageNameList.FirstOrDefault() ?? "中文(简体)");
             using (var form = new Form1())
             {
                 _form = form;
                 form.Show();
                 var button = Get<Button>("btnOpenOrClose");
-                foreach (var language in new[] { "English", "简体中文" })
+                foreach (var language in new[] { "English", "中文(简体)" })
                 {
                     using (Answer<VelsaVex.FrmChangeLanuage>(d =>
                     {

@@ -12,8 +12,8 @@ namespace Tests
         [Fact]
         public void TextsComeFromTheChosenLanguageColumn()
         {
-            LanguagePack.LoadLanguage("简体中文");
-            Assert.Equal(new[] { "简体中文", "English" }, LanguagePack.LanguageNameList);
+            LanguagePack.LoadLanguage("中文(简体)");
+            Assert.Equal(new[] { "中文(简体)", "English" }, LanguagePack.LanguageNameList);
             Assert.Equal("通讯超时", LanguagePack.GetLanguageText(79));
             string chinese = LanguagePack.GetLanguageText(1);
             LanguagePack.LoadLanguage("English");
@@ -24,7 +24,7 @@ namespace Tests
         [Fact]
         public void ControlsAreCaptionedByIdByNameAndByNumberedPattern()
         {
-            LanguagePack.LoadLanguage("简体中文");
+            LanguagePack.LoadLanguage("中文(简体)");
             using (var form = new Form { Name = "Form1" })
             {
                 var byName = new Button { Name = "btnListen" };

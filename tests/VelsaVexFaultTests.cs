@@ -165,7 +165,7 @@ namespace Tests
                 var button = Peek.Field<Button>(form, "button28");
                 Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "English")));
                 string english = button.Text;
-                Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "简体中文")));
+                Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "中文(简体)")));
                 Assert.NotEqual(english, button.Text);
                 Assert.Equal(LanguagePack.GetLanguageText(593), Peek.Field<Label>(form, "label181").Text);
                 Assert.Empty(ForeignHandles(form));

@@ -132,13 +132,13 @@ namespace Tests
                 form.Show();
                 using (var dlg = new VelsaVex.FrmChangeLanuage { LanguageName = LanguagePack.LanguageName })
                 {
-                    Assert.Equal(new[] { "简体中文", "English" }, Peek.Field<ComboBox>(dlg, "cmbLanguage").Items.Cast<string>());
+                    Assert.Equal(new[] { "中文(简体)", "English" }, Peek.Field<ComboBox>(dlg, "cmbLanguage").Items.Cast<string>());
                 }
                 var button = Peek.Field<Button>(form, "btnOpenOrClose");
                 Peek.Call(form, "LoadLanguage", "English");
                 StandIn.WaitFor(() => false, 600);
                 string english = button.Text;
-                Peek.Call(form, "LoadLanguage", "简体中文");
+                Peek.Call(form, "LoadLanguage", "中文(简体)");
                 StandIn.WaitFor(() => false, 600);
                 Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
                 Assert.NotEqual(english, button.Text);

@@ -66,7 +66,7 @@ namespace BMSEnergyStorageStation
         {
             try
             {
-                var msgBoxFrm = new FrmMsg { Owner = parentFrm, Title = title, Msg = msg };
+                using var msgBoxFrm = new FrmMsg { Owner = parentFrm, Title = title, Msg = msg };
                 // Activating the owner first keeps the modal dialog in front of it.
                 parentFrm.Activate();
                 return msgBoxFrm.ShowDialog();

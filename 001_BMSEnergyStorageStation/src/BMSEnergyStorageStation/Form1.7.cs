@@ -23,7 +23,6 @@ namespace BMSEnergyStorageStation
         private Queue<ReEntity> _recEntityQue = new Queue<ReEntity>();
         private byte[] _surplusBytes = new byte[0];
         private byte[] _readData = new byte[4098];
-        private System.Threading.Timer _dataReceivedPollTimer;
         private SenderInfo _serialPortSendInfo = new SenderInfo();
         private ILog _log = new LogHelper();
         private Dictionary<byte, CollectedInfo> _collectedInfoDic = new Dictionary<byte, CollectedInfo>();
@@ -90,7 +89,7 @@ namespace BMSEnergyStorageStation
 
                 UiShowTimerStart();//实时显示UI
                 RecStart();//数据连接接收
-                DataReceivedPollStart();//串口数据轮询读取
+                DataReceivedPollStart(bms_SerialPort, bms_SerialPort_DataReceived);//串口数据轮询读取
                 RealToGridViewTimerStart();//实时数据控件填充
                 SaveToDataBaseTimerStart();//数据记录至数据库处理
                 MonitorSendTimerStart();//监控帧发送
@@ -157,33 +156,6 @@ namespace BMSEnergyStorageStation
         #endregion
 
         #region 接收解析
-        /// <summary>
-        /// Mono下SerialPort.DataReceived不触发，接收改为定时轮询：串口有数据时交给bms_SerialPort_DataReceived（同 FrmMain）
-        /// </summary>
-        private void DataReceivedPollStart()
-        {
-            _dataReceivedPollTimer = new System.Threading.Timer(DataReceivedPollCallback);
-            _dataReceivedPollTimer.Change(10, Timeout.Infinite);
-        }
-
-        private void DataReceivedPollCallback(object obj)
-        {
-            try
-            {
-                if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
-                {
-                    bms_SerialPort_DataReceived(bms_SerialPort, null);
-                }
-            }
-            catch
-            {
-            }
-            finally
-            {
-                _dataReceivedPollTimer.Change(10, Timeout.Infinite);
-            }
-        }
-
         /// <summary>
         /// 收到的字节接到 _surplusBytes 后面；与所发指令（地址、功能码、长度）相符且 CRC 正确的一帧放入接收队列
         /// </summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.IO.Ports;
 using System.Threading;
 using System.Windows.Forms;
 
@@ -84,6 +85,33 @@ namespace BMSEnergyStorageStation
                 {
                 }
             });
+        }
+
+        private System.Threading.Timer _dataReceivedPollTimer;
+
+        /// <summary>
+        /// Mono下SerialPort.DataReceived不触发，接收改为定时轮询：串口有数据时交给窗体的接收处理（received）
+        /// </summary>
+        protected void DataReceivedPollStart(SerialPort port, SerialDataReceivedEventHandler received)
+        {
+            _dataReceivedPollTimer = new System.Threading.Timer(_ =>
+            {
+                try
+                {
+                    if (port.IsOpen && port.BytesToRead > 0)
+                    {
+                        received(port, null);
+                    }
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    _dataReceivedPollTimer.Change(10, Timeout.Infinite);
+                }
+            });
+            _dataReceivedPollTimer.Change(10, Timeout.Infinite);
         }
 
         public void SetControlText(Control ctrl, string txt) => MireRex.CommonMethod.SetControlText(ctrl, txt);

@@ -64,7 +64,6 @@ namespace BMSEnergyStorageStation
         private readonly Font _listviewContentFont = new Font("宋体", 11f, FontStyle.Regular);
         private int _pollingCount = 1;
         private TableLayoutPanel _tableLayoutPanelOut;
-        private System.Threading.Timer _dataReceivedPollTimer;
 
 
         private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
@@ -466,33 +465,6 @@ namespace BMSEnergyStorageStation
 
         #region 数据接收相关
 
-        /// <summary>
-        /// Mono下SerialPort.DataReceived不触发，接收改为定时轮询：串口有数据时交给bms_SerialPort_DataReceived
-        /// </summary>
-        private void DataReceivedPollStart()
-        {
-            _dataReceivedPollTimer = new System.Threading.Timer(DataReceivedPollCallback);
-            _dataReceivedPollTimer.Change(10, Timeout.Infinite);
-        }
-
-        private void DataReceivedPollCallback(object obj)
-        {
-            try
-            {
-                if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
-                {
-                    bms_SerialPort_DataReceived(bms_SerialPort, null);
-                }
-            }
-            catch
-            {
-            }
-            finally
-            {
-                _dataReceivedPollTimer.Change(10, Timeout.Infinite);
-            }
-        }
-
         private void bms_SerialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
             try
@@ -760,7 +732,7 @@ namespace BMSEnergyStorageStation
                 UiShowTimerStart();//实时显示UI
 
                 RecStart();//数据连接接收
-                DataReceivedPollStart();//串口数据轮询读取
+                DataReceivedPollStart(bms_SerialPort, bms_SerialPort_DataReceived);//串口数据轮询读取
                 RealToGridViewTimerStart();//实时数据控件填充
                 SaveToDataBaseTimerStart();//数据记录至数据库处理
                 MonitorSendTimerStart();//监控帧发送

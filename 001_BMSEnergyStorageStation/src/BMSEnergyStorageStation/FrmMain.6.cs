@@ -584,6 +584,8 @@ namespace BMSEnergyStorageStation
         /// <param name="sendInfo">发送条件对象</param>
         /// <param name="waitTime">等待时间(只当手工请求起作用)</param>
         /// <returns></returns>
+        // 一次只进行一个收发：监控线程与手动指令的线程不会交错改写接收状态
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         private ResponseInfo SerialPortPortSend(SenderInfo sendInfo, int waitTime)
         {
             // Shared receive state is reset before writing. Receive handling then starts from an
