@@ -94,24 +94,7 @@ namespace BMSEnergyStorageStation
         /// </summary>
         protected void DataReceivedPollStart(SerialPort port, SerialDataReceivedEventHandler received)
         {
-            _dataReceivedPollTimer = new System.Threading.Timer(_ =>
-            {
-                try
-                {
-                    if (port.IsOpen && port.BytesToRead > 0)
-                    {
-                        received(port, null);
-                    }
-                }
-                catch
-                {
-                }
-                finally
-                {
-                    _dataReceivedPollTimer.Change(10, Timeout.Infinite);
-                }
-            });
-            _dataReceivedPollTimer.Change(10, Timeout.Infinite);
+            _dataReceivedPollTimer = MireRex.CommonMethod.PollSerialPort(port, () => received(port, null));
         }
 
         public void SetControlText(Control ctrl, string txt) => MireRex.CommonMethod.SetControlText(ctrl, txt);

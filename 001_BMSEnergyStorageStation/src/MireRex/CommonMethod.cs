@@ -593,6 +593,40 @@ namespace MireRex
             }
         }
 
+        /// <summary>
+        /// Mono下SerialPort.DataReceived不触发，接收改为定时轮询：每10ms看一次，串口有数据时调用received。
+        /// 返回的定时器被释放后轮询停止
+        /// </summary>
+        public static System.Threading.Timer PollSerialPort(System.IO.Ports.SerialPort port, Action received)
+        {
+            System.Threading.Timer timer = null;
+            timer = new System.Threading.Timer(_ =>
+            {
+                try
+                {
+                    if (port.IsOpen && port.BytesToRead > 0)
+                    {
+                        received();
+                    }
+                }
+                catch
+                {
+                }
+                finally
+                {
+                    try
+                    {
+                        timer.Change(10, System.Threading.Timeout.Infinite);
+                    }
+                    catch (ObjectDisposedException)
+                    {
+                    }
+                }
+            });
+            timer.Change(10, System.Threading.Timeout.Infinite);
+            return timer;
+        }
+
         public static object WriteLogLock = new object();
 
         #region DataGridView to EXCEL

@@ -26,28 +26,12 @@ namespace VelsaVex
         /// </summary>
         private void ReceiveTimerStart()
         {
-            _receiveTimer = new System.Threading.Timer(ReceiveTimerCallback);
-            _receiveTimer.Change(10, Timeout.Infinite);
-        }
-
-        private void ReceiveTimerCallback(object obj)
-        {
-            try
+            _receiveTimer = CommonMethod.PollSerialPort(Bms_SerialPort, () =>
             {
-                if (Bms_SerialPort.IsOpen && Bms_SerialPort.BytesToRead > 0)
-                {
-                    var buffer = new byte[Bms_SerialPort.BytesToRead];
-                    int n = Bms_SerialPort.Read(buffer, 0, buffer.Length);
-                    ReceiveBytes(buffer, n);
-                }
-            }
-            catch
-            {
-            }
-            finally
-            {
-                _receiveTimer.Change(10, Timeout.Infinite);
-            }
+                var buffer = new byte[Bms_SerialPort.BytesToRead];
+                int n = Bms_SerialPort.Read(buffer, 0, buffer.Length);
+                ReceiveBytes(buffer, n);
+            });
         }
 
         /// <summary>

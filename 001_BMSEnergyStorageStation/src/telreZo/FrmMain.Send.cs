@@ -120,28 +120,12 @@ namespace telreZo
         /// </summary>
         private void ReceiveTimerStart()
         {
-            _receiveTimer = new System.Threading.Timer(ReceiveTimerCall);
-            _receiveTimer.Change(10, Timeout.Infinite);
-        }
-
-        private void ReceiveTimerCall(object obj)
-        {
-            try
+            _receiveTimer = MireRex.CommonMethod.PollSerialPort(bms_SerialPort, () =>
             {
-                if (bms_SerialPort.IsOpen && bms_SerialPort.BytesToRead > 0)
-                {
-                    var buffer = new byte[bms_SerialPort.BytesToRead];
-                    int n = bms_SerialPort.Read(buffer, 0, buffer.Length);
-                    ReceiveBytes(buffer, n);
-                }
-            }
-            catch
-            {
-            }
-            finally
-            {
-                _receiveTimer.Change(10, Timeout.Infinite);
-            }
+                var buffer = new byte[bms_SerialPort.BytesToRead];
+                int n = bms_SerialPort.Read(buffer, 0, buffer.Length);
+                ReceiveBytes(buffer, n);
+            });
         }
 
         /// <summary>
@@ -529,7 +513,7 @@ namespace telreZo
         }
 
         /// <summary>
-        /// 窗体关闭后停止定时器（定时器在回调的finally里重新开启，换成不做事的定时器让它停下）
+        /// 窗体关闭后停止定时器（定时器在回调的finally里重新开启，换成不做事的定时器让它停下；接收轮询的定时器释放即停）
         /// </summary>
         private void StopTimers()
         {
@@ -542,6 +526,7 @@ namespace telreZo
             {
                 timer?.Change(Timeout.Infinite, Timeout.Infinite);
             }
+            timers[2]?.Dispose();
             MonitorPause_Event.Set();
             UiShow_Pause_Event.Set();
         }
