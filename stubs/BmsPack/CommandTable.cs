@@ -1,9 +1,7 @@
 // Command table of the stand-in battery-pack BMS (for trying the program without hardware): the ONE
-// place that says which CID2 byte does which job, and which 0x99 control code does what. Where the
-// program names a byte through an enum (ControlCode, DataItemType, BmsCommandId, NotificationInfo,
-// RequestCmdNo) the byte here follows the program's code (region comments, literal cases, reply
-// layouts); if the enum values end up different, change the byte here and nowhere else. The
-// handlers are in Handlers.cs.
+// place that says which CID2 byte does which job, and which 0x99 control code does what, with the
+// bytes of the program's enums (ControlCode, DataItemType, BmsCommandId, NotificationInfo,
+// RequestCmdNo). The handlers are in Handlers.cs.
 using System;
 using System.Collections.Generic;
 
@@ -31,7 +29,7 @@ namespace BmsPack
         public const byte CanControlBase = 0x20;
 
         /// <summary>INFO[0] of 0x23 (BmsCommandId.SetCanProtocol) is DataItemType.CanInverter_SetProtocol
-        /// + BitIndex (Form1.6.cs Button8_Click_1); VelsaVex/DataItemType.cs now gives the base 0x00.</summary>
+        /// + BitIndex (Form1.6.cs Button8_Click_1).</summary>
         public const byte CanSetBase = 0x00;
 
         static Command Read(ParamGroup g, string enumName) =>

@@ -159,7 +159,6 @@ namespace BmsPack
                 ctl.Apply(c.Pack);
             else
                 return Reply.Err(Rtn.InvalidData);
-            c.Pack.LastControlCode = code;
             return Reply.Ok(new[] { code });
         }
 

@@ -33,12 +33,12 @@ namespace BmsPack
         public static bool HasInsulation(string code) => new[] { "SPV10", "SPV11", "XZV10" }.Contains(Norm(code));
         public static bool HasLoadVoltage(string code) => new[] { "UNV16", "UNV17", "UNV18", "UNV19" }.Contains(Norm(code));
 
-        /// <summary>0x21/0x22 layout: LG and UN_V1_4..UN_V1_9/YY_V1_0 read enable + support mask +
-        /// select mask; other protocols read one byte 0x20 + index.</summary>
         /// <summary>telreZo.FrmMain's codes (TZ_V1.0 ...): 0x42 carries current in 10 mA and the
         /// total voltage in mV, the units its RealDataFormat scales.</summary>
         public static bool IsTelreZo(string code) => Norm(code).StartsWith("TZV");
 
+        /// <summary>0x21/0x22 layout: LG and UN_V1_4..UN_V1_9/YY_V1_0 read enable + support mask +
+        /// select mask; other protocols read one byte 0x20 + index.</summary>
         public static bool HasCanMasks(string code) =>
             new[] { "LGV10", "LGV11", "UNV14", "UNV15", "UNV16", "UNV17", "UNV18", "UNV19", "YYV10" }.Contains(Norm(code));
     }
@@ -94,7 +94,6 @@ namespace BmsPack
 
         // Switches (0x9A/0x9B/0x99/0xFF/0xA5/0x9F).
         public bool ChargeMos = true, DischargeMos = true, Buzzer, Parallel, CurrentLimit, AddressCoded = true;
-        public byte LastControlCode;
         public byte BalanceSwitch = 1;
         public byte TestMode;
 

@@ -13,7 +13,7 @@ using BMSEnergyStorageStation.Model;
 namespace BMSEnergyStorageStation
 {
     /// <summary>
-    /// 构造、加载、监控解析与参数写入（按 FrmMain 的同名成员写出；参数寄存器为本窗体的 0x3C..0x78）
+    /// 构造、加载、监控解析与参数写入（参数寄存器为本窗体的 0x3C..0x78）
     /// </summary>
     public partial class Form1 : FrmBase
     {
@@ -416,26 +416,6 @@ namespace BMSEnergyStorageStation
                 _lastRecieveTime = DateTime.Now;
             }
             _finishReceived = true;
-        }
-
-        /// <summary>
-        /// 根据错误码获取错误信息
-        /// </summary>
-        private string GetMsgByErrorCode(byte errorCode)
-        {
-            switch (errorCode)
-            {
-                case 0x01:
-                    return LanguagePack.GetLanguageText(661, "功能码错误");
-                case 0x02:
-                    return LanguagePack.GetLanguageText(662, "寄存器地址错误");
-                case 0x03:
-                    return LanguagePack.GetLanguageText(663, "操作错误");
-                case 0x05:
-                    return LanguagePack.GetLanguageText(660.1, "无更多数据");
-                default:
-                    return "";
-            }
         }
 
         /// <summary>

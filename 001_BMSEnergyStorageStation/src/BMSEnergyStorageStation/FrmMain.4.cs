@@ -812,33 +812,5 @@ namespace BMSEnergyStorageStation
             // always ends.
             _finishReceived = true;
         }
-        /// <summary>  
-        /// 根据错误码获取错误信息
-        /// </summary>  
-        /// <param name="errorCode">错误码</param>  
-        ///<returns>返回错误信息</returns> 
-        private string GetMsgByErrorCode(byte errorCode)
-        {
-            // Any unlisted code returns an empty string.
-            string msg = "";
-            switch (errorCode)
-            {
-                case 0x01:
-                    msg = LanguagePack.GetLanguageText(661, "功能码错误");
-                    break;
-                case 0x02:
-                    msg = LanguagePack.GetLanguageText(662, "寄存器地址错误");
-                    break;
-                case 0x03:
-                    msg = LanguagePack.GetLanguageText(663, "操作错误");
-                    break;
-                case 0x05:                  
-                    msg = LanguagePack.GetLanguageText(660.1, "无更多数据");
-                    break;
-                default:
-                    break;
-            }
-            return msg;
-        }
     }
 }

@@ -3,8 +3,7 @@ namespace ZenriRen
     public partial class EnumObj
     {
         /// <summary>
-        /// telreZo.FrmMain手动命令的CID2。0x99..0x9C、0xB1/0xB2与0xD0..0xE7是窗体按钮发送的字节（参数组：读=写+1）；
-        /// 树中没有发送者的命令取空闲字节，与AnalysisManual里的字面值分支都不相同
+        /// telreZo.FrmMain手动命令的CID2（参数组：读=写+1）
         /// </summary>
         public enum CmdCode : byte
         {
@@ -90,7 +89,7 @@ namespace ZenriRen
             CCC_OK = 0x00,
 
             /// <summary>
-            /// 该组数据不存在（与VelsaVex及模拟电池包一样用04）
+            /// 该组数据不存在
             /// </summary>
             CCC_INVALID_DATA = 0x04
         }

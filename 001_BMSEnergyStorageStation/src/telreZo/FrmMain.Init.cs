@@ -36,7 +36,7 @@ namespace telreZo
         private static class Constant
         {
             /// <summary>
-            /// 读取IP及掩码（树中没有发送它的按钮，取一个空闲的字节）
+            /// 读取IP及掩码
             /// </summary>
             public const byte Get_DAP_ConfParam_CmdCode = 0x32;
         }
@@ -64,7 +64,7 @@ namespace telreZo
         private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
 
         /// <summary>
-        /// 临时密码（树中没有它的值）
+        /// 临时密码
         /// </summary>
         private const string Ixtalor = "<USER1_PASSWORD>";
 
