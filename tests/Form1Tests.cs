@@ -29,10 +29,6 @@ namespace Tests
 
         public ModbusForm1Tests()
         {
-            // The windows of earlier tests keep their timers (Form1 has nothing that stops them), and
-            // during a manual command those wait on the shared MonitorPauseEvent, each holding a pool
-            // thread: enough threads are kept for this window's own timers.
-            ThreadPool.SetMinThreads(100, 100);
             _messageBoxes.Tick += (s, e) =>
             {
                 foreach (var msg in Application.OpenForms.OfType<VelsaVex.FrmMsg>().ToList())
@@ -410,20 +406,33 @@ namespace Tests
             }
         }
 
+        [Fact]
+        public void AWindowClosedWhileItMonitorsLeavesTheNextOneWorking()
+        {
+            Open();
+            Monitor();
+            _form.Close();
+            // A timer of the closed window that still calls into it throws on its pool thread, and that ends the run.
+            Open();
+            Monitor();
+        }
+
         private static bool LoggedIn(Form1 form) => Peek.Field<Button>(form, "btnWriteParams").Enabled;
 
         [Fact]
-        public void TheAdministratorLogsInAndChangesThePassword()
+        public void OnAFreshInstallTheDefaultPasswordLogsInAndIsChanged()
         {
+            string first = StandIn.FreshInstall();
+            StandIn.NoLanguageLoaded();
             Open();
-            Login();
+            Get<TextBox>("txt_AdminPwd").Text = first;
             Assert.True(LoggedIn(_form));
             Get<TextBox>("txt_AdminPwd").Text = "wrong";
             Assert.False(LoggedIn(_form));
-            Get<TextBox>("txt_AdminPwd").Text = "form1-pass";
+            Get<TextBox>("txt_AdminPwd").Text = first;
             using (Answer<VelsaVex.UpdatePwdForm>(d =>
             {
-                Peek.Field<TextBox>(d, "txtOldPwd").Text = "form1-pass";
+                Peek.Field<TextBox>(d, "txtOldPwd").Text = first;
                 Peek.Field<TextBox>(d, "txtNewPwd").Text = "form1-new";
                 Peek.Field<TextBox>(d, "txtConfirmPwd").Text = "form1-new";
                 Peek.Field<Button>(d, "btnOk").PerformClick();
@@ -431,18 +440,18 @@ namespace Tests
             {
                 Click("btn_ModifyPwd");
             }
+            Assert.Equal(new[] { LanguagePack.GetLanguageText(1908) }, _messages);
             Assert.Equal("", Get<TextBox>("txt_AdminPwd").Text);
             Get<TextBox>("txt_AdminPwd").Text = "form1-new";
             Assert.True(LoggedIn(_form));
-            Get<TextBox>("txt_AdminPwd").Text = "form1-pass";
+            Get<TextBox>("txt_AdminPwd").Text = first;
             Assert.False(LoggedIn(_form));
         }
 
         [Fact]
         public void ChoosingAnotherLanguageRecaptionsTheWindow()
         {
-            // The language dialog lists the languages of the pack the program loads when it starts.
-            MireRex.LanguagePack.LoadLanguage(MireRex.LanguagePack.LanguageNameList.FirstOrDefault() ?? "中文(简体)");
+            StandIn.NoLanguageLoaded();
             using (var form = new Form1())
             {
                 _form = form;
@@ -450,11 +459,7 @@ namespace Tests
                 var button = Get<Button>("btnOpenOrClose");
                 foreach (var language in new[] { "English", "中文(简体)" })
                 {
-                    using (Answer<VelsaVex.FrmChangeLanuage>(d =>
-                    {
-                        d.LanguageName = language;
-                        Peek.Field<Button>(d, "btnOk").PerformClick();
-                    }))
+                    using (Answer<VelsaVex.FrmChangeLanuage>(d => StandIn.ChooseLanguage(d, language)))
                     {
                         Get<TabControl>("tabControl1").SelectedTab = Get<TabPage>("tabPage2");
                         Assert.True(StandIn.WaitFor(() => LanguagePack.LanguageName == language && button.Text == LanguagePack.GetLanguageText(1)

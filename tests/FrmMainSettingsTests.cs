@@ -111,13 +111,16 @@ namespace Tests
         }
 
         [Fact]
-        public void AdministratorLogsInAndAChangedPasswordReplacesTheOldOne()
+        public void OnAFreshInstallTheDefaultPasswordLogsInAndIsChanged()
         {
+            string first = StandIn.FreshInstall();
+            StandIn.NoLanguageLoaded();
             FrmMainWindow.Run(null, form =>
             {
                 var pwd = Peek.Field<TextBox>(form, "txt_AdminPwd");
                 var write = Peek.Field<Button>(form, "btnWriteParams");
-                FrmMainWindow.Login(form, "frmmain-first");
+                pwd.Text = first;
+                Assert.True(write.Enabled);
                 Assert.True(Peek.Field<Button>(form, "btnWriteSn").Enabled);
                 pwd.Text = "frmmain-wrong";
                 Assert.False(write.Enabled);
@@ -126,21 +129,21 @@ namespace Tests
                 var messages = new List<string>();
                 using (FrmMainWindow.Answer((f => f is VelsaVex.UpdatePwdForm, f =>
                 {
-                    Peek.Field<TextBox>(f, "txtOldPwd").Text = "frmmain-first";
+                    Peek.Field<TextBox>(f, "txtOldPwd").Text = first;
                     Peek.Field<TextBox>(f, "txtNewPwd").Text = "frmmain-second";
                     Peek.Field<TextBox>(f, "txtConfirmPwd").Text = "frmmain-second";
                     Peek.Field<Button>(f, "btnOk").PerformClick();
                 }), FrmMainWindow.Message(messages)))
                 {
-                    pwd.Text = "frmmain-first";
+                    pwd.Text = first;
                     FrmMainWindow.Press(form, "btn_ModifyPwd");
                 }
-                Assert.Equal(new[] { MireRex.LanguagePack.GetLanguageText(1908, "密码修改成功") }, messages);
+                Assert.Equal(new[] { LanguagePack.GetLanguageText(1908) }, messages);
                 Assert.Equal("", pwd.Text);
                 Assert.False(write.Enabled);
                 pwd.Text = "frmmain-second";
                 Assert.True(write.Enabled);
-                pwd.Text = "frmmain-first";
+                pwd.Text = first;
                 Assert.False(write.Enabled);
             });
         }
@@ -148,20 +151,14 @@ namespace Tests
         [Fact]
         public void ChoosingAnotherLanguageRecaptionsTheWindow()
         {
-            // The language dialog is VelsaVex's and lists the languages of MireRex.LanguagePack, which
-            // the program loads when it starts (VelsaVex.Form1).
-            MireRex.LanguagePack.LoadLanguage("English");
+            StandIn.NoLanguageLoaded();
             FrmMainWindow.Run(null, form =>
             {
                 string first = LanguagePack.LanguageName;
-                string other = MireRex.LanguagePack.LanguageNameList.First(n => n != first);
+                string other = LanguagePack.LanguageNameList.First(n => n != first);
                 var button = Peek.Field<Button>(form, "btnOpenOrClose");
                 string before = button.Text;
-                using (FrmMainWindow.Answer((f => f is VelsaVex.FrmChangeLanuage, f =>
-                {
-                    Peek.Field<ComboBox>(f, "cmbLanguage").SelectedItem = other;
-                    Peek.Field<Button>(f, "btnOk").PerformClick();
-                })))
+                using (FrmMainWindow.Answer((f => f is VelsaVex.FrmChangeLanuage, f => StandIn.ChooseLanguage(f, other))))
                 {
                     var tabs = Peek.Field<TabControl>(form, "tabControl1");
                     tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage2");

@@ -71,6 +71,45 @@ namespace Tests
         }
 
         /// <summary>
+        /// A fresh install: no administrator password saved yet. Returns the default password the
+        /// program's Encryption starts with.
+        /// </summary>
+        public static string FreshInstall()
+        {
+            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "adminconfig.xml"));
+            MireRex.Encryption.Instance.GetPwdConfig();
+            return Peek.Field<string>(MireRex.Encryption.Instance, "defaultpwd");
+        }
+
+        /// <summary>
+        /// The language pack of VelsaVex's dialogs (MireRex.LanguagePack) as before any window has loaded
+        /// it, so that a window opened alone shows only what it loads itself.
+        /// </summary>
+        public static void NoLanguageLoaded()
+        {
+            MireRex.LanguagePack.LanguageName = "";
+            MireRex.LanguagePack.LanguageNameList.Clear();
+            MireRex.LanguagePack.ControlLanguagePack.Clear();
+            MireRex.LanguagePack.MessageLanguagePack.Clear();
+        }
+
+        /// <summary>
+        /// Picks the language in the language dialog and presses OK, as a user does; a dialog that does not
+        /// list it is cancelled.
+        /// </summary>
+        public static void ChooseLanguage(Form dialog, string language)
+        {
+            var list = Peek.Field<ComboBox>(dialog, "cmbLanguage");
+            if (!list.Items.Contains(language))
+            {
+                dialog.Close();
+                return;
+            }
+            list.SelectedItem = language;
+            Peek.Field<Button>(dialog, "btnOk").PerformClick();
+        }
+
+        /// <summary>
         /// Keeps the window's message loop running until the condition holds or the time is up.
         /// </summary>
         public static bool WaitFor(Func<bool> condition, int ms)

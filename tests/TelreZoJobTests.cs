@@ -207,16 +207,15 @@ namespace Tests
         }
 
         [Fact]
-        public void AdministratorAndUserLoginAndPasswordChange()
+        public void OnAFreshInstallTheDefaultPasswordLogsInAndIsChangedAndATemporaryOneLogsInAsUser()
         {
-            string key = Get<string>("_encryptKey");
-            Assert.True(Encryption.Instance.SavePwdConfig("first-pass", key));
+            string first = StandIn.FreshInstall();
             var pwd = Get<TextBox>("txt_AdminPwd");
             var write = Get<Button>("btnParamsWrite");
             var tabs = Get<TabControl>("tabControl1");
             var cmdPage = Get<TabPage>("tbpgCmd");
 
-            pwd.Text = "first-pass";
+            pwd.Text = first;
             Assert.True(write.Enabled);
             Assert.False(tabs.TabPages.Contains(cmdPage));
             pwd.Text = "wrong";
@@ -226,14 +225,14 @@ namespace Tests
             Assert.True(tabs.TabPages.Contains(cmdPage));
             Assert.Equal(LanguagePack.GetLanguageText(59), Click("button9"));
 
-            using (AnswerPasswordDialog("first-pass", "second-pass"))
+            using (AnswerPasswordDialog(first, "second-pass"))
             {
                 Get<Button>("btn_ModifyPwd").PerformClick();
             }
             Assert.Equal("", pwd.Text);
             pwd.Text = "second-pass";
             Assert.True(write.Enabled);
-            pwd.Text = "first-pass";
+            pwd.Text = first;
             Assert.False(write.Enabled);
         }
     }

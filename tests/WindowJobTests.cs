@@ -114,13 +114,12 @@ namespace Tests
         [Fact]
         public void OnAFreshInstallTheDefaultPasswordIsChanged()
         {
-            File.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XML", "adminconfig.xml"));
-            Encryption.Instance.GetPwdConfig();
+            string first = StandIn.FreshInstall();
             using (var form = new VelsaVex.Form1())
             using (CloseMessageBoxes())
             {
                 string key = Peek.Field<string>(form, "_encryptKey");
-                Assert.True(ChangePassword(key, Peek.Field<string>(Encryption.Instance, "defaultpwd"), "third-pass", "third-pass"));
+                Assert.True(ChangePassword(key, first, "third-pass", "third-pass"));
             }
         }
 

@@ -57,6 +57,7 @@ namespace BMSEnergyStorageStation
 
         protected override void Dispose(bool disposing)
         {
+            if (disposing) StopTimers();
             if (disposing && (this.components != null))
             {
                 this.components.Dispose();

@@ -38,7 +38,8 @@ namespace BMSEnergyStorageStation
         private string _atuoSaveTableName = DateTime.Now.ToString("yyyy_MM_dd-HHmmss");
         private readonly Font _listviewContentFont = new Font("宋体", 11f, FontStyle.Regular);
         private int _pollingCount = 1;
-        private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
+        // The key MireRex.Encryption enciphers its default password with (Base64 of its encryptKey).
+        private readonly string _encryptKey = "Q0hBTkdFTUU=";
         private int _totalRecordRowCount;
         private int _autoExcelNum;
 
@@ -104,6 +105,21 @@ namespace BMSEnergyStorageStation
             catch (Exception ex)
             {
                 _log.WriteErrorLog(ex.Message, ex);
+            }
+        }
+
+        /// <summary>
+        /// 窗体关闭后停止定时器（定时器在回调的finally里重新开启，换成不做事的定时器让它停下）
+        /// </summary>
+        private void StopTimers()
+        {
+            _hasMonitorStart = false;
+            var idle = new System.Threading.Timer(_ => { });
+            var timers = new[] { _progressBarTimer, _realToGridViewTimer, _saveToDataBaseTimer, _recTimer, _uiShowTimer, _monitorSendTimer };
+            _progressBarTimer = _realToGridViewTimer = _saveToDataBaseTimer = _recTimer = _uiShowTimer = _monitorSendTimer = idle;
+            foreach (var timer in timers)
+            {
+                timer?.Change(Timeout.Infinite, Timeout.Infinite);
             }
         }
 

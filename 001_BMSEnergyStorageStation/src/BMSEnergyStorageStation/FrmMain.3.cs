@@ -66,7 +66,8 @@ namespace BMSEnergyStorageStation
         private TableLayoutPanel _tableLayoutPanelOut;
 
 
-        private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
+        // The key MireRex.Encryption enciphers its default password with (Base64 of its encryptKey).
+        private readonly string _encryptKey = "Q0hBTkdFTUU=";
 
 
 

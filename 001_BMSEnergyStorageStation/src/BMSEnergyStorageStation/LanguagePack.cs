@@ -48,6 +48,8 @@ namespace BMSEnergyStorageStation
         {
             try
             {
+                // The dialogs of VelsaVex these windows open (language, password, messages) read MireRex.LanguagePack.
+                MireRex.LanguagePack.LoadLanguage(languageName);
                 LanguageName = languageName;
                 ControlLanguagePack.Clear();
                 MessageLanguagePack.Clear();

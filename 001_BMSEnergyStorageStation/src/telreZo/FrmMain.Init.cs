@@ -61,7 +61,8 @@ namespace telreZo
         /// </summary>
         private const int MonitorAddr_Max = 15;
 
-        private readonly string _encryptKey = "ENCRYPTION_KEY_PLACEHOLDER";
+        // The key MireRex.Encryption enciphers its default password with (Base64 of its encryptKey).
+        private readonly string _encryptKey = "Q0hBTkdFTUU=";
 
         /// <summary>
         /// 临时密码

@@ -125,7 +125,7 @@ namespace telreZo
 
         /// <summary>
         /// 检查密码是否正确，并给出密码所属的用户（管理员密码属User2）。
-        /// 密码文件每次重读：修改密码的窗体（VelsaVex.UpdatePwdForm）经MireRex.Encryption写同一个文件
+        /// 与修改密码的窗体（VelsaVex.UpdatePwdForm）核对同一份密码：MireRex.Encryption的
         /// </summary>
         /// <param name="pwd">明文密码</param>
         /// <param name="key">密钥</param>
@@ -133,9 +133,8 @@ namespace telreZo
         /// <returns></returns>
         public bool IsOK(string pwd, string key, out ZenriRen.Mm infos)
         {
-            GetPwdConfig();
             infos = new ZenriRen.Mm { UserType = ZenriRen.EnumObj.UserType.User2.ToString() };
-            return PwdIsOK(pwd, key);
+            return MireRex.Encryption.Instance.PwdIsOK(pwd, key);
         }
 
         // 保证线程安全的单例模式
