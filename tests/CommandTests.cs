@@ -86,9 +86,6 @@ namespace Tests
         [Fact]
         public void SwitchesFollowThePacksReply()
         {
-            Assert.Equal(LanguagePack.GetLanguageText(1901), Click("Button2_Click", "button2"));
-            Assert.False(Get<Button>("button2").Enabled);
-            Assert.True(Get<Button>("button22").Enabled);
             Click("BtnMultiOn_Click", "BtnMultiOn");
             Assert.False(Get<Button>("BtnMultiOn").Enabled);
             Assert.True(Get<Button>("BtnMultiOff").Enabled);

@@ -68,13 +68,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// Stops monitoring and closes the port as a user does, lets the rows already read reach the
-        /// list and the database, then closes the window.
+        /// Stops monitoring and closes the port as a user does, then closes the window.
         /// </summary>
         private static void Close(Form1 form)
         {
             if (Peek.Field<bool>(form, "_hasMonitorStart")) Peek.Call(form, "StartOrStopListen");
-            StandIn.WaitFor(() => false, 1500);
             if (Peek.Field<SerialPort>(form, "bms_SerialPort").IsOpen) Peek.Call(form, "OpenOrClosePort");
             form.Close();
             form.Dispose();
@@ -191,10 +189,11 @@ namespace Tests
         [Fact]
         public void TheWindowOpensWithItsListsAndCaptions()
         {
+            StandIn.Start();
             using (var form = new Form1())
             {
                 form.Show();
-                StandIn.WaitFor(() => false, 1500);
+                Assert.True(StandIn.WaitFor(() => Peek.Field<ComboBox>(form, "cmbPort").Items.Contains(StandIn.Port), 10000));
                 Assert.Equal("9600", Peek.Field<ComboBox>(form, "cmbBaudRate").Text);
                 Assert.Equal(15, Peek.Field<ComboBox>(form, "cmbxControllerAddress").Items.Count);
                 Assert.Equal(LanguagePack.GetLanguageText(1), Peek.Field<Button>(form, "btnOpenOrClose").Text);
@@ -214,21 +213,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CapacitiesAreWrittenAndReadBack()
-        {
-            Open();
-            Login();
-            Get<TextBox>("txtDes").Text = "60000";
-            Get<TextBox>("txtFullCap").Text = "50000";
-            Get<TextBox>("txtRemain").Text = "12340";
-            Press("button41", 543);
-            foreach (var box in new[] { "txtDes", "txtFullCap", "txtRemain" }) Get<TextBox>(box).Text = "";
-            Press("btn_ReadBatteryCapacity", 541);
-            Assert.Equal(new[] { "60000", "50000", "12340" }, new[] { "txtDes", "txtFullCap", "txtRemain" }.Select(b => Get<TextBox>(b).Text));
-        }
-
-        [Fact]
-        public void ACapacityOutOfRangeIsNotWritten()
+        public void CapacitiesOutOfRangeAreRefusedAndOthersWrittenAndReadBack()
         {
             Open();
             Login();
@@ -237,8 +222,13 @@ namespace Tests
             Get<TextBox>("txtRemain").Text = "12340";
             Click("button41");
             Assert.True(Get<Label>("lblDesignMsg").Visible);
-            StandIn.WaitFor(() => false, 1000);
-            Assert.DoesNotContain("write 4 x3", File.ReadAllText(StandIn.Log));
+            Get<TextBox>("txtDes").Text = "60000";
+            Press("button41", 543);
+            // The refused values never went out: the pack got the one write.
+            Assert.Single(File.ReadAllLines(StandIn.Log), l => l.Contains("write 4 x3"));
+            foreach (var box in new[] { "txtDes", "txtFullCap", "txtRemain" }) Get<TextBox>(box).Text = "";
+            Press("btn_ReadBatteryCapacity", 541);
+            Assert.True(StandIn.WaitFor(() => new[] { "txtDes", "txtFullCap", "txtRemain" }.Select(b => Get<TextBox>(b).Text).SequenceEqual(new[] { "60000", "50000", "12340" }), 5000));
         }
 
         [Fact]

@@ -13,17 +13,24 @@ namespace Tests
     /// </summary>
     public class FrmMainDataTests
     {
-        /// <summary>Monitors with automatic storage on until the window counts this many saved rows.</summary>
-        private static int Record(FrmMain form, int rows)
+        /// <summary>
+        /// Monitors with automatic storage on until the window counts this many saved rows, then turns
+        /// storage off and stops, as a user does.
+        /// </summary>
+        private static void Record(FrmMain form, int rows)
         {
             Peek.Field<CheckBox>(form, "chk_AutoSave").Checked = true;
             FrmMainWindow.Monitor(form);
-            var count = Peek.Field<Label>(form, "lblHasRecordCount");
-            Assert.True(StandIn.WaitFor(() => count.Text.Length > 2 && int.Parse(count.Text.Trim('(', ')')) >= rows, 20000));
+            Assert.True(StandIn.WaitFor(() => Saved(form) >= rows, 20000));
             Peek.Field<CheckBox>(form, "chk_AutoSave").Checked = false;
             FrmMainWindow.Press(form, "btnListen");
-            StandIn.WaitFor(() => false, 1500);
-            return int.Parse(count.Text.Trim('(', ')'));
+        }
+
+        /// <summary>The count of stored rows the window shows, e.g. "(12)".</summary>
+        private static int Saved(FrmMain form)
+        {
+            int.TryParse(Peek.Field<Label>(form, "lblHasRecordCount").Text.Trim('(', ')'), out int n);
+            return n;
         }
 
         /// <summary>Rows of sheet "address1" of an exported workbook, header first.</summary>
@@ -44,8 +51,8 @@ namespace Tests
             {
                 var list = Peek.Field<ListViewNf>(form, "lstVwRealDatas");
                 Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = true;
-                int saved = Record(form, 3);
-                Assert.True(list.Items.Count >= 2);
+                Record(form, 3);
+                Assert.True(StandIn.WaitFor(() => list.Items.Count >= 2, 10000));
                 Assert.Equal(LanguagePack.GetLanguageText(601), list.Columns[0].Text);
                 Assert.Equal("1", list.Items[0].SubItems[1].Text);
                 FrmMainWindow.Press(form, "btn_ClearRealTimeData");
@@ -58,7 +65,7 @@ namespace Tests
                 }
                 var rows = Sheet(file);
                 Assert.Equal(LanguagePack.GetLanguageText(601), rows[0][0]);
-                Assert.Equal(saved, rows.Length - 1);
+                Assert.Equal(Saved(form), rows.Length - 1);
                 Assert.All(rows.Skip(1), r => Assert.Equal("1", r[1]));
             });
         }
@@ -68,7 +75,7 @@ namespace Tests
         {
             FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                int saved = Record(form, 2);
+                Record(form, 2);
                 var tabs = Peek.Field<TabControl>(form, "tabControl1");
                 var names = Peek.Field<ListBox>(form, "lstTableNames");
                 tabs.SelectedTab = Peek.Field<TabPage>(form, "tbPageExportHistory");
@@ -80,7 +87,7 @@ namespace Tests
                 {
                     FrmMainWindow.Press(form, "btnExportHistory");
                 }
-                Assert.Equal(saved, Sheet(file).Length - 1);
+                Assert.Equal(Saved(form), Sheet(file).Length - 1);
             });
         }
     }

@@ -17,13 +17,9 @@ namespace Tests
     {
         private static ComboBox Box(FrmMain form, int n) => Peek.Field<ComboBox>(form, "parameterText_" + n);
 
-        private static void Read(FrmMain form)
-        {
-            int before = FrmMainWindow.Count("read 60 x55");
-            FrmMainWindow.Press(form, "btnReadParams");
-            FrmMainWindow.WaitForReplies("read 60 x55", before);
-            Assert.True(StandIn.WaitFor(() => Box(form, 55).Text.Length > 0, 3000));
-        }
+        /// <summary>Waits until the boxes show the values (box number, text).</summary>
+        private static bool Shows(FrmMain form, params (int box, string text)[] values) =>
+            StandIn.WaitFor(() => values.All(v => Box(form, v.box).Text == v.text), 10000);
 
         [Fact]
         public void ParametersAreReadAndWrittenBackWithTheRangeCheck()
@@ -31,10 +27,8 @@ namespace Tests
             FrmMainWindow.Run("--modbus --packs 1", form =>
             {
                 FrmMainWindow.Login(form);
-                Read(form);
-                Assert.Equal("50.00", Box(form, 5).Text);
-                Assert.Equal("3.55", Box(form, 1).Text);
-                Assert.Equal("1150", Box(form, 55).Text);
+                FrmMainWindow.Press(form, "btnReadParams");
+                Assert.True(Shows(form, (5, "50.00"), (1, "3.55"), (55, "1150")));
 
                 // Typed text that no value of the box's range begins with is cut back to nothing,
                 // and an empty box stops the write with the required-value message.
@@ -57,10 +51,8 @@ namespace Tests
                 FrmMainWindow.WaitForReplies("write 60 x55", writes);
                 Box(form, 1).SelectedIndex = -1;
                 Box(form, 2).SelectedIndex = -1;
-                Read(form);
-                Assert.Equal("3.60", Box(form, 1).Text);
-                Assert.Equal("3.70", Box(form, 2).Text);
-                Assert.Equal("50.00", Box(form, 5).Text);
+                FrmMainWindow.Press(form, "btnReadParams");
+                Assert.True(Shows(form, (1, "3.60"), (2, "3.70"), (5, "50.00")));
             });
         }
 
@@ -69,7 +61,8 @@ namespace Tests
         {
             FrmMainWindow.Run("--modbus --packs 1", form =>
             {
-                Read(form);
+                FrmMainWindow.Press(form, "btnReadParams");
+                Assert.True(Shows(form, (1, "3.55")));
                 string file = Path.Combine(Path.GetTempPath(), "frmmain-params.xml");
                 if (File.Exists(file)) File.Delete(file);
                 using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))

@@ -45,17 +45,26 @@ namespace Tests
                 using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
                 {
                     FrmMainWindow.Press(form, "btnSaveStore");
-                    Assert.True(StandIn.WaitFor(() => File.Exists(file) && new FileInfo(file).Length > 0, 10000));
+                    // The window writes the file on a pool thread: it is read once it holds every record.
+                    Assert.True(StandIn.WaitFor(() => Sheet(file)?.LastRowNum == records, 10000));
                 }
-                StandIn.WaitFor(() => false, 500);
-                using (var fs = File.OpenRead(file))
-                {
-                    var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
-                    Assert.Equal(records, sheet.LastRowNum);
-                    Assert.Equal(list.Columns[1].Text, sheet.GetRow(0).GetCell(1).StringCellValue);
-                    Assert.Equal(list.Items[0].SubItems[0].Text, sheet.GetRow(1).GetCell(0).StringCellValue);
-                }
+                var sheet = Sheet(file);
+                Assert.Equal(list.Columns[1].Text, sheet.GetRow(0).GetCell(1).StringCellValue);
+                Assert.Equal(list.Items[0].SubItems[0].Text, sheet.GetRow(1).GetCell(0).StringCellValue);
             });
+        }
+
+        /// <summary>The first sheet of a saved workbook, or null while the file is missing or still being written.</summary>
+        private static NPOI.SS.UserModel.ISheet Sheet(string file)
+        {
+            try
+            {
+                using (var fs = File.OpenRead(file)) return new HSSFWorkbook(fs).GetSheetAt(0);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         private static string LastWaitingText(FrmMain form) =>
@@ -70,11 +79,11 @@ namespace Tests
                 ShowStorePage(form);
                 FrmMainWindow.Press(form, "btnWriteBmsTime");
                 FrmMainWindow.WaitForReplies("write 56 x3", writes);
-                int reads = FrmMainWindow.Count("read 56 x3");
+                var clock = Peek.Field<Label>(form, "lblBmsTime");
+                clock.Text = "";
                 FrmMainWindow.Press(form, "btnReadBmsTime");
-                FrmMainWindow.WaitForReplies("read 56 x3", reads);
-                var shown = DateTime.ParseExact(Peek.Field<Label>(form, "lblBmsTime").Text, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
-                Assert.InRange((shown - DateTime.Now).TotalSeconds, -5, 5);
+                Assert.True(StandIn.WaitFor(() => DateTime.TryParseExact(clock.Text, "yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture, DateTimeStyles.None, out var shown)
+                    && Math.Abs((shown - DateTime.Now).TotalSeconds) <= 5, 10000), clock.Text);
             });
         }
 
@@ -98,10 +107,8 @@ namespace Tests
                 FrmMainWindow.Press(form, "btnPkSnWrite");
                 FrmMainWindow.WaitForReplies("write 170 x10", writes);
                 packSn.Text = "";
-                int reads = FrmMainWindow.Count("read 170 x10");
                 FrmMainWindow.Press(form, "btnPkSnRead");
-                FrmMainWindow.WaitForReplies("read 170 x10", reads);
-                Assert.Equal("PK-FRMMAIN-02", packSn.Text.Trim('\0', ' '));
+                Assert.True(StandIn.WaitFor(() => packSn.Text.Trim('\0', ' ') == "PK-FRMMAIN-02", 10000));
 
                 // Monitoring shows both as the BMS now reports them (registers 160..179).
                 FrmMainWindow.Monitor(form);

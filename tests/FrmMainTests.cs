@@ -132,7 +132,6 @@ namespace Tests
         public static void WaitForReplies(string job, int before, int more = 1)
         {
             Assert.True(StandIn.WaitFor(() => Count(job) >= before + more, 10000));
-            StandIn.WaitFor(() => false, 300);
         }
 
         /// <summary>How often the stand-in has logged a reply for the job (e.g. "write 60 x55").</summary>

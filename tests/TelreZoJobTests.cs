@@ -161,7 +161,8 @@ namespace Tests
             Assert.Equal(LanguagePack.GetLanguageText(178), Click("btnBMStimeWrite"));
             clock.Text = "";
             Assert.Equal(LanguagePack.GetLanguageText(541), Click("btnBMStimeRead"));
-            Assert.InRange((DateTime.Now - DateTime.Parse(clock.Text)).TotalSeconds, -3, 10);
+            Assert.True(StandIn.WaitFor(() => DateTime.TryParse(clock.Text, out var shown) && (DateTime.Now - shown).TotalSeconds >= -3
+                && (DateTime.Now - shown).TotalSeconds <= 10, 3000), clock.Text);
 
             Get<ComboBox>("comboBox4").SelectedItem = "8";
             Assert.Equal(LanguagePack.GetLanguageText(99), Click("button10"));

@@ -59,15 +59,14 @@ namespace Tests
                     var cells = Get<TextBox>(form, "txtCellVolts");
                     Assert.True(LinkIs(form, 666) && StandIn.WaitFor(() => cells.Lines.Length == 16, 5000));
                     Assert.True(StandIn.WaitFor(() => Get<TextBox>(form, "TxtProtocolCode").Text == "TZ_V1.0", 3000));
-                    Assert.Equal("P16S100A-V2.05", Get<Label>(form, "lblVersion").Text);
-                    Assert.Equal("BMS20240101A01", Get<TextBox>(form, "txtBmsSn").Text);
-                    Assert.Equal("PK16S100AH05001", Get<TextBox>(form, "txtPackSn").Text);
+                    Assert.True(StandIn.WaitFor(() => Get<Label>(form, "lblVersion").Text == "P16S100A-V2.05"
+                        && Get<TextBox>(form, "txtBmsSn").Text == "BMS20240101A01" && Get<TextBox>(form, "txtPackSn").Text == "PK16S100AH05001", 3000));
                     // The total voltage (mV in the reply) is the sum of the cells shown beside it.
                     double sum = cells.Lines.Sum(l => double.Parse(l.Split(':')[1])) / 1000;
                     Assert.True(StandIn.WaitFor(() => Math.Abs(double.Parse(Get<TextBox>(form, "txtTotalVolt").Text) - sum) < 0.02, 3000));
-                    Assert.InRange(double.Parse(Get<TextBox>(form, "txtCurrent").Text), -12.5, 10.5);
-                    Assert.Equal(4, Get<TextBox>(form, "txtCellTemps").Lines.Length);
-                    Assert.InRange(int.Parse(Get<TextBox>(form, "txtSoc").Text), 1, 100);
+                    Assert.True(StandIn.WaitFor(() => double.TryParse(Get<TextBox>(form, "txtCurrent").Text, out var current) && current >= -12.5 && current <= 10.5
+                        && Get<TextBox>(form, "txtCellTemps").Lines.Length == 4
+                        && int.TryParse(Get<TextBox>(form, "txtSoc").Text, out var soc) && soc >= 1 && soc <= 100, 3000));
                     var packs = Get<System.Collections.Generic.Dictionary<int, ZenriRen.PackInfo>>(form, "UiPacksInfoDic");
                     Assert.True(StandIn.WaitFor(() => packs[2].Communication_Status == ZenriRen.EnumObj.Communication.Normal, 5000));
 
@@ -102,7 +101,7 @@ namespace Tests
                 {
                     Assert.True(LinkIs(form, 651.5));
                     Assert.True(StandIn.WaitFor(() => Get<TextBox>(form, "TxtProtocolCode").Text == "UN_V1.9", 3000));
-                    Assert.False(Get<TableLayoutPanel>(form, "tableLayoutPanelLeft").Enabled);
+                    Assert.True(StandIn.WaitFor(() => !Get<TableLayoutPanel>(form, "tableLayoutPanelLeft").Enabled, 3000));
                     Assert.Equal("", Get<TextBox>(form, "txtGps").Text);
                 }
                 finally
@@ -115,7 +114,7 @@ namespace Tests
                 {
                     Assert.True(LinkIs(form, 666));
                     Assert.True(StandIn.WaitFor(() => Get<TextBox>(form, "txtGps").Text == LanguagePack.GetLanguageText(666), 5000));
-                    Assert.True(Get<TableLayoutPanel>(form, "tableLayoutPanelLeft").Enabled);
+                    Assert.True(StandIn.WaitFor(() => Get<TableLayoutPanel>(form, "tableLayoutPanelLeft").Enabled, 3000));
                 }
                 finally
                 {

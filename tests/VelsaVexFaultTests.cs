@@ -11,7 +11,7 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Faults of the main window found by trying its jobs as a user does (issue 9).
+    /// Faults of the main window found by trying its jobs as a user does.
     /// </summary>
     public class VelsaVexFaultTests
     {
@@ -21,7 +21,7 @@ namespace Tests
         /// <summary>
         /// Controls whose window handle belongs to another thread than the window's own.
         /// </summary>
-        private static string[] ForeignHandles(Form form) =>
+        internal static string[] ForeignHandles(Form form) =>
             All(form).Where(c => c.IsHandleCreated && c.InvokeRequired).Select(c => c.Name).ToArray();
 
         /// <summary>
@@ -148,27 +148,6 @@ namespace Tests
                 Peek.Call(form, "Button10_Click", Peek.Field<Button>(form, "button10"), EventArgs.Empty);
                 Assert.Equal(LanguagePack.GetLanguageText(140), shown.Msg);
                 Assert.True(shown.IsDisposed);
-            }
-        }
-
-        [Fact]
-        public void ASecondLanguageChangeAfterAnImportEnds()
-        {
-            using (var form = new VelsaVex.Form1())
-            {
-                form.Show();
-                Peek.Field<TabControl>(form, "tabControl1").SelectedTab = Peek.Field<TabPage>(form, "tabpgParamsSetting");
-                string file = Path.GetTempFileName();
-                File.WriteAllText(file, "<Params><Param Index=\"1\">9.99</Param></Params>");
-                Assert.True(Ends(() => Peek.Call(form, "ImportParams", file)));
-                Assert.True(Peek.Field<Label>(form, "lblParamRed1").Visible);
-                var button = Peek.Field<Button>(form, "button28");
-                Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "English")));
-                string english = button.Text;
-                Assert.True(Ends(() => Peek.Call(form, "LoadLanguage", "中文(简体)")));
-                Assert.NotEqual(english, button.Text);
-                Assert.Equal(LanguagePack.GetLanguageText(593), Peek.Field<Label>(form, "label181").Text);
-                Assert.Empty(ForeignHandles(form));
             }
         }
     }

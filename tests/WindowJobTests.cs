@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -31,12 +32,16 @@ namespace Tests
                     Peek.Field<ComboBox>(form, "CmbxPackEnd").SelectedItem = "2";
                     Peek.Field<Button>(form, "btnListen").PerformClick();
                     Assert.True(StandIn.WaitFor(() => grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["602"].Value + "").Distinct().Count() == 2, 30000));
-                    Peek.Field<CheckBox>(form, "chk_DisPlayRealTimeData").Checked = false;
-                    Assert.Single(Directory.GetFiles(saved, "*.xls"));
+                    Assert.True(StandIn.WaitFor(() => Directory.Exists(saved) && Directory.GetFiles(saved, "*.xls").Length == 1, 10000));
                     Assert.All(grid.Rows.Cast<DataGridViewRow>(), r => Assert.True(DateTime.TryParse(r.Cells["601"].Value + "", out _)));
 
+                    // "Save real-time data" stops the display and saves the grid to the file the user names.
                     string file = Path.Combine(Path.GetTempPath(), "grid-test.xls");
-                    CommonMethod.SaveGridToExcel(grid, file);
+                    if (File.Exists(file)) File.Delete(file);
+                    using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
+                    {
+                        Peek.Call(form, "Btn_SaveRealTimeData_Click", null, EventArgs.Empty);
+                    }
                     using (var fs = File.OpenRead(file))
                     {
                         var sheet = new HSSFWorkbook(fs).GetSheetAt(0);
@@ -124,23 +129,36 @@ namespace Tests
         }
 
         [Fact]
-        public void ChoosingAnotherLanguageRecaptionsTheWindow()
+        public void ChoosingAnotherLanguageRecaptionsTheWindowAlsoAfterAnImport()
         {
             using (var form = new VelsaVex.Form1())
             {
                 form.Show();
-                using (var dlg = new VelsaVex.FrmChangeLanuage { LanguageName = LanguagePack.LanguageName })
+                var tabs = Peek.Field<TabControl>(form, "tabControl1");
+                tabs.SelectedTab = Peek.Field<TabPage>(form, "tabpgParamsSetting");
+                string file = Path.Combine(Path.GetTempPath(), "language-import.xml");
+                File.WriteAllText(file, "<Params><Param Index=\"1\">9.99</Param></Params>");
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
                 {
-                    Assert.Equal(new[] { "中文(简体)", "English" }, Peek.Field<ComboBox>(dlg, "cmbLanguage").Items.Cast<string>());
+                    Peek.Call(form, "Button31_Click", null, EventArgs.Empty);
                 }
+                Assert.True(StandIn.WaitFor(() => Peek.Field<Label>(form, "lblParamRed1").Visible, 5000));
+
                 var button = Peek.Field<Button>(form, "btnOpenOrClose");
-                Peek.Call(form, "LoadLanguage", "English");
-                StandIn.WaitFor(() => false, 600);
-                string english = button.Text;
-                Peek.Call(form, "LoadLanguage", "中文(简体)");
-                StandIn.WaitFor(() => false, 600);
-                Assert.Equal(LanguagePack.GetLanguageText(1), button.Text);
-                Assert.NotEqual(english, button.Text);
+                var status = Peek.Field<Label>(form, "label181");
+                var captions = new List<string>();
+                foreach (var language in new[] { "English", "中文(简体)" })
+                {
+                    using (FrmMainWindow.Answer((f => f is VelsaVex.FrmChangeLanuage, f => StandIn.ChooseLanguage(f, language))))
+                    {
+                        tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage5");
+                        Assert.True(StandIn.WaitFor(() => LanguagePack.LanguageName == language && button.Text == LanguagePack.GetLanguageText(1)
+                            && status.Text == LanguagePack.GetLanguageText(593), 15000), language);
+                    }
+                    captions.Add(button.Text);
+                }
+                Assert.NotEqual(captions[0], captions[1]);
+                Assert.Empty(VelsaVexFaultTests.ForeignHandles(form));
             }
         }
     }
