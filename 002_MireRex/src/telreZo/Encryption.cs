@@ -125,7 +125,7 @@ namespace telreZo
 
         /// <summary>
         /// 检查密码是否正确，并给出密码所属的用户（管理员密码属User2）。
-        /// 与修改密码的窗体（VelsaVex.UpdatePwdForm）核对同一份密码：MireRex.Encryption的
+        /// 密码在MireRex.Encryption里核对：修改密码的窗体（VelsaVex.UpdatePwdForm）改的也是它
         /// </summary>
         /// <param name="pwd">明文密码</param>
         /// <param name="key">密钥</param>
