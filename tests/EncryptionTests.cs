@@ -15,5 +15,12 @@ namespace Tests
             Encryption.Instance.GetPwdConfig();
             Assert.True(Encryption.Instance.PwdIsOK("secret1", key));
         }
+
+        [Fact]
+        public void APasswordIsDecryptedWithTheLongKeyItWasEncryptedWith()
+        {
+            const string key = "Q0hBTkdFTUU=";
+            Assert.Equal("secret1", Encryption.Instance.DecryptDES(Encryption.Instance.EncryptDES("secret1", key), key));
+        }
     }
 }

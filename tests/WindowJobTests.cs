@@ -105,6 +105,8 @@ namespace Tests
                 Assert.True(write.Enabled);
                 pwd.Text = "wrong";
                 Assert.False(write.Enabled);
+                pwd.Text = "test";
+                Assert.False(write.Enabled);
 
                 Assert.False(ChangePassword(key, "wrong", "second-pass", "second-pass"));
                 Assert.False(ChangePassword(key, "first-pass", "second-pass", "other"));

@@ -67,9 +67,9 @@ namespace BMSEnergyStorageStation
                 byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(encryptKey.Substring(0, 8));
                 byte[] rgbIV = Keys;
                 byte[] inputByteArray = System.Text.Encoding.UTF8.GetBytes(encryptString);
-                var dcsp = new DESCryptoServiceProvider();
-                var ms = new MemoryStream();
-                var cs = new CryptoStream(ms, dcsp.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+                using var dcsp = new DESCryptoServiceProvider();
+                using var ms = new MemoryStream();
+                using var cs = new CryptoStream(ms, dcsp.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
                 return Convert.ToBase64String(ms.ToArray());
@@ -92,9 +92,9 @@ namespace BMSEnergyStorageStation
                 byte[] rgbKey = System.Text.Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
                 byte[] rgbIV = Keys;
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
-                var dcsp = new DESCryptoServiceProvider();
-                var ms = new MemoryStream();
-                var cs = new CryptoStream(ms, dcsp.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+                using var dcsp = new DESCryptoServiceProvider();
+                using var ms = new MemoryStream();
+                using var cs = new CryptoStream(ms, dcsp.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
                 cs.Write(inputByteArray, 0, inputByteArray.Length);
                 cs.FlushFinalBlock();
                 return System.Text.Encoding.UTF8.GetString(ms.ToArray());

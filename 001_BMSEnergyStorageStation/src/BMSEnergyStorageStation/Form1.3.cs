@@ -691,10 +691,9 @@ namespace BMSEnergyStorageStation
                 sumtmp = (UInt16)(chk[i + start] + sumtmp);
             }
             // Two's-complement of the 16-bit byte sum, so the sum plus this value is zero mod
-            // 65536. Example: a sum of 0x0123 gives 0xFEDD, sent as the ASCII text "FEDD". "X2"
-            // only sets a minimum of two digits, so results below 0x1000 come out with fewer than
-            // four characters.
-            string x = ((UInt16)(~((UInt16)sumtmp % 65536) + 1)).ToString("X2");
+            // 65536. Example: a sum of 0x0123 gives 0xFEDD, sent as the ASCII text "FEDD"; results
+            // below 0x1000 keep their leading zeros, so the text is always four characters.
+            string x = ((UInt16)(~((UInt16)sumtmp % 65536) + 1)).ToString("X4");
             return System.Text.Encoding.ASCII.GetBytes(x);
         }
 
@@ -713,10 +712,9 @@ namespace BMSEnergyStorageStation
             {
                 sumtmp = (UInt16)(data[i] + sumtmp);
             }
-            // This uses the same formula as ChkSum, and the comparison is a plain string match. A
-            // sender that pads short checksums with leading zeros to four characters would not
-            // match a result with fewer digits.
-            string y = ((UInt16)(~((UInt16)sumtmp % 65536) + 1)).ToString("X2");
+            // This uses the same formula as ChkSum, and the comparison is a plain string match of
+            // the four characters.
+            string y = ((UInt16)(~((UInt16)sumtmp % 65536) + 1)).ToString("X4");
             return y == x;
         }
 

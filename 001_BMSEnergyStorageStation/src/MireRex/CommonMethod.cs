@@ -39,6 +39,8 @@ namespace MireRex
             {
                 string privatePath = Application.ExecutablePath;
                 Configuration config = ConfigurationManager.OpenExeConfiguration(privatePath);
+                if (config.AppSettings.Settings[appSettingsKey] == null)
+                    config.AppSettings.Settings.Add(appSettingsKey, val);
                 config.AppSettings.Settings[appSettingsKey].Value = val;
                 config.Save(ConfigurationSaveMode.Modified);
                 ConfigurationManager.RefreshSection("appSettings");

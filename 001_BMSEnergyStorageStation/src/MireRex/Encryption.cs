@@ -69,11 +69,11 @@ namespace MireRex
 
                 byte[] inputByteArray = Encoding.UTF8.GetBytes(encryptString);
 
-                DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
+                using DESCryptoServiceProvider dCSP = new DESCryptoServiceProvider();
 
-                MemoryStream mStream = new MemoryStream();
+                using MemoryStream mStream = new MemoryStream();
 
-                CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+                using CryptoStream cStream = new CryptoStream(mStream, dCSP.CreateEncryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
 
                 cStream.Write(inputByteArray, 0, inputByteArray.Length);
 
@@ -98,17 +98,17 @@ namespace MireRex
         {
             try
             {
-                byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey);
+                byte[] rgbKey = Encoding.UTF8.GetBytes(decryptKey.Substring(0, 8));
 
                 byte[] rgbIV = Keys;
 
                 byte[] inputByteArray = Convert.FromBase64String(decryptString);
 
-                DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
+                using DESCryptoServiceProvider DCSP = new DESCryptoServiceProvider();
 
-                MemoryStream mStream = new MemoryStream();
+                using MemoryStream mStream = new MemoryStream();
 
-                CryptoStream cStream = new CryptoStream(mStream, DCSP.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
+                using CryptoStream cStream = new CryptoStream(mStream, DCSP.CreateDecryptor(rgbKey, rgbIV), CryptoStreamMode.Write);
 
                 cStream.Write(inputByteArray, 0, inputByteArray.Length);
 

@@ -865,7 +865,7 @@ namespace VelsaVex
             {
                 sum = (UInt16)(chk[i + start] + sum);
             }
-            string strCheckSum = ((UInt16)(~(sum % 0x10000) + 1)).ToString("X2");
+            string strCheckSum = ((UInt16)(~(sum % 0x10000) + 1)).ToString("X4");
             return Encoding.ASCII.GetBytes(strCheckSum);
         }
 
@@ -952,7 +952,7 @@ namespace VelsaVex
             // sum of the length's nibbles, negated modulo 16.
             var temp = (short)((leng & MaxPack) + ((leng & 0x00F0) >> 4) + ((leng & 0x0F00) >> 8));
             byte flagByte = (byte)(~(temp % 16) + 1);
-            return ((ushort)(leng | (flagByte << 12))).ToString("X2");
+            return ((ushort)(leng | (flagByte << 12))).ToString("X4");
         }
 
         #endregion

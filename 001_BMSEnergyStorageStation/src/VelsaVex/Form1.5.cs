@@ -660,7 +660,7 @@ namespace VelsaVex
                     UserType_Login = EnumObj.UserType.InternalVersion;
                     break;
                 default:
-                    isTruePwd = strPwd == "test" ||
+                    isTruePwd =
                         Encryption.Instance.PwdIsOK(txt_AdminPwd.Text, _encryptKey);
                     UserType_Login = isTruePwd ? EnumObj.UserType.Admin : EnumObj.UserType.Normal;
                     break;

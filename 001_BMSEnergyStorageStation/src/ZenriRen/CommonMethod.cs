@@ -85,7 +85,7 @@ namespace ZenriRen
             // giving "D012". Counts above 0xFFF would overlap the check nibble.
             short section = (short)((leng & 0x000F) + ((leng & 0x00F0) >> 4) + ((leng & 0x0F00) >> 8));
             Byte crc4 = (Byte)(~(section % 16) + 1);
-            string strLengthCheckSum = ((UInt16)(leng | ((UInt16)crc4 << 12))).ToString("X2");
+            string strLengthCheckSum = ((UInt16)(leng | ((UInt16)crc4 << 12))).ToString("X4");
             return strLengthCheckSum;
         }
 
@@ -98,7 +98,7 @@ namespace ZenriRen
                 sum = (UInt16)((UInt16)(chk[i + start]) + sum);
             }
           
-            string Mark = ((UInt16)(~(sum % 65536) + 1)).ToString("X2");
+            string Mark = ((UInt16)(~(sum % 65536) + 1)).ToString("X4");
             return Encoding.ASCII.GetBytes(Mark);
         }
     }

@@ -22,7 +22,7 @@ namespace MireRex
             {
                 len += data[i];//长度以及数据部分的和(转换成对应的ASC码)
             }
-            string adrStr = ((ushort)(~(len % 65536) + 1)).ToString("X2");//计算得到的校验码（16进制字符串）
+            string adrStr = ((ushort)(~(len % 65536) + 1)).ToString("X4");//计算得到的校验码（16进制字符串）
             return adrStr == str;//验证两个校验码,返回结果
         }
         #endregion
@@ -45,7 +45,7 @@ namespace MireRex
                     strSendData += data[i].ToString("X2");//转成16进制字符串的Byte[] 支持0-9 AF
                 }
                 byte[] temp = System.Text.Encoding.ASCII.GetBytes(strSendData);//将数据转化为ASCII码
-                strInfoLength = InfoLength(temp.Length);//取得两位字节的数据长度,返回串长度可能不足4位
+                strInfoLength = InfoLength(temp.Length);//取得两位字节的数据长度
             }
             //版本,地址,标识符,命令
             string strTemp = ver + adr.ToString("X2") + "46" + cmd.ToString("X2");//两位字节的字符串
@@ -68,7 +68,7 @@ namespace MireRex
             ///2.长度： 作为校验和低12位：INFO域数据长度
             short leng1 = (short)((leng & 0x000f) + ((leng & 0x00f0) >> 4) + ((leng & 0xf00) >> 8));
             byte len = (byte)(~(leng1 % 16) + 1);
-            return ((ushort)(leng | (len << 12))).ToString("X2");
+            return ((ushort)(leng | (len << 12))).ToString("X4");
         }
         /// <summary>
         /// 底层调试界面读取命令用的校验和计算
@@ -81,7 +81,7 @@ namespace MireRex
             {
                 len += chk[i + start];
             }
-            string str = ((ushort)(~(len % 65536) + 1)).ToString("X2");
+            string str = ((ushort)(~(len % 65536) + 1)).ToString("X4");
             return System.Text.Encoding.ASCII.GetBytes(str);
         }
         #endregion

@@ -36,7 +36,7 @@ namespace MireRex
                         {
                             if (!string.IsNullOrEmpty(errorDetails.Message ?? ""))
                             {
-                                if (fileContent.Contains(errorDetails.Message ?? "") && fileContent.Contains(errorDetails.StackTrace))
+                                if (fileContent.Contains(errorDetails.Message ?? "") && fileContent.Contains(errorDetails.StackTrace ?? ""))
                                 {
                                     return;
                                 }

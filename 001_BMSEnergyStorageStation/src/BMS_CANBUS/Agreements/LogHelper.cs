@@ -29,7 +29,7 @@ namespace BMS_CANBUS.Agreements
                         {
 
                             if (str.Contains(errorDetails.Message??"")
-                                && str.Contains(errorDetails.StackTrace))
+                                && str.Contains(errorDetails.StackTrace??""))
                             {
                                 return;
                             }
