@@ -1,11 +1,13 @@
 using System.Windows.Forms;
 using MireRex;
+using ZenriRen;
 using Xunit;
 
 namespace Tests
 {
     /// <summary>
-    /// MireRex.LanguagePack on the shipped sheet Config/Language/Language.xls.
+    /// MireRex.LanguagePack (and BMSEnergyStorageStation.LanguagePack, which FrmMain and Form1 load)
+    /// on the shipped sheet Config/Language/Language.xls.
     /// </summary>
     public class LanguageTests
     {
@@ -38,6 +40,55 @@ namespace Tests
                 Assert.Contains("3", numbered.Text);
                 Assert.Equal("", unknown.Text);
                 Assert.Null(unknown.Tag);
+            }
+        }
+
+        [Fact]
+        public void AGridWithACheckBoxColumnGetsItsHeaders()
+        {
+            LanguagePack.LoadLanguage("English");
+            using (var form = new Form { Name = "Form1" })
+            {
+                var grid = new DataGridView();
+                grid.Columns.Add(new DataGridViewCheckBoxColumn());
+                grid.Columns.Add(new DataGridViewTextBoxColumn { Tag = 79.0 });
+                form.Controls.Add(grid);
+                LanguagePack.LanguageShowToUi(form, form.Controls, true);
+                Assert.Equal(LanguagePack.GetLanguageText(79), grid.Columns[1].HeaderText);
+            }
+        }
+
+        /// <summary>
+        /// A control-text row with an id tags the control it captions with that id; the next pass
+        /// (as after a change of language) finds the row again by that id.
+        /// </summary>
+        [Fact]
+        public void AControlCaptionedByAControlTextRowWithAnIdKeepsItsCaptionOnTheNextPass()
+        {
+            LanguagePack.LoadLanguage("English");
+            LanguagePack.ControlLanguagePack.Add(new TextLanguageEntity { Id = 999998, TextType = "ControlText", ControlName = "Form1.lblRow", Text = "Row" });
+            using (var form = new Form { Name = "Form1" })
+            {
+                var label = new Label { Name = "lblRow" };
+                form.Controls.Add(label);
+                LanguagePack.LanguageShowToUi(form, form.Controls, true);
+                LanguagePack.LanguageShowToUi(form, form.Controls, true);
+                Assert.Equal("Row", label.Text);
+            }
+        }
+
+        [Fact]
+        public void FrmMainsPackKeepsTheCaptionOfAControlTextRowWithAnIdOnTheNextPass()
+        {
+            BMSEnergyStorageStation.LanguagePack.LoadLanguage("English");
+            BMSEnergyStorageStation.LanguagePack.ControlLanguagePack.Add(new BMSEnergyStorageStation.TextLanguageEntity { Id = 999998, TextType = "ControlText", ControlName = "FrmMain.lblRow", Text = "Row" });
+            using (var form = new Form { Name = "FrmMain" })
+            {
+                var label = new Label { Name = "lblRow" };
+                form.Controls.Add(label);
+                BMSEnergyStorageStation.LanguagePack.LanguageShowToUi(form, form.Controls, true);
+                BMSEnergyStorageStation.LanguagePack.LanguageShowToUi(form, form.Controls, true);
+                Assert.Equal("Row", label.Text);
             }
         }
     }

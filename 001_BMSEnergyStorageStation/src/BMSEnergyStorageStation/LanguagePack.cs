@@ -54,8 +54,8 @@ namespace BMSEnergyStorageStation
                 ControlLanguagePack.Clear();
                 MessageLanguagePack.Clear();
                 LanguageNameList.Clear();
-                FileStream stream = new FileStream(LanguageFilePath, FileMode.Open, FileAccess.Read);
-                HSSFWorkbook book = new HSSFWorkbook(stream);
+                HSSFWorkbook book;
+                using (FileStream stream = new FileStream(LanguageFilePath, FileMode.Open, FileAccess.Read)) book = new HSSFWorkbook(stream);
                 ISheet sheet = book.GetSheetAt(0);
                 int languageRows = sheet.LastRowNum;
                 int languageCol = -1;
@@ -88,8 +88,8 @@ namespace BMSEnergyStorageStation
                     TextLanguageEntity ntemp = new TextLanguageEntity()
                     {
                         LanguageName = LanguageName,
-                        Id = double.Parse(dataRows.GetCell(0).NumericCellValue + ""),
-                        TextType = dataRows.GetCell(1).StringCellValue??"",
+                        Id = p2,
+                        TextType = dataRows.GetCell(1) + "",
                         ControlName = (dataRows.GetCell(2) + "").StartsWith("--") ? "" : dataRows.GetCell(2) + "",
                         Description = (dataRows.GetCell(3) + "").StartsWith("--") ? "" : dataRows.GetCell(3) + "",
                         Text = (dataRows.GetCell(languageCol) + "").StartsWith("--")
@@ -105,7 +105,6 @@ namespace BMSEnergyStorageStation
                         MessageLanguagePack.Add(ntemp);
                     }
                 }
-                stream.Dispose();
             }
             catch (Exception exception)
             {
@@ -273,7 +272,7 @@ namespace BMSEnergyStorageStation
                     for (int i = 0; i < itemCount; i++)
                     {
                         ListViewItem item = listView.Items[i];
-                        for (int j = 0; j < columnCount; j++)
+                        for (int j = 0; j < columnCount && j < item.SubItems.Count; j++)
                         {
                             bool isDateTime = item.SubItems[j].GetType() == typeof(DateTime);
                             if (isDateTime)
@@ -322,7 +321,7 @@ namespace BMSEnergyStorageStation
 
         public static TextLanguageEntity GetLanguageEntityById(double id, string chineseDescription = null)
         {
-            return MessageLanguagePack.Find(t => t.Id == id);
+            return MessageLanguagePack.Find(t => t.Id == id) ?? ControlLanguagePack.Find(t => t.Id > 0 && t.Id == id);
         }
     }
 }

@@ -69,8 +69,8 @@ namespace MireRex
 
             // Only the first sheet is read. Row 0 is the header and each later row is one text
             // entry.
-            FileStream fs = new FileStream(LanguageFilePath, FileMode.Open, FileAccess.Read);
-            HSSFWorkbook hssfwork = new HSSFWorkbook(fs);
+            HSSFWorkbook hssfwork;
+            using (FileStream fs = new FileStream(LanguageFilePath, FileMode.Open, FileAccess.Read)) hssfwork = new HSSFWorkbook(fs);
             ISheet order = hssfwork.GetSheetAt(0);
             int lastRowNumOrder = order.LastRowNum;
             // Stays -1 when the requested language is not in the header row.
@@ -111,7 +111,7 @@ namespace MireRex
                     {
                         LanguageName = LanguageName,
                         Id = idValue,
-                        TextType = hRow.GetCell(1).StringCellValue ?? "",
+                        TextType = hRow.GetCell(1) + "",
                         ControlName = (hRow.GetCell(2) + "").StartsWith("--") ? "" : hRow.GetCell(2) + "",
                         Description = (hRow.GetCell(3) + "").StartsWith("--") ? "" : hRow.GetCell(3) + "",
                         Text = (hRow.GetCell(languageNameIndex) + "").StartsWith("--") ? "" : hRow.GetCell(languageNameIndex) + ""
@@ -124,8 +124,6 @@ namespace MireRex
             }
 
             #endregion
-
-            fs.Dispose();
         }
 
         #endregion
@@ -182,9 +180,7 @@ namespace MireRex
                     {
                         foreach (var c in (control as DataGridView).Columns)
                         {
-                            // Every column is cast to DataGridViewTextBoxColumn, so a column of
-                            // another type throws here.
-                            var dgvColumn = (DataGridViewTextBoxColumn)c;
+                            var dgvColumn = (DataGridViewColumn)c;
                             if (!string.IsNullOrEmpty("" + dgvColumn.Tag) && dgvColumn.Tag.ToString().Contains("|") &&
                                 !batchObjects.Contains(dgvColumn))
                             {
@@ -295,7 +291,7 @@ namespace MireRex
                         int.TryParse(lastStr, out lastNum);//序号
                         if (isColumn)
                         {
-                            ((DataGridViewTextBoxColumn)con).HeaderText = string.Format(languageEntity.Text, lastNum);
+                            ((DataGridViewColumn)con).HeaderText = string.Format(languageEntity.Text, lastNum);
                         }
                         else
                         {
@@ -334,7 +330,7 @@ namespace MireRex
                         if (dataGridView.ColumnCount > 0)
                         {
                             int index = 0;
-                            foreach (DataGridViewTextBoxColumn col in dataGridView.Columns)
+                            foreach (DataGridViewColumn col in dataGridView.Columns)
                             {
                                 var triDouble = col.Tag + "";
                                 if (CommonMethod.IsComma && triDouble.Contains(".")) triDouble = triDouble.Replace(".", ",");
@@ -442,7 +438,6 @@ namespace MireRex
                     }
                     else
                     {
-                        // Ids are looked up only in the message texts, not the control texts.
                         TextLanguageEntity textLanguageEntity = LanguagePack.GetLanguageEntityById(id);                    
                         if (textLanguageEntity != null)
                         {
@@ -490,8 +485,9 @@ namespace MireRex
         /// <returns></returns>
         public static TextLanguageEntity GetLanguageEntityById(double id, string chineseDescription = null)
         {
-            // Returns the first entry with that id, or null. chineseDescription is not used.
-            return MessageLanguagePack.Find(t => t.Id == id);
+            // Returns the first message entry with that id, else the control entry whose id a
+            // control was tagged with (ids above 0), or null. chineseDescription is not used.
+            return MessageLanguagePack.Find(t => t.Id == id) ?? ControlLanguagePack.Find(t => t.Id > 0 && t.Id == id);
         }
 
         /// <summary>
