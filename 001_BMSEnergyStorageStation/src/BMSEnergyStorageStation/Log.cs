@@ -182,12 +182,14 @@ namespace BMSEnergyStorageStation
                 // If the open failed, the message is dropped and only a console warning remains.
                 if (fs_Log != null)
                 {
-                    writeln(fs_Log, LogMsg);
+                    bool written = writeln(fs_Log, LogMsg);
 
                     fs_Log.Flush();
                     // The file is opened and closed for each message, so no handle is held between
                     // writes and the midnight change of file name needs no extra handling.
                     fs_Log.Close();
+                    if (!written)
+                        return false;
 
                     Console.WriteLine(LogMsg);//调试专用，用来打印要写入的日志内容
 
@@ -322,7 +324,7 @@ namespace BMSEnergyStorageStation
         /// </summary>
         /// <param name="fs">文件标识符</param>
         /// <param name="value">具体信息</param>
-        private void writeln(FileStream fs, string value)
+        private bool writeln(FileStream fs, string value)
         {
             if (fs != null)
             {
@@ -337,9 +339,11 @@ namespace BMSEnergyStorageStation
                     catch (Exception msg)
                     {
                         ErrorMsg("写入日志文件错误，错误消息：" + msg.Message);
+                        return false;
                     }
                 }
             }
+            return true;
         }
 
         /// <summary>
@@ -360,7 +364,7 @@ namespace BMSEnergyStorageStation
                 MsgFmt = VbStrConv.SimplifiedChinese;
             }
 
-            Strings.StrConv(Msg, MsgFmt, 0);
+            Msg = Strings.StrConv(Msg, MsgFmt, 0);
             Console.WriteLine("警告:" + Msg);
         }
 

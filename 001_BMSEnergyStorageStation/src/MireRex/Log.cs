@@ -222,9 +222,11 @@ namespace MireRex
 
                 if (fs != null)
                 {
-                    writeln(fs, LogMsg);
+                    bool written = writeln(fs, LogMsg);
                     fs.Flush();
                     fs.Close();
+                    if (!written)
+                        return false;
 
                     // The message is echoed to the console only after it has been written.
                     Console.WriteLine(LogMsg);
@@ -358,7 +360,7 @@ namespace MireRex
         /// </summary>
         /// <param name="fs">文件流对象</param>
         /// <param name="value">内容字符串</param>
-        private void writeln(FileStream fs, string value)
+        private bool writeln(FileStream fs, string value)
         {
             if (fs != null && value != null)
             {
@@ -373,8 +375,10 @@ namespace MireRex
                 catch (Exception e)
                 {
                     ErrorMsg("写入日志文件错误，错误消息：" + e.Message);
+                    return false;
                 }
             }
+            return true;
         }
 
         private void ErrorMsg(string Msg)
@@ -388,8 +392,7 @@ namespace MireRex
                 enumEnCode = VbStrConv.SimplifiedChinese;
             }
 
-            // The converted string is not kept. The message is printed unchanged.
-            Strings.StrConv(Msg,enumEnCode, 0);
+            Msg = Strings.StrConv(Msg,enumEnCode, 0);
 
             Console.WriteLine("警告:"+Msg);
         }
