@@ -283,8 +283,8 @@ namespace BMSEnergyStorageStation.Model
             {
                 var maxObj = new KeyValuePair<int, double?>();
                 // Requires channel 1 to exist, which the constructor guarantees. The first
-                // enumerated entry is returned unless a later one is strictly greater, so ties
-                // keep the earlier channel.
+                // enumerated entry is returned unless a later one is strictly greater (or holds a
+                // value while no value was found yet), so ties keep the earlier channel.
                 var tempMax = CellsTemperatureDic[1];
                 int index = 0;
                 foreach (var valueDic in CellsTemperatureDic)
@@ -294,7 +294,7 @@ namespace BMSEnergyStorageStation.Model
                         maxObj = valueDic;
                     }
                     index++;
-                    if (valueDic.Value > tempMax && valueDic.Value != null)
+                    if ((tempMax == null || valueDic.Value > tempMax) && valueDic.Value != null)
                     {
                         tempMax = valueDic.Value;
                         maxObj = valueDic;
@@ -313,7 +313,8 @@ namespace BMSEnergyStorageStation.Model
             {
                 var minObj = new KeyValuePair<int, double?>();
                 // Requires channel 1 to exist. The first enumerated entry is returned unless a
-                // later one is strictly smaller, so ties keep the earlier channel.
+                // later one is strictly smaller (or holds a value while no value was found yet),
+                // so ties keep the earlier channel.
                 double? tempMin = CellsTemperatureDic[1];
                 int index = 0;
                 foreach (var valueDic in CellsTemperatureDic)
@@ -323,7 +324,7 @@ namespace BMSEnergyStorageStation.Model
                         minObj = valueDic;
                     }
                     index++;
-                    if (valueDic.Value < tempMin && valueDic.Value != null)
+                    if ((tempMin == null || valueDic.Value < tempMin) && valueDic.Value != null)
                     {
                         tempMin = valueDic.Value;
                         minObj = valueDic;
