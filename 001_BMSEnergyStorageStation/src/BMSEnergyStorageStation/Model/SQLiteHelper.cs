@@ -59,6 +59,7 @@ namespace BMSEnergyStorageStation.Model
             catch (Exception ex)
             {
                 _log.WriteErrorLog(ex.Message, ex);
+                CloseDatabase();
                 return 0;
             }
         }
@@ -92,7 +93,8 @@ namespace BMSEnergyStorageStation.Model
             {
                 string sql = string.Format("create table  [{0}]  (", _tableName.Replace("]", "]]"));
 
-                // An empty rows list throws here; SaveData catches it, logs it and returns 0.
+                // An empty rows list throws here; SaveData catches it, logs it, closes the
+                // connection and returns 0.
                 var rows = _rows[0];
 
                 foreach (var item in rows.Keys)//创建字段
@@ -201,9 +203,8 @@ namespace BMSEnergyStorageStation.Model
                         {
                             tableKeyValues += string.Format("{0},", paramName);
                         }
-                        // A null value is stored as an empty string, and single quotes are removed
-                        // from the text before it is bound.
-                        func.Parameters.AddWithValue(paramName, (item ?? "").Replace("'", ""));
+                        // A null value is stored as an empty string.
+                        func.Parameters.AddWithValue(paramName, item ?? "");
                         index++;
                     }
                     tableKeyValues = " values  (" + tableKeyValues.TrimEnd(',') + ");";
@@ -220,10 +221,11 @@ namespace BMSEnergyStorageStation.Model
                 int i = func.ExecuteNonQuery();
                 return i;
             }
-            catch
+            catch (Exception ex)
             {
-                // Any insert error returns 0 without logging. SaveData still closes the connection
+                // Any insert error is logged and returns 0. SaveData still closes the connection
                 // afterwards.
+                _log.WriteErrorLog(ex.Message, ex);
                 return 0;
             }
         }
