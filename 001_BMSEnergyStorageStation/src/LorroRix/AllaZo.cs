@@ -74,8 +74,9 @@ namespace LorroRix
                 sql += $"create table  [{bmsSnRecordTbName}]  (" +
                         $"[SN] varchar(100) not null," +
                         $"[SoftVer] varchar(1000) not null," +
-                        $"[Time] datetime not null);";
-                sql += $"insert into [{bmsSnRecordTbName}] values('test','test','{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}');";
+                        $"[Time] datetime not null," +
+                        $"[SNtype] varchar(100));";
+                sql += $"insert into [{bmsSnRecordTbName}](SN,SoftVer,Time) values('test','test','{DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss")}');";
             }
 
             if (string.IsNullOrEmpty(sql)) return;
