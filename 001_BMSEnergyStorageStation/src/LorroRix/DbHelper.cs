@@ -112,21 +112,22 @@ namespace LorroRix
         {
             DataTable table = new DataTable();
             SQLiteCommand cmd = new SQLiteCommand(sql, m_dbConnection);
-            // An exception from ExecuteReader is not caught here and leaves the connection open.
-            // Once the reader has started, errors return whatever rows were loaded so far.
-            SQLiteDataReader sqLiteDataReader = cmd.ExecuteReader();
+            // Any error, in the query or while the rows load, returns null and closes the
+            // connection.
+            SQLiteDataReader sqLiteDataReader = null;
             try
             {
+                sqLiteDataReader = cmd.ExecuteReader();
                 table.Load(sqLiteDataReader);
                 return table;
             }
             catch
             {
-                return table;
+                return null;
             }
             finally
             {
-                sqLiteDataReader.Close();
+                sqLiteDataReader?.Close();
                 this.CloseDatabase();
             }
 

@@ -91,7 +91,7 @@ namespace LorroRix
             string deleteSql = string.Format("DROP TABLE IF EXISTS [{0}];vacuum;", tbName.ToString());
             SQLiteCommand cmd1 = new SQLiteCommand(deleteSql, DbConnection);
             int sqlCount = cmd1.ExecuteNonQuery();
-            return sqlCount > 0;
+            return sqlCount > -1;
         }
 
         /// <summary>
