@@ -276,6 +276,20 @@ namespace Tests
         }
 
         [Fact]
+        public void AReadWhoseReplyIsNotShownWithinTheWaitEndsAsATimeout()
+        {
+            Open();
+            Login();
+            var line = Waiting(_form);
+            Click("btnReadParams");
+            // The window's thread is busy from the send until the read has ended, so the reply is not shown in time.
+            Assert.True(SpinWait.SpinUntil(() => !Form1.MonitorPauseEvent.WaitOne(0), 5000));
+            Assert.True(Form1.MonitorPauseEvent.WaitOne(15000));
+            string timeout = LanguagePack.GetLanguageText(79);
+            Assert.True(StandIn.WaitFor(() => line.Text == timeout, 5000), line.Text);
+        }
+
+        [Fact]
         public void TheSerialNumberIsWritten()
         {
             Open();

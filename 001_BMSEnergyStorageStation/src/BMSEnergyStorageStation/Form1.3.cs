@@ -242,7 +242,7 @@ namespace BMSEnergyStorageStation
                 {
                     Thread.Sleep(1);
                 }
-                _requestResult = _finishReceived ? EnumObj.RequestResult.Success : EnumObj.RequestResult.Error;
+                _requestResult = _isManuallyAnalysisFinshed ? EnumObj.RequestResult.Success : EnumObj.RequestResult.Error;
             }
             else
             {
@@ -891,14 +891,15 @@ namespace BMSEnergyStorageStation
         {
             RecEvent = new AutoResetEvent(false);
             RecTimerDelegate = new TimerCallback(RecTimer_Tick);
-            // Unlike the one-shot timers, this one fires every 10 ms without waiting. Ticks can
-            // run at the same time if parsing is slow.
-            _recTimer = new Timer(RecTimerDelegate, RecEvent, 0, 10);
+            // Like the other timers this one is one-shot: each tick starts the next 10 ms after
+            // it ends, so ticks never run at the same time even if parsing is slow.
+            _recTimer = new Timer(RecTimerDelegate, RecEvent, 0, -1);
         }
 
         void RecTimer_Tick(object mObject)
         {
             RecAny();
+            _recTimer.Change(10, -1);
         }
 
 
