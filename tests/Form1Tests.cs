@@ -198,6 +198,8 @@ namespace Tests
                 Assert.Equal(15, Peek.Field<ComboBox>(form, "cmbxControllerAddress").Items.Count);
                 Assert.Equal(LanguagePack.GetLanguageText(1), Peek.Field<Button>(form, "btnOpenOrClose").Text);
                 Assert.NotEmpty(Peek.Field<ComboBox>(form, "parameterText_1").Items.Cast<string>());
+                // The box starts at its default of Config/XML/ParamSetting.xml.
+                Assert.Equal("3.55", Peek.Field<ComboBox>(form, "parameterText_1").Text);
                 Assert.False(Peek.Field<Button>(form, "btnWriteParams").Enabled);
             }
         }
@@ -269,6 +271,7 @@ namespace Tests
         {
             Open();
             Login();
+            Get<ComboBox>("parameterText_61").Text = "";
             Click("btnWriteParams");
             Assert.Contains(LanguagePack.GetLanguageText(598), Assert.Single(_messages));
             Assert.True(Get<Label>("lblParamRed61").Visible);

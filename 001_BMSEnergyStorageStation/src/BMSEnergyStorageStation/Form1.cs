@@ -661,11 +661,10 @@ namespace BMSEnergyStorageStation
                     // The default value is formatted with the same precision as the items so the
                     // string comparison below can match. Without this, 3 would never equal "3.00".
                     var defval = precision > 0 ? data.defaultval.ToString(string.Format("f{0}", precision)) : data.defaultval.ToString();
-                    // Repeatedly adding a fractional interval to a double can drift. Then the last
-                    // step can land just above max and be dropped, or an item's text can differ
-                    // from defval. If interval is zero or negative and min <= max, the loop never
-                    // ends.
-                    for (double val = data.min; val <= data.max; val += data.interval)
+                    // Repeatedly adding a fractional interval to a double can drift, so each step
+                    // is compared with max at the items' precision and the last step is kept. If
+                    // interval is zero or negative and min <= max, the loop never ends.
+                    for (double val = data.min; Math.Round(val, precision) <= data.max; val += data.interval)
                     {
                         string strVal;
                         if (precision <= 0)
@@ -697,13 +696,13 @@ namespace BMSEnergyStorageStation
                                 // For cmbxStartCurrent the handler is never detached, so a text
                                 // change caused by setting SelectedIndex reaches any handlers it
                                 // has.
-                                cb.SelectedIndex = -1;
+                                cb.SelectedIndex = cb.Items.Count - 1;
                             }
                             else
                             {
-                                // Setting SelectedIndex to -1 clears the selection, so the box
-                                // shows no value even though the default is among its items.
-                                cb.SelectedIndex = -1;
+                                // The item just added is the default, so the box starts showing
+                                // it.
+                                cb.SelectedIndex = cb.Items.Count - 1;
 
                                 // This check is always true inside this else branch, so the
                                 // handler is re-attached for every box that had it detached above.
