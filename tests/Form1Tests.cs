@@ -279,6 +279,17 @@ namespace Tests
         }
 
         [Fact]
+        public void EveryKeystrokeInAParameterBoxKeepsOnlyWhatStartsAnItem()
+        {
+            Open();
+            var box = Show<ComboBox>("parameterText_1");
+            box.Text = "3";
+            Assert.Equal("3", box.Text);
+            box.Text = "39";
+            Assert.Equal("3", box.Text);
+        }
+
+        [Fact]
         public void AReadWhoseReplyIsNotShownWithinTheWaitEndsAsATimeout()
         {
             Open();

@@ -117,7 +117,7 @@ namespace BMSEnergyStorageStation
                 return;
             }
             // The handler unsubscribes itself before it changes Text, because setting Text here
-            // would otherwise raise this handler again.
+            // would otherwise raise this handler again. It subscribes again once the text is set.
             parameterCmbx.TextChanged -= parameterCmbx_TextChanged;
             parameterCmbx.DroppedDown = true;
             var endFlag = false;
@@ -185,6 +185,7 @@ namespace BMSEnergyStorageStation
 
             // The caret is placed at the end of the kept text so typing carries on from there.
             parameterCmbx.SelectionStart = length;
+            parameterCmbx.TextChanged += parameterCmbx_TextChanged;
 
             // The flag is reset on a pool thread, so it is cleared after this handler has been
             // queued.
@@ -240,15 +241,15 @@ namespace BMSEnergyStorageStation
             else
             {
                 Thread.Sleep(200);
-                // Type 1 attaches the typing filter. Any other value attaches the commit handler,
-                // and it too is attached to TextChanged.
+                // Type 1 attaches the typing filter. Any other value attaches the commit handler
+                // to SelectionChangeCommitted.
                 if (type == 1)
                 {
                     cmbx.TextChanged += parameterCmbx_TextChanged;
                 }
                 else
                 {
-                    cmbx.TextChanged += parameterCmbx_SelectionChangeCommitted;
+                    cmbx.SelectionChangeCommitted += parameterCmbx_SelectionChangeCommitted;
                 }
             }
         }
@@ -325,7 +326,7 @@ namespace BMSEnergyStorageStation
                 // Each pass takes one 16-bit register from the reply, high byte at startindex and
                 // low byte at endindex. The register address advances in step with the byte
                 // offset, which starts after the address, function and length bytes.
-                for (; startRegisteraddr <= entity.RegisterStartAddress + (datalength / 2); startRegisteraddr++)
+                for (; startRegisteraddr < entity.RegisterStartAddress + (datalength / 2); startRegisteraddr++)
                 {
                     startindex = count;
                     endindex = count + 1;
