@@ -1550,9 +1550,9 @@ namespace telreZo
                                         // _monitorInfo does not change what the display is already
                                         // showing.
                                         PackInfo copyPackInfo = Copy_Monitor_Pack(_monitorInfo);
-                                        copyPackInfo.Communication_Status = UiPacksInfoDic[pack_Key].Communication_Status;
                                         if (UiPacksInfoDic.ContainsKey(pack_key))
                                         {
+                                            copyPackInfo.Communication_Status = UiPacksInfoDic[pack_Key].Communication_Status;
                                             UiPacksInfoDic[pack_key] = copyPackInfo;
                                         }
                                         else

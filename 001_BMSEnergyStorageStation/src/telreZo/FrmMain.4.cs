@@ -1341,13 +1341,13 @@ namespace telreZo
 					default:
 						break;
 				}
-				// Only a manual request still waiting for a reply takes this result. Replies that
-				// arrive after the request has completed or timed out are ignored.
-				if (_serialPortFrmInfo.OperationType == ZenriRen.EnumObj.OperationType.Manual && _serialPortFrmInfo.ReqestStatus == ZenriRen.EnumObj.RequestResult.Reqesting)
+				// Msg and ReqestStatus are checked and written together under RecStatusLock, so the
+				// waiting side never reads one without the other.
+				lock (ZenriRen.CommonMethod.RecStatusLock)
 				{
-					// Msg and ReqestStatus are written together under RecStatusLock, so the
-					// waiting side never reads one without the other.
-					lock (ZenriRen.CommonMethod.RecStatusLock)
+					// Only a manual request still waiting for a reply takes this result. Replies that
+					// arrive after the request has completed or timed out are ignored.
+					if (_serialPortFrmInfo.OperationType == ZenriRen.EnumObj.OperationType.Manual && _serialPortFrmInfo.ReqestStatus == ZenriRen.EnumObj.RequestResult.Reqesting)
 					{
 						_serialPortFrmInfo.Msg = msg;
 						// Any code other than CCC_OK, including one not reset above, marks the

@@ -141,6 +141,7 @@ namespace telreZo
                 tabControl1.TabPages.Insert(3, page);
 
                 tabControl1.TabPages.Remove(tbpgHelp);//参数设置之后添加帮助页面
+                tabControl1.TabPages.Add(tbpgHelp);
             }
         }
 

@@ -209,7 +209,7 @@ public partial class FrmMain : Form
             }
             catch
             {
-                // Ignored
+                WaitingShow(ZenriRen.EnumObj.ImgType.Warning, LanguagePack.GetLanguageText(65, "操作失败"));
             }
             finally
             {
