@@ -287,6 +287,10 @@ namespace Tests
             Assert.Equal("3", box.Text);
             box.Text = "39";
             Assert.Equal("3", box.Text);
+            // A pick from the list, then typing again.
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+            box.SelectedIndex = 0;
+            Assert.True(StandIn.WaitFor(() => { box.Text = "39"; return box.Text == "3"; }, 5000), box.Text);
         }
 
         [Fact]

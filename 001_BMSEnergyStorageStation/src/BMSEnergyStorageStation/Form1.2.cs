@@ -210,11 +210,12 @@ namespace BMSEnergyStorageStation
             if (parameterCmbx != null)
             {
                 parameterCmbx.DroppedDown = false;
-                // The typing handler is detached here. CmbxAddEvent is the method that subscribes
-                // handlers again.
+                // The typing handler is detached here. CmbxAddEvent subscribes it again from the
+                // queued work item, after the selection's text has been applied.
                 parameterCmbx.TextChanged -= parameterCmbx_TextChanged;
                 ThreadPool.QueueUserWorkItem(arg =>
                 {
+                    CmbxAddEvent(parameterCmbx);
                     //  通知任务继续完成输入工作
                     _isChangeCommitted = false;
                 });
