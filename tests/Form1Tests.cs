@@ -198,6 +198,8 @@ namespace Tests
                 Assert.Equal(15, Peek.Field<ComboBox>(form, "cmbxControllerAddress").Items.Count);
                 Assert.Equal(LanguagePack.GetLanguageText(1), Peek.Field<Button>(form, "btnOpenOrClose").Text);
                 Assert.NotEmpty(Peek.Field<ComboBox>(form, "parameterText_1").Items.Cast<string>());
+                // The box starts at its default of Config/XML/ParamSetting.xml.
+                Assert.Equal("3.55", Peek.Field<ComboBox>(form, "parameterText_1").Text);
                 Assert.False(Peek.Field<Button>(form, "btnWriteParams").Enabled);
             }
         }
@@ -269,10 +271,40 @@ namespace Tests
         {
             Open();
             Login();
+            Get<ComboBox>("parameterText_61").Text = "";
             Click("btnWriteParams");
             Assert.Contains(LanguagePack.GetLanguageText(598), Assert.Single(_messages));
             Assert.True(Get<Label>("lblParamRed61").Visible);
             Assert.DoesNotContain("write 60 x61", File.ReadAllText(StandIn.Log));
+        }
+
+        [Fact]
+        public void EveryKeystrokeInAParameterBoxKeepsOnlyWhatStartsAnItem()
+        {
+            Open();
+            var box = Show<ComboBox>("parameterText_1");
+            box.Text = "3";
+            Assert.Equal("3", box.Text);
+            box.Text = "39";
+            Assert.Equal("3", box.Text);
+            // A pick from the list, then typing again.
+            typeof(ComboBox).GetMethod("OnSelectionChangeCommitted", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(box, new object[] { EventArgs.Empty });
+            box.SelectedIndex = 0;
+            Assert.True(StandIn.WaitFor(() => { box.Text = "39"; return box.Text == "3"; }, 5000), box.Text);
+        }
+
+        [Fact]
+        public void AReadWhoseReplyIsNotShownWithinTheWaitEndsAsATimeout()
+        {
+            Open();
+            Login();
+            var line = Waiting(_form);
+            Click("btnReadParams");
+            // The window's thread is busy from the send until the read has ended, so the reply is not shown in time.
+            Assert.True(SpinWait.SpinUntil(() => !Form1.MonitorPauseEvent.WaitOne(0), 5000));
+            Assert.True(Form1.MonitorPauseEvent.WaitOne(15000));
+            string timeout = LanguagePack.GetLanguageText(79);
+            Assert.True(StandIn.WaitFor(() => line.Text == timeout, 5000), line.Text);
         }
 
         [Fact]
