@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using DevComponents.DotNetBar.Controls;
 using MireRex;
@@ -56,6 +58,66 @@ namespace Tests
                 }
                 finally
                 {
+                    StandIn.CloseWindow(form);
+                }
+            }
+            finally
+            {
+                StandIn.Stop();
+            }
+        }
+
+        /// <summary>
+        /// An alarm reply (0x44) as the stand-in sent it, with status byte 6 set to the given value:
+        /// INFO is flag, pack, N, N cell bytes, T, T temperature bytes, three bytes, status 1..9.
+        /// </summary>
+        private static string WithStatus6(VelsaVex.Form1 form, string reply, byte status6)
+        {
+            int n = System.Convert.ToInt32(reply.Substring(13 + 4, 2), 16);
+            int t = System.Convert.ToInt32(reply.Substring(13 + 2 * (3 + n), 2), 16);
+            string body = reply.Substring(1, reply.Length - 5).Remove(12 + 2 * (n + t + 12), 2).Insert(12 + 2 * (n + t + 12), status6.ToString("X2"));
+            byte[] ascii = Encoding.ASCII.GetBytes(body);
+            return "~" + body + Encoding.ASCII.GetString(form.ChkSum(ascii, 0, ascii.Length)) + "\r";
+        }
+
+        [Fact]
+        public void AVoltageSensorFailureInTheAlarmReplyShowsAsAFault()
+        {
+            StandIn.Start();
+            try
+            {
+                var form = OpenAndMonitor();
+                try
+                {
+                    // The pack goes on answering as the stand-in did, now with the voltage sensor
+                    // failure bit (status byte 6, 0x40) in its alarm replies.
+                    var lines = File.ReadAllLines(StandIn.Log);
+                    var replies = new Dictionary<string, string>();
+                    for (int i = 1; i < lines.Length; i++)
+                        if (lines[i - 1].Contains(" RX ~") && lines[i].Trim().StartsWith("TX ~"))
+                            replies[lines[i - 1].Substring(lines[i - 1].IndexOf('~'))] = lines[i].Trim().Substring(3).Split(' ')[0];
+                    StandIn.Pause(true);
+                    using (var pack = new SerialPort(System.Environment.GetEnvironmentVariable("BMSPACK_DEV_PORT") ?? "/dev/ttyUSB1", 9600))
+                    {
+                        pack.Open();
+                        var fault = Peek.Field<TextBox>(form, "txtFault");
+                        string read = "";
+                        Assert.True(StandIn.WaitFor(() =>
+                        {
+                            read += pack.ReadExisting();
+                            for (int end; (end = read.IndexOf('\r')) >= 0; read = read.Substring(end + 1))
+                            {
+                                string request = read.Substring(0, end);
+                                if (!replies.TryGetValue(request, out string reply)) continue;
+                                pack.Write(request.Substring(7, 2) == "44" ? WithStatus6(form, reply, 0x40) : reply + "\r");
+                            }
+                            return fault.Text == LanguagePack.GetLanguageText(176.6);
+                        }, 20000), fault.Text);
+                    }
+                }
+                finally
+                {
+                    StandIn.Pause(false);
                     StandIn.CloseWindow(form);
                 }
             }

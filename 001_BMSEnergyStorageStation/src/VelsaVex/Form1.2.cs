@@ -1868,6 +1868,8 @@ namespace VelsaVex
                                 {
                                     FailureState += LanguagePack.GetLanguageText(165.0) + ",";
                                 }
+                                if ((_status6 & CommonMethod.BitDic[6]) == CommonMethod.BitDic[6])
+                                    FailureState += LanguagePack.GetLanguageText(176.6, "电压传感器故障") + ",";
                                 while (FailureState.Contains(",,")) FailureState = FailureState.Replace(",,", ",");
                                 FailureState = FailureState.TrimEnd(',');
                                 MonitorPack_Cache_Dic[addr].FailureState_alarm = FailureState;
