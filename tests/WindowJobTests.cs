@@ -143,16 +143,20 @@ namespace Tests
                     Peek.Call(form, "Button31_Click", null, EventArgs.Empty);
                 }
                 Assert.True(StandIn.WaitFor(() => Peek.Field<Label>(form, "lblParamRed1").Visible, 5000));
+                var status = Peek.Field<Label>(form, "label181");
+                Assert.True(StandIn.WaitFor(() => status.Text == LanguagePack.GetLanguageText(593), 5000), status.Text);
 
                 var button = Peek.Field<Button>(form, "btnOpenOrClose");
-                var status = Peek.Field<Label>(form, "label181");
                 var captions = new List<string>();
                 foreach (var language in new[] { "English", "中文(简体)" })
                 {
                     using (FrmMainWindow.Answer((f => f is VelsaVex.FrmChangeLanuage, f => StandIn.ChooseLanguage(f, language))))
                     {
+                        // Only a "done" text shown after the change began is the change's own,
+                        // not the import's or the previous change's.
+                        int shown = Peek.Field<int>(form, "_waitingShowId");
                         tabs.SelectedTab = Peek.Field<TabPage>(form, "tabPage5");
-                        Assert.True(StandIn.WaitFor(() => LanguagePack.LanguageName == language && button.Text == LanguagePack.GetLanguageText(1)
+                        Assert.True(StandIn.WaitFor(() => Peek.Field<int>(form, "_waitingShowId") > shown && LanguagePack.LanguageName == language && button.Text == LanguagePack.GetLanguageText(1)
                             && status.Text == LanguagePack.GetLanguageText(593), 15000), language);
                     }
                     captions.Add(button.Text);
