@@ -165,5 +165,22 @@ namespace Tests
                 Assert.Empty(VelsaVexFaultTests.ForeignHandles(form));
             }
         }
+
+        [Fact]
+        public void ImportingAFileThatIsNotXmlSaysItFailed()
+        {
+            using (var form = new VelsaVex.Form1())
+            {
+                form.Show();
+                string file = Path.Combine(Path.GetTempPath(), "not-xml-import.xml");
+                File.WriteAllText(file, "P01=3.55");
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
+                {
+                    Peek.Call(form, "Button31_Click", null, EventArgs.Empty);
+                }
+                var status = Peek.Field<Label>(form, "label181");
+                Assert.True(StandIn.WaitFor(() => status.Text == LanguagePack.GetLanguageText(65), 5000), status.Text);
+            }
+        }
     }
 }

@@ -187,47 +187,54 @@ namespace VelsaVex
 
         private void ImportParams(string xmlPath)
         {
-            WaitingShow(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(592.0, "正在执行中，请...", null));
-            Thread.Sleep(TcellsBoxCount);
-            var newXmldoc = new XmlDocument();
-            newXmldoc.XmlResolver = null;
-
-            newXmldoc.Load(xmlPath);
-            var root = newXmldoc.DocumentElement;
-            if (root != null)
+            try
             {
-                var xnl = root.SelectNodes("//Param");
-                if (xnl != null)
+                WaitingShow(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(592.0, "正在执行中，请...", null));
+                Thread.Sleep(TcellsBoxCount);
+                var newXmldoc = new XmlDocument();
+                newXmldoc.XmlResolver = null;
+
+                newXmldoc.Load(xmlPath);
+                var root = newXmldoc.DocumentElement;
+                if (root != null)
                 {
-                    foreach (XmlNode item in xnl)
+                    var xnl = root.SelectNodes("//Param");
+                    if (xnl != null)
                     {
-
-                        if (item.Attributes != null)
+                        foreach (XmlNode item in xnl)
                         {
-                            var controlName = string.Format("parameterText_{0}", item.Attributes["Index"].Value);
-                            var comboxText = item.InnerText ?? "";
 
-                            if (CommonMethod.IsComma)
+                            if (item.Attributes != null)
                             {
-                                comboxText = comboxText.Replace(".", ",");
-                            }
-                            else
-                            {
-                                comboxText = comboxText.Replace(",", ".");
-                            }
+                                var controlName = string.Format("parameterText_{0}", item.Attributes["Index"].Value);
+                                var comboxText = item.InnerText ?? "";
 
-                            var control = this.tableLayoutPanelParamsAll.Controls.Find(controlName, true);
-                            if (control.Length > 0)
-                            {
-                                CommonMethod.SetComboBox((control[0] as TextBox), comboxText);
+                                if (CommonMethod.IsComma)
+                                {
+                                    comboxText = comboxText.Replace(".", ",");
+                                }
+                                else
+                                {
+                                    comboxText = comboxText.Replace(",", ".");
+                                }
+
+                                var control = this.tableLayoutPanelParamsAll.Controls.Find(controlName, true);
+                                if (control.Length > 0)
+                                {
+                                    CommonMethod.SetComboBox((control[0] as TextBox), comboxText);
+                                }
                             }
                         }
                     }
                 }
+                IsRangeOk();
+                Thread.Sleep(800);
+                WaitingShowThenClose(EnumObj.ImgType.Ok, LanguagePack.GetLanguageText(593.0, "全部完成", null), 500);
             }
-            IsRangeOk();
-            Thread.Sleep(800);
-            WaitingShowThenClose(EnumObj.ImgType.Ok, LanguagePack.GetLanguageText(593.0, "全部完成", null), 500);
+            catch
+            {
+                WaitingShowThenClose(EnumObj.ImgType.Warning, LanguagePack.GetLanguageText(65, "失败", null), 500);
+            }
         }
 
         #endregion
