@@ -27,14 +27,14 @@ namespace VelsaVex
         {
             // Parses the reply to a manually sent command. It sets Response.Msg and
             // Response.ResponseResult, updates the button pairs that belong to the command, and
-            // then hands most replies on to Analysis_Manual_B. Any exception is swallowed, so a
-            // malformed frame produces no response and no error.
+            // then hands most replies on to Analysis_Manual_B. Any exception marks a request still
+            // waiting as Error with the exception text.
             try
             {
                 #region 变量定义
                 // The return code is the two ASCII hex characters at offsets 7 and 8 of the frame,
-                // so "0A" gives 10. A shorter frame or non-hex text throws, and the empty catch
-                // then drops the whole reply with no message and no button change.
+                // so "0A" gives 10. A shorter frame or non-hex text throws, and the catch then
+                // fails the request with no button change.
                 byte rtn = byte.Parse(Encoding.ASCII.GetString(entity.Data, 7, 2), NumberStyles.HexNumber);
                 #endregion
 
@@ -220,8 +220,13 @@ namespace VelsaVex
                 // on to Analysis_Manual_B.
                 Analysis_Manual_B(entity);
             }
-            catch
+            catch (System.Exception err)
             {
+                if (Response.ResponseResult == RequestResult.Reqesting)
+                {
+                    Response.Msg = err.Message;
+                    Response.ResponseResult = RequestResult.Error;
+                }
             }
         }
         #endregion

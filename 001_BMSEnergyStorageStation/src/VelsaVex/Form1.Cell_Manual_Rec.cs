@@ -55,9 +55,9 @@ namespace VelsaVex
                 case (byte)ControlCode.ControlCode_Adjust_VoltageBenchmark:
                     _manualSendAnalysisResultMsg = "";
                     // Only this case passes 41 with a Chinese fallback. A nonzero code goes
-                    // through GetMsgByRTN, and Response.Msg is not set here, so the text is never
-                    // passed on.
+                    // through GetMsgByRTN.
                     _manualSendAnalysisResultMsg = rtn == 0 ? LanguagePack.GetLanguageText(041, "电压基准校准成功", null) : GetMsgByRTN(rtn);
+                    Response.Msg = _manualSendAnalysisResultMsg;
                     Response.ResponseResult = rtn == 0 ? MireRex.EnumObj.RequestResult.Success : MireRex.EnumObj.RequestResult.Fail;
                     _manualSendAnalysisResultMsg = "";
                     break;
@@ -857,9 +857,8 @@ namespace VelsaVex
                     _manualSendAnalysisResultMsg = "";
                     break;
                 case (byte)ControlCode.ControlCode_get_ReleaseProtectionParameter_W:
-                    // The write reply is always recorded as Success. rtn only chooses the dialog
-                    // text, 586 or 187.
-                    Response.ResponseResult = MireRex.EnumObj.RequestResult.Success;
+                    // rtn chooses the result and the dialog text, 586 or 187.
+                    Response.ResponseResult = rtn == 0 ? MireRex.EnumObj.RequestResult.Success : MireRex.EnumObj.RequestResult.Fail;
                     try
                     {
                         CommonMethod.MessageBox(this, rtn == 0 ? LanguagePack.GetLanguageText(586) : LanguagePack.GetLanguageText(187), null);
