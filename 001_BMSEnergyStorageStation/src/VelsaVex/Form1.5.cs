@@ -317,10 +317,10 @@ namespace VelsaVex
         private void Button2_Click(object sender, EventArgs e)
         {
             var data = new byte[1];
-            _switchcid = 0x9A;
+            var cid = _switchcid = 0x9A;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -336,10 +336,10 @@ namespace VelsaVex
         private void Button3_Click(object sender, EventArgs e)
         {
             var data = new byte[1];
-            _switchcid = 0x9B;
+            var cid = _switchcid = 0x9B;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -356,10 +356,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x0D;
-            _switchcid = 0x99;
+            var cid = _switchcid = 0x99;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -390,10 +390,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x0A;
-            _switchcid = 0x99;
+            var cid = _switchcid = 0x99;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -403,10 +403,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x06;
-            _switchcid = 0x99;
+            var cid = _switchcid = 0x99;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -416,10 +416,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x01;
-            _switchcid = 0x9C;
+            var cid = _switchcid = 0x9C;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
             });
             Thread.Sleep(1);
         }
@@ -930,14 +930,14 @@ namespace VelsaVex
                 {
                     _monitorQue.Clear();
                 }
+                WaitingShowThenClose(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(593.0, "完成。", null), 500);
             }
             catch
             {
-
+                WaitingShowThenClose(EnumObj.ImgType.Warning, LanguagePack.GetLanguageText(65, "失败", null), 500);
             }
             finally
             {
-                WaitingShowThenClose(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(593.0, "完成。", null), 500);
                 if (!IsStorageReadPaused)
                 {
                     MonitorContinue();
