@@ -187,47 +187,54 @@ namespace VelsaVex
 
         private void ImportParams(string xmlPath)
         {
-            WaitingShow(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(592.0, "正在执行中，请...", null));
-            Thread.Sleep(TcellsBoxCount);
-            var newXmldoc = new XmlDocument();
-            newXmldoc.XmlResolver = null;
-
-            newXmldoc.Load(xmlPath);
-            var root = newXmldoc.DocumentElement;
-            if (root != null)
+            try
             {
-                var xnl = root.SelectNodes("//Param");
-                if (xnl != null)
+                WaitingShow(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(592.0, "正在执行中，请...", null));
+                Thread.Sleep(TcellsBoxCount);
+                var newXmldoc = new XmlDocument();
+                newXmldoc.XmlResolver = null;
+
+                newXmldoc.Load(xmlPath);
+                var root = newXmldoc.DocumentElement;
+                if (root != null)
                 {
-                    foreach (XmlNode item in xnl)
+                    var xnl = root.SelectNodes("//Param");
+                    if (xnl != null)
                     {
-
-                        if (item.Attributes != null)
+                        foreach (XmlNode item in xnl)
                         {
-                            var controlName = string.Format("parameterText_{0}", item.Attributes["Index"].Value);
-                            var comboxText = item.InnerText ?? "";
 
-                            if (CommonMethod.IsComma)
+                            if (item.Attributes != null)
                             {
-                                comboxText = comboxText.Replace(".", ",");
-                            }
-                            else
-                            {
-                                comboxText = comboxText.Replace(",", ".");
-                            }
+                                var controlName = string.Format("parameterText_{0}", item.Attributes["Index"].Value);
+                                var comboxText = item.InnerText ?? "";
 
-                            var control = this.tableLayoutPanelParamsAll.Controls.Find(controlName, true);
-                            if (control.Length > 0)
-                            {
-                                CommonMethod.SetComboBox((control[0] as TextBox), comboxText);
+                                if (CommonMethod.IsComma)
+                                {
+                                    comboxText = comboxText.Replace(".", ",");
+                                }
+                                else
+                                {
+                                    comboxText = comboxText.Replace(",", ".");
+                                }
+
+                                var control = this.tableLayoutPanelParamsAll.Controls.Find(controlName, true);
+                                if (control.Length > 0)
+                                {
+                                    CommonMethod.SetComboBox((control[0] as TextBox), comboxText);
+                                }
                             }
                         }
                     }
                 }
+                IsRangeOk();
+                Thread.Sleep(800);
+                WaitingShowThenClose(EnumObj.ImgType.Ok, LanguagePack.GetLanguageText(593.0, "全部完成", null), 500);
             }
-            IsRangeOk();
-            Thread.Sleep(800);
-            WaitingShowThenClose(EnumObj.ImgType.Ok, LanguagePack.GetLanguageText(593.0, "全部完成", null), 500);
+            catch
+            {
+                WaitingShowThenClose(EnumObj.ImgType.Warning, LanguagePack.GetLanguageText(65, "失败", null), 500);
+            }
         }
 
         #endregion
@@ -310,10 +317,10 @@ namespace VelsaVex
         private void Button2_Click(object sender, EventArgs e)
         {
             var data = new byte[1];
-            _switchcid = 0x9A;
+            var cid = _switchcid = 0x9A;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -329,10 +336,10 @@ namespace VelsaVex
         private void Button3_Click(object sender, EventArgs e)
         {
             var data = new byte[1];
-            _switchcid = 0x9B;
+            var cid = _switchcid = 0x9B;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -349,10 +356,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x0D;
-            _switchcid = 0x99;
+            var cid = _switchcid = 0x99;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -383,10 +390,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x0A;
-            _switchcid = 0x99;
+            var cid = _switchcid = 0x99;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -396,10 +403,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x06;
-            _switchcid = 0x99;
+            var cid = _switchcid = 0x99;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
 
             });
             Thread.Sleep(1);
@@ -409,10 +416,10 @@ namespace VelsaVex
         {
             var data = new byte[1];
             data[0] = 0x01;
-            _switchcid = 0x9C;
+            var cid = _switchcid = 0x9C;
             ThreadPool.QueueUserWorkItem(delegate
             {
-                ControlerSendCmd((Button)sender, _switchcid, 0, data, 6000);
+                ControlerSendCmd((Button)sender, cid, 0, data, 6000);
             });
             Thread.Sleep(1);
         }
@@ -923,14 +930,14 @@ namespace VelsaVex
                 {
                     _monitorQue.Clear();
                 }
+                WaitingShowThenClose(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(593.0, "完成。", null), 500);
             }
             catch
             {
-
+                WaitingShowThenClose(EnumObj.ImgType.Warning, LanguagePack.GetLanguageText(65, "失败", null), 500);
             }
             finally
             {
-                WaitingShowThenClose(EnumObj.ImgType.Loading, LanguagePack.GetLanguageText(593.0, "完成。", null), 500);
                 if (!IsStorageReadPaused)
                 {
                     MonitorContinue();
