@@ -21,6 +21,10 @@ namespace Tests
         private static bool Shows(FrmMain form, params (int box, string text)[] values) =>
             StandIn.WaitFor(() => values.All(v => Box(form, v.box).Text == v.text), 10000);
 
+        /// <summary>The window's waiting and result line (FrmBase).</summary>
+        private static Label Waiting(FrmMain form) =>
+            (Label)typeof(FrmBase).GetField("_lblWaiting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+
         [Fact]
         public void ParametersAreReadAndWrittenBackWithTheRangeCheck()
         {
@@ -83,6 +87,15 @@ namespace Tests
                 }
                 Assert.Equal("3.55", Box(form, 1).Text);
                 Assert.True(Box(form, 1).Font.Bold);
+
+                // A Param without its Index attribute ends the import with the failure message.
+                File.WriteAllText(file, "<DocumentElement><Param Name=\"x\">3.60</Param></DocumentElement>");
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
+                {
+                    FrmMainWindow.Press(form, "btnImportParams");
+                }
+                Assert.True(StandIn.WaitFor(() => Waiting(form).Text == LanguagePack.GetLanguageText(65), 5000));
+                Assert.Equal("3.55", Box(form, 1).Text);
             });
         }
     }

@@ -605,39 +605,47 @@ namespace BMSEnergyStorageStation
             {
                 return;
             }
-            ShowWaiting(LanguagePack.GetLanguageText(592, "正在执行中，请..."));
-            var xmldoc = new XmlDocument();
-            xmldoc.XmlResolver = null;
-            // Each Param element must have an Index attribute; a missing one throws. Its inner
-            // text becomes the value of parameterText_<Index>. Index values with no matching
-            // control are skipped. The Name attribute is not read here.
-            xmldoc.Load(openFileDialog.FileName);
-            var root = xmldoc.DocumentElement;
-            if (root != null)
+            try
             {
-                var elements = root.SelectNodes(@"//Param");
-                if (elements != null)
+                ShowWaiting(LanguagePack.GetLanguageText(592, "正在执行中，请..."));
+                var xmldoc = new XmlDocument();
+                xmldoc.XmlResolver = null;
+                // Each Param element must have an Index attribute; a missing one, like a file that
+                // is not valid XML, ends the import with the failure message. Its inner text
+                // becomes the value of parameterText_<Index>. Index values with no matching
+                // control are skipped. The Name attribute is not read here.
+                xmldoc.Load(openFileDialog.FileName);
+                var root = xmldoc.DocumentElement;
+                if (root != null)
                 {
-                    foreach (XmlNode element in elements)
+                    var elements = root.SelectNodes(@"//Param");
+                    if (elements != null)
                     {
-                        if (element.Attributes != null)
+                        foreach (XmlNode element in elements)
                         {
-                            string paramName = "parameterText_" + element.Attributes["Index"].Value;
-                            string value = element.InnerText;
-                            var arr = tableLayoutPanelParamsAll.Controls.Find(paramName, true);
-                            if (arr.Length > 0)
+                            if (element.Attributes != null)
                             {
-                                // SetComboBox bolds every value that differs from the current one,
-                                // so after an import the changed parameters are visible at a
-                                // glance.
-                                SetComboBox(arr[0] as ComboBox, value);
+                                string paramName = "parameterText_" + element.Attributes["Index"].Value;
+                                string value = element.InnerText;
+                                var arr = tableLayoutPanelParamsAll.Controls.Find(paramName, true);
+                                if (arr.Length > 0)
+                                {
+                                    // SetComboBox bolds every value that differs from the current one,
+                                    // so after an import the changed parameters are visible at a
+                                    // glance.
+                                    SetComboBox(arr[0] as ComboBox, value);
+                                }
                             }
                         }
                     }
                 }
+                Thread.Sleep(800);
+                CloseWaiting(LanguagePack.GetLanguageText(593, "全部完成"));
             }
-            Thread.Sleep(800);
-            CloseWaiting(LanguagePack.GetLanguageText(593, "全部完成"));
+            catch
+            {
+                CloseWaiting(LanguagePack.GetLanguageText(65, "失败"));
+            }
         }
 
         private void btnExportParams_Click(object sender, EventArgs e)
