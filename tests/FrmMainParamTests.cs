@@ -65,6 +65,8 @@ namespace Tests
         {
             FrmMainWindow.Run("--modbus --packs 1", form =>
             {
+                // Box 1 shows its default (3.55) from the start; it is cleared so the wait is for the read.
+                Box(form, 1).SelectedIndex = -1;
                 FrmMainWindow.Press(form, "btnReadParams");
                 Assert.True(Shows(form, (1, "3.55")));
                 string file = Path.Combine(Path.GetTempPath(), "frmmain-params.xml");

@@ -226,6 +226,8 @@ namespace Tests
                 Assert.NotEmpty(Peek.Field<Button>(form, "btnOpenOrClose").Text);
                 Assert.Equal(LanguagePack.GetLanguageText(612), Peek.Field<GroupBox>(form, "grpbxVol").Text);
                 Assert.Equal(15, Peek.Field<ComboBox>(form, "cmbxControllerAddress").Items.Count);
+                // A parameter box shows the default of Config/XML/ParamSetting.xml.
+                Assert.True(StandIn.WaitFor(() => Peek.Field<ComboBox>(form, "parameterText_2").Text == "3.65", 5000));
             });
         }
 

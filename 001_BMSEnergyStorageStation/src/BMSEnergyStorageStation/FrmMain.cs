@@ -651,9 +651,9 @@ namespace BMSEnergyStorageStation
                         var defaultValueStr = divLength <= 0 ? config.defaultval.ToString() : config.defaultval.ToString(string.Format("f{0}", divLength));
                         // Both ends of the range are included. For example, min 2.5, max 3.0 and
                         // interval 0.1 give "2.5", "2.6" … "3.0". Each step adds to a double, so
-                        // the running value can drift slightly from the exact decimal, and an end
-                        // value that drifts just past max is left out.
-                        for (double i = config.min; i <= config.max; i += config.interval)
+                        // the running value can drift slightly from the exact decimal; an end
+                        // value that drifts just past max is still taken.
+                        for (double i = config.min; i <= config.max + config.interval / 1000; i += config.interval)
                         {
                             // Formatting with "f" and divLength rounds away that drift, so each
                             // item shows exactly divLength decimals whatever the accumulated
@@ -684,10 +684,10 @@ namespace BMSEnergyStorageStation
                                 }
                                 else
                                 {
-                                    // The selection is cleared while the handler is detached. Any
-                                    // TextChanged raised by this change does not reach
-                                    // parameterCmbx_TextChanged.
-                                    cmb.SelectedIndex = -1;
+                                    // The default, the item just added, is selected while the
+                                    // handler is detached. Any TextChanged raised by this change
+                                    // does not reach parameterCmbx_TextChanged.
+                                    cmb.SelectedIndex = cmb.Items.Count - 1;
                                     if (cmb.Name != cmbxStartCurrent.Name)
                                     {
                                         // The handler is attached again straight after the change,
