@@ -1,4 +1,6 @@
+using System.Configuration;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BMSEnergyStorageStation;
 using BMSEnergyStorageStation.Model;
@@ -38,6 +40,32 @@ namespace Tests
                 Assert.Equal(1, Peek.Field<ComboBox>(form, "cmbxControllerAddress").SelectedIndex);
                 Assert.True(StandIn.WaitFor(() => FrmMainWindow.Replies(2, "read 0 x44").Reverse().Take(3).Any(r =>
                     Cells(form).SequenceEqual(r.Skip(15).Take(16).Select(v => v + ""))), 15000));
+            });
+        }
+
+        /// <summary>
+        /// Sets an AppSettings value of the exe's config as the window reads it (FrmMainWindow.UseExeSettings).
+        /// </summary>
+        private static void Setting(string key, string value)
+        {
+            var system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            var config = (Configuration)system.GetType().GetField("cfg", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(system);
+            config.AppSettings.Settings[key].Value = value;
+        }
+
+        [Fact]
+        public void AMonitoringReadOfTheCellsAloneGivesNoTemperature()
+        {
+            FrmMainWindow.Run("--modbus --packs 1", form =>
+            {
+                // The config's monitoring read: registers 15..30, the cell voltages.
+                Setting("start", "15");
+                Setting("cNum", "16");
+                FrmMainWindow.Monitor(form);
+                var seen = Peek.Field<Dictionary<byte, CollectedInfo>>(form, "_collectedInfoDic");
+                CollectedInfo pack = null;
+                Assert.True(StandIn.WaitFor(() => (pack = seen[1]).CellsVoltDic[16] != null, 10000));
+                Assert.All(pack.CellsTemperatureDic.Values, t => Assert.Null(t));
             });
         }
 

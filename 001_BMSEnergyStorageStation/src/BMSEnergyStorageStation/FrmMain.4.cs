@@ -38,7 +38,7 @@ namespace BMSEnergyStorageStation
                 // i is the register address that the bytes at j belong to. j advances two bytes
                 // for each register, so i and j stay in step. The frame must really start at
                 // RegisterStartAddress, or every value lands in the wrong field.
-                for (ushort i = entity.RegisterStartAddress; i <= (entity.RegisterStartAddress + len); j += 2, i++)
+                for (ushort i = entity.RegisterStartAddress; i < (entity.RegisterStartAddress + len); j += 2, i++)
                 {
                     left = j;
                     right = j + 1;
@@ -549,7 +549,7 @@ namespace BMSEnergyStorageStation
                 // One buffer is shared by every multi-register block. Each block clears it at its
                 // first register and reads it at its last.
                 List<byte> strDatas = new List<byte>();
-                for (ushort i = entity.RegisterStartAddress; i <= (entity.RegisterStartAddress + len); j += 2, i++)
+                for (ushort i = entity.RegisterStartAddress; i < (entity.RegisterStartAddress + len); j += 2, i++)
                 {
                     left = j;
                     right = j + 1;
