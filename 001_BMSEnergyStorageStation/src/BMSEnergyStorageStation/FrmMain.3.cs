@@ -675,11 +675,11 @@ namespace BMSEnergyStorageStation
                 SetControlText(timeLabel, DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 _clockTimer.Change(1000, -1);
             }
-            catch
+            catch (Exception ex)
             {
                 // It is rearmed even after a failure so the clock keeps running.
                 _clockTimer.Change(1000, -1);
-                throw;
+                _log.WriteErrorLog(ex.Message, ex);
             }
         }
 
@@ -919,9 +919,9 @@ namespace BMSEnergyStorageStation
                 #endregion
 
             }
-            catch
+            catch (Exception ex)
             {
-
+                _log.WriteErrorLog(ex.Message, ex);
             }
         }
 

@@ -81,6 +81,10 @@ namespace BMSEnergyStorageStation
             {
                 DataToListView();
             }
+            catch (Exception ex)
+            {
+                _log.WriteErrorLog(ex.Message, ex);
+            }
             finally
             {
                 _realToGridViewTimer.Change(800, Timeout.Infinite);
@@ -200,15 +204,24 @@ namespace BMSEnergyStorageStation
         {
             RecEvent = new AutoResetEvent(false);
             RecTimerDelegate = RecTimer_Tick;
-            // Periodic 10 ms timer, not one-shot. Received entities are taken in snapshots under
+            // One-shot timer, armed again 10 ms after each tick ends, so ticks never overlap and
+            // entities are parsed one at a time. Received entities are taken in snapshots under
             // the lock, and any exception in parsing is swallowed so the timer keeps firing.
-            _recTimer = new System.Threading.Timer(RecTimerDelegate, RecEvent, 0,
-                                                   10);
+            _recTimer = new System.Threading.Timer(RecTimerDelegate, RecEvent, Timeout.Infinite,
+                                                   Timeout.Infinite);
+            _recTimer.Change(0, Timeout.Infinite);
         }
 
         private void RecTimer_Tick(object mObject)
         {
-            RecAny();
+            try
+            {
+                RecAny();
+            }
+            finally
+            {
+                _recTimer.Change(10, Timeout.Infinite);
+            }
         }
         #endregion
 
