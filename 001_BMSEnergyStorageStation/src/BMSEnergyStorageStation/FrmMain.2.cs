@@ -765,7 +765,7 @@ namespace BMSEnergyStorageStation
                     ShowWaiting(LanguagePack.GetLanguageText(660, "没有可保存的数据。"));
                     Thread.Sleep(1000);
                     CloseWaiting();
-                    Activate();
+                    BeginInvoke(new MethodInvoker(Activate));
                 }); 
                 Thread.Sleep(1);
                 return;

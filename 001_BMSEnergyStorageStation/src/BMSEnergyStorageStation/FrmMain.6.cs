@@ -1036,7 +1036,7 @@ namespace BMSEnergyStorageStation
                         ShowWaiting(LanguagePack.GetLanguageText(660, "没有可保存的数据。", null));
                         Thread.Sleep(1000);
                         CloseWaiting(null);
-                        Activate();
+                        BeginInvoke(new MethodInvoker(Activate));
                     }
                       );
                 Thread.Sleep(1);
