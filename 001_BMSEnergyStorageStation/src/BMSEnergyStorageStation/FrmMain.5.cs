@@ -394,15 +394,15 @@ namespace BMSEnergyStorageStation
             {
                 #region 有数据
                 DateTime dttimeout = DateTime.Now.AddMilliseconds(waitTime);
-                // This loop waits for the analysis flag, but success is decided by
-                // _finishReceived. A frame that was received but not yet analysed when waitTime
-                // runs out still counts as Success.
+                // This loop waits for the analysis flag, and success is decided by it. A frame
+                // that was received but not yet analysed when waitTime runs out counts as
+                // TimeOut.
                 while (!_isManuallyAnalysisFinshed && DateTime.Now < dttimeout)
                 {
                     Thread.Sleep(1);
                 }
 
-                if (_finishReceived)
+                if (_isManuallyAnalysisFinshed)
                 {
                     #region 全部响应完成
 
@@ -871,7 +871,7 @@ namespace BMSEnergyStorageStation
             // The checksum is the two's complement of the 16-bit sum. For example, bytes 0x01 and
             // 0x03 sum to 4, and ~4+1 as a ushort is 0xFFFC, which is sent as the ASCII text
             // "FFFC".
-            string hex = ((ushort)(~(chksum % 65536) + 1)).ToString("X2");
+            string hex = ((ushort)(~(chksum % 65536) + 1)).ToString("X4");
 
             // The checksum goes back as ASCII characters, not raw bytes, to match the text
             // encoding of the frame.
@@ -903,7 +903,7 @@ namespace BMSEnergyStorageStation
 
             // The response is accepted only if this text matches the received text exactly. Both
             // use uppercase hex, so "FFFC" matches "FFFC" but not "fffc".
-            string hex = ((ushort)(~(chksum % 65536) + 1)).ToString("X2");
+            string hex = ((ushort)(~(chksum % 65536) + 1)).ToString("X4");
             return hex == chkStr;
         }
 

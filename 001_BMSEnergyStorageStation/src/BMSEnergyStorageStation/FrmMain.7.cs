@@ -46,8 +46,9 @@ namespace BMSEnergyStorageStation
             catch (Exception ex)
             {
                 // Any failure, including a cancelled file lock or a grid with fewer cells than
-                // columns, is only logged, and the user sees no message.
+                // columns, is logged and shown as the failure message.
                 _log.WriteErrorLog(ex.Message, ex);
+                CloseWaiting(LanguagePack.GetLanguageText(65, "失败"));
             }
         }
 
