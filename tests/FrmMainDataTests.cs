@@ -88,6 +88,14 @@ namespace Tests
                     FrmMainWindow.Press(form, "btnExportHistory");
                 }
                 Assert.Equal(Saved(form), Sheet(file).Length - 1);
+
+                // Saved again over that file (the file dialog asks before replacing it), it holds the rows once.
+                using (FrmMainWindow.Answer((f => f is FrmSaveData, f => Peek.Field<Button>(f, "btnOK").PerformClick()), FrmMainWindow.FileDialog(file),
+                    (f => f.GetType().FullName == "System.Windows.Forms.MessageBox+MessageBoxForm", f => f.Controls.OfType<Button>().First(b => b.Text == "OK").PerformClick())))
+                {
+                    FrmMainWindow.Press(form, "btnExportHistory");
+                }
+                Assert.Equal(Saved(form), Sheet(file).Length - 1);
             });
         }
     }

@@ -294,12 +294,12 @@ namespace BMSEnergyStorageStation
 
                 //拆分文件保存
                 isMultFile = false;
-                // Only addresses 1 to 15 are checked. If more than 60000 rows share one of these
+                // Only addresses 1 to 15 are checked. If 60000 or more rows share one of these
                 // addresses, numbered output files are used.
                 for (var i = 1; i <= 15; i++)
                 {
                     var countInSheet = (int)dataTable.Compute("count([Column602])", $"Column602={i}");
-                    if (countInSheet > 60000)
+                    if (countInSheet > SheetMaxRowCount)
                     {
                         isMultFile = true;
                         break;
@@ -315,8 +315,10 @@ namespace BMSEnergyStorageStation
 
                     DataRow[] drs = dt.Select("1=1", @"  [Column602] asc");
 
-                    // A new file resets the per-sheet counters, so row limits apply to each file
-                    // separately.
+                    // A file of the same name, which the save dialog asked to overwrite, is replaced
+                    // and not added to. A new file resets the per-sheet counters, so row limits
+                    // apply to each file separately.
+                    File.Delete(ExcelAutoSavePath);
                     if (!File.Exists(ExcelAutoSavePath))
                     {
                         CreateExcel(ExcelAutoSavePath, drs, dataTable.Columns);
@@ -485,8 +487,9 @@ namespace BMSEnergyStorageStation
 
                 return true;
             }
-            catch
+            catch (Exception ex)
             {
+                _log.WriteErrorLog(ex.Message, ex);
                 return false;
             }
             finally
