@@ -21,6 +21,10 @@ namespace Tests
         private static bool Shows(FrmMain form, params (int box, string text)[] values) =>
             StandIn.WaitFor(() => values.All(v => Box(form, v.box).Text == v.text), 10000);
 
+        /// <summary>The window's waiting and result line (FrmBase).</summary>
+        private static Label Waiting(FrmMain form) =>
+            (Label)typeof(FrmBase).GetField("_lblWaiting", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(form);
+
         [Fact]
         public void ParametersAreReadAndWrittenBackWithTheRangeCheck()
         {
@@ -61,6 +65,8 @@ namespace Tests
         {
             FrmMainWindow.Run("--modbus --packs 1", form =>
             {
+                // Box 1 shows its default (3.55) from the start; it is cleared so the wait is for the read.
+                Box(form, 1).SelectedIndex = -1;
                 FrmMainWindow.Press(form, "btnReadParams");
                 Assert.True(Shows(form, (1, "3.55")));
                 string file = Path.Combine(Path.GetTempPath(), "frmmain-params.xml");
@@ -83,6 +89,15 @@ namespace Tests
                 }
                 Assert.Equal("3.55", Box(form, 1).Text);
                 Assert.True(Box(form, 1).Font.Bold);
+
+                // A Param without its Index attribute ends the import with the failure message.
+                File.WriteAllText(file, "<DocumentElement><Param Name=\"x\">3.60</Param></DocumentElement>");
+                using (FrmMainWindow.Answer(FrmMainWindow.FileDialog(file)))
+                {
+                    FrmMainWindow.Press(form, "btnImportParams");
+                }
+                Assert.True(StandIn.WaitFor(() => Waiting(form).Text == LanguagePack.GetLanguageText(65), 5000));
+                Assert.Equal("3.55", Box(form, 1).Text);
             });
         }
     }
