@@ -234,7 +234,7 @@ namespace BMSEnergyStorageStation
             }
             else
             {
-                cmbx.TextChanged += parameterCmbx_SelectionChangeCommitted;
+                cmbx.SelectionChangeCommitted += parameterCmbx_SelectionChangeCommitted;
             }
         }
 

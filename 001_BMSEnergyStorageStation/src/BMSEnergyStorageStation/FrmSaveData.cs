@@ -316,9 +316,10 @@ namespace BMSEnergyStorageStation
                     DataRow[] drs = dt.Select("1=1", @"  [Column602] asc");
 
                     // A file of the same name, which the save dialog asked to overwrite, is replaced
-                    // and not added to. A new file resets the per-sheet counters, so row limits
-                    // apply to each file separately.
-                    File.Delete(ExcelAutoSavePath);
+                    // and not added to (each numbered file in turn, or the one file at the start).
+                    // A new file resets the per-sheet counters, so row limits apply to each file
+                    // separately.
+                    if (isMultFile || totalCount == 0) File.Delete(ExcelAutoSavePath);
                     if (!File.Exists(ExcelAutoSavePath))
                     {
                         CreateExcel(ExcelAutoSavePath, drs, dataTable.Columns);
