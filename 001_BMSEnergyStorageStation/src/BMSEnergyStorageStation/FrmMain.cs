@@ -651,9 +651,9 @@ namespace BMSEnergyStorageStation
                         var defaultValueStr = divLength <= 0 ? config.defaultval.ToString() : config.defaultval.ToString(string.Format("f{0}", divLength));
                         // Both ends of the range are included. For example, min 2.5, max 3.0 and
                         // interval 0.1 give "2.5", "2.6" … "3.0". Each step adds to a double, so
-                        // the running value can drift slightly from the exact decimal; an end
-                        // value that drifts just past max is still taken.
-                        for (double i = config.min; i <= config.max + config.interval / 1000; i += config.interval)
+                        // the running value can drift slightly from the exact decimal; it is
+                        // compared with max at the items' decimal count, so the end value is kept.
+                        for (double i = config.min; Math.Round(i, divLength) <= config.max; i += config.interval)
                         {
                             // Formatting with "f" and divLength rounds away that drift, so each
                             // item shows exactly divLength decimals whatever the accumulated
