@@ -890,8 +890,10 @@ namespace BMSEnergyStorageStation
             RecEvent = new AutoResetEvent(false);
             RecTimerDelegate = new TimerCallback(RecTimer_Tick);
             // Like the other timers this one is one-shot: each tick starts the next 10 ms after
-            // it ends, so ticks never run at the same time even if parsing is slow.
-            _recTimer = new Timer(RecTimerDelegate, RecEvent, 0, -1);
+            // it ends, so ticks never run at the same time even if parsing is slow. It is armed
+            // once stored, so the first tick always finds it to arm the next.
+            _recTimer = new Timer(RecTimerDelegate, RecEvent, -1, -1);
+            _recTimer.Change(0, -1);
         }
 
         void RecTimer_Tick(object mObject)
